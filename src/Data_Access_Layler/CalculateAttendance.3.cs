@@ -103,7 +103,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// Days 1–7 give "1", days 8–14 give "2", and so on, with days 29–31 giving "5". For
         /// example, the 23rd gives "4". The weekday itself is not checked here.
         /// </summary>
-        string GetDateForWeekDay(DateTime dtSat)
+        internal static string GetDateForWeekDay(DateTime dtSat)
         {
             if (dtSat.Day >= 1 && dtSat.Day <= 7) return "1";
             else if (dtSat.Day >= 8 && dtSat.Day <= 14) return "2";

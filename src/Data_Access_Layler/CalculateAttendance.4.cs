@@ -6,7 +6,6 @@ using System.Data;
 
 using eTimeMate;
 using eTimeMate_Library;
-using Microsoft.ApplicationBlocks.Data;
 using Microsoft.SqlServer.Server;
 using System.Data.SqlTypes;
 using System.Data.SqlClient;

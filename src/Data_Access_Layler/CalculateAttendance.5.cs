@@ -8,7 +8,7 @@ namespace eTimeMate_Library.Data_Access_Layler
     /// in. The result comes from company and shift settings inherited from the base class, plus the
     /// statuses already stored for the days around it.
     /// </summary>
-    public class CalculateAttendance : eTimeMate.DatabaseGlobal
+    public partial class CalculateAttendance : eTimeMate.DatabaseGlobal
     {
         /// <summary>
         /// The log object is both input and output. Its six result fields are overwritten at the

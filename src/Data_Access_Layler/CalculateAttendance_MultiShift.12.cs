@@ -1,7 +1,5 @@
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Page_Load_Events_Helper;
-using eTimeMate_Library.VariableLyblAndTextBoxEvents;
 using System;
 using System.Data.SqlClient;
 

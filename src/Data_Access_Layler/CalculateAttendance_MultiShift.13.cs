@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using eTimeMate.Properties;
 using eTimeMate_Library.ClassObj;
 using eTimeMate;
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.Functions;
 using System.Data.OleDb;
 namespace eTimeMate_Library.Data_Access_Layler
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
 using System.Data;
-using eTimeMate_Library.Common_Function;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {

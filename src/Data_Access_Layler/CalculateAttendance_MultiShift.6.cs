@@ -4,7 +4,6 @@ using eTimeMate;
 using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using System.Windows.Forms;
-using eTimeMate_Library.Static_Content;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {

@@ -12,7 +12,7 @@ namespace eTimeMate_Library.Data_Access_Layler
     /// Loads, once per calculation run, every table the multi-shift attendance calculation reads,
     /// and keys each one so rows can be looked up with Rows.Find.
     /// </summary>
-    public class CalculateAttendance_MultiShift : eTimeMate.DatabaseGlobal
+    public partial class CalculateAttendance_MultiShift : eTimeMate.DatabaseGlobal
     {
         #region "MultiShift Constructors"
         /// <summary>

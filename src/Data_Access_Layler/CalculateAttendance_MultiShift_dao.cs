@@ -2,7 +2,6 @@ using System;
 using System.Web.UI.WebControls;
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.UserInfo;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {

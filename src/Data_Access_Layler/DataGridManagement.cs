@@ -7,7 +7,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 {
     public class DataGridManagement : eTimeMate.DatabaseGlobal
     {
-        public DataTable getDataGridRecords(string EntityName, string FilterExpression,string FromDate="",string ToDate="")
+        public DataTable getDataGridRecords(string EntityName, string FilterExpression = "",string FromDate="",string ToDate="")
         {
             DataTable dt = new DataTable();
             string SQL = string.Empty;

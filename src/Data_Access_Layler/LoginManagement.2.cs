@@ -3,9 +3,7 @@ using System.Linq;
 using System.Data.OleDb;
 using eTimeMate;
 using eTimeMate_Library;
-using eTimeMate_Library.EncryptionLayer;
 using eTimeMate_Library.ClassObj;
-using eTimeMate_Library.ControlTemplates;
 using System.Windows.Forms;
 
 namespace eTimeMate_Library.Data_Access_Layler

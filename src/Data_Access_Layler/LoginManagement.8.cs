@@ -8,7 +8,7 @@ using System.Net.NetworkInformation;
 using eTimeMate_Library.ClassObj;
 namespace eTimeMate_Library.Data_Access_Layler
 {
-    public class LoginManagement : DatabaseGlobal
+    public partial class LoginManagement : DatabaseGlobal
     {
         /// <summary>
         /// Moves DeviceLogs rows into one table per calendar month, named
