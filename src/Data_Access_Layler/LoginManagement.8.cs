@@ -190,10 +190,12 @@ namespace eTimeMate_Library.Data_Access_Layler
             DeviceCount =  (eTime_ExecuteScalar(SqlString)).ToString();
 
             // Runs on every call, so both repository paths always follow the current application
-            // folder. Quotes are doubled to keep the SQL literal intact.
+            // folder. Quotes are doubled to keep the SQL literal intact. A database older than
+            // the upgrade that adds the two columns is skipped; that upgrade sets them.
             SqlString = "Update MasterSettings Set EmployeePhotoRepository='" + AppDomain.CurrentDomain.BaseDirectory.Replace("'", "''") + "Employee Photos'," +
                         "EmployeeDocumentRepository='" + AppDomain.CurrentDomain.BaseDirectory.Replace("'", "''") + "EmployeesDocuments'";
-            eTime_ExecuteNonQuery(SqlString);
+            try { eTime_ExecuteNonQuery(SqlString); }
+            catch (Exception ex) { }
             
             objMasterDetail.TotalDeviceCount = Convert.ToInt64(DeviceCount);
             objMasterDetail.TotalEmployeeCount = Convert.ToInt64(EmployeeCount);
