@@ -1,0 +1,48 @@
+using System;
+using System.Collections;
+using eTimeMate_Library.Data_Access_Layler;
+
+namespace eTimeMate_Library.Tests
+{
+    /// <summary>Rows made through the library's own classes, for the tests that need them.</summary>
+    static class TestData
+    {
+        public static int LastId(string table, string key)
+        {
+            return Convert.ToInt32(new CompanyManagement().eTime_ExecuteScalar("select max(" + key + ") from " + table));
+        }
+
+        public static Hashtable Company(string shortName)
+        {
+            return new Hashtable { { "CompanyId", 0 }, { "CompanyFName", shortName + " Limited" }, { "CompanySName", shortName }, { "CompanyAddress", "1 Main Street" }, { "CompanyeMail", "office@example.com" }, { "CompanyWebsite", "example.com" }, { "CompanyIsVisible", "True" }, { "RecordStatus", 1 } };
+        }
+
+        public static Hashtable Department(string shortName)
+        {
+            return new Hashtable { { "DepartmentId", 0 }, { "DepartmentSName", shortName }, { "DepartmentFName", shortName + " Department" }, { "Description", "" }, { "RecordStatus", 1 } };
+        }
+
+        // A category with grace times of 5 minutes and Sunday as its weekly off.
+        public static Hashtable Category(string shortName)
+        {
+            var category = new Hashtable { { "CategoryId", 0 }, { "CategoryName", shortName + " Category" }, { "CategorySName", shortName }, { "OTFormula", "Out Punch - Shift End Time" }, { "AbsentType", "Absent" }, { "ForSinglePunch", "Absent" }, { "WeeklyOff1Day", "Sunday" }, { "WeeklyOff2Day", "Saturday" }, { "WeeklyOff2days", "" }, { "RecordStatus", 1 } };
+            foreach (string flag in "IsMaxOT IsConsiderFirstAndLastPunch IsNeglectLastInPunch IsWeeklyOff2 IsConsiderEarlyComingPunch IsConsiderLateGoingPunch IsDeductBreakHourFromD IsCHalfForLessD IsCAbsentDisLessThan IsCHalfForLessD_P IsCAbsentDisLessThan_P IsPrefixMarkWOAndHAbsent IsSuffixMarkWOAndHAbsent IsBothMarkWOAndHAbsent IsMark IsMarkHalfDay_LateBy IsMarkHalfDay_EarlyGoing ConsiderWP_HPInOT IsCalculateHalfCompOff IsCalculateNoCompOff".Split())
+                category[flag] = "False";
+            category["IsWeeklyOff1"] = "True";
+            foreach (string number in "MinOT MaxOT CHalfForLessDMins CAbsentDisLessThanMins CHalfForLessDMins_P CAbsentDisLessThanMins_P LateDay MarkHalfDay_LateByMins MarkHalfDay_EarlyGoing CalculateHalfCompOffMins CalculateNoCompOffMins".Split())
+                category[number] = 0;
+            category["GraceTimeForLateComing"] = 5;
+            category["GracetimeForEarlyGoing"] = 5;
+            return category;
+        }
+
+        /// <summary>A company, department and category, each added through its own class.</summary>
+        public static int[] Organisation(string name)
+        {
+            new CompanyManagement().AddorEditCompany(Company(name), "");
+            new DepartmentManagement().AddorEditDepartment(Department(name), "");
+            new CategoryManagement().AddorEditCategory(Category(name), "");
+            return new[] { LastId("Companies", "CompanyId"), LastId("Departments", "DepartmentId"), LastId("Categories", "CategoryId") };
+        }
+    }
+}
