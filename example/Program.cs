@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using eTimeMate;
+using eTimeMate_Library;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
 
@@ -25,7 +26,7 @@ namespace Example
                 Console.WriteLine("Created the blank database " + database);
             }
 
-            var user = new SystemUser { LoginName = "admin", LoginPassword = "admin" };
+            var user = new SystemUser { LoginName = "admin", LoginPassword = CommonFunction.Encrypt("admin") };
             var master = new MasterDetail();
             string error = new LoginManagement().UserLogin(ref user, ref master);
             if (user == null || error != "")

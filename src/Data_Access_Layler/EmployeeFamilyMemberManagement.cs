@@ -43,7 +43,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             oentity.EmployeeFamilyMemberId = Convert.ToInt16(dr1["EmployeeFamilyMemberId"].ToString());
             oentity.EmployeeId = Convert.ToInt16(dr1["EmployeeId"].ToString());
             oentity.Name = dr1["Name"].ToString();
-            oentity.IsNominated = Convert.ToInt16(dr1["IsNominated"].ToString());
+            oentity.IsNominated = Convert.ToInt16(dr1["IsNominated"]);
             oentity.DateOfBirth = dr1["DateOfBirth"].ToString();
             oentity.Nationality = dr1["Nationality"].ToString();
             oentity.Gender = dr1["Gender"].ToString();
@@ -51,7 +51,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             oentity.Profession = dr1["Profession"].ToString();
             oentity.Relationship = dr1["Relationship"].ToString();
             oentity.IsDependent = Convert.ToInt16(dr1["IsDependent"]);
-            oentity.IsCoveredUnderMediclaim = Convert.ToInt16(dr1["IsCoveredUnderMediclaim"].ToString());
+            oentity.IsCoveredUnderMediclaim = Convert.ToInt16(dr1["IsCoveredUnderMediclaim"]);
             oentity.MedicalHistory = dr1["MedicalHistory"].ToString();
             dr1.Close();
             return oentity;

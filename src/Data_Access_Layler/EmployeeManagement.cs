@@ -353,7 +353,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     string Numbers = string.Empty; string Letters = "0";
                     CommonFunction.BreakStringIntoStringandNumber(objHashtable["EmployeeCode"].ToString(), ref Numbers, ref Letters);
-                    strSQL = "Insert into Employees(Nomenee2,DepartmentId,CompanyId,CategoryId,Status,MotherName,DOC,Nomenee1,Grade,EmployeeCodeInDevice,DOR,DOJ,Gender,ResidentialAddress,BloodGroup,FatherName,EmployeeName,Email,Designation,DOB,Team,EmployeeCode,EmployementType,PermanentAddress,ShiftRotationMasterId,ReportTo,IsRecieveNotification,LoginName,LoginPassword,ShiftType,RecordStatus,StringCode,NumericCode) Values('',"
+                    strSQL = "Insert into Employees(Nomenee2,DepartmentId,CompanyId,CategoryId,Status,MotherName,DOC,Nomenee1,Grade,Location,EmployeeCodeInDevice,DOR,DOJ,Gender,ResidentialAddress,BloodGroup,FatherName,ContactNo,EmployeeName,Email,Designation,DOB,Team,EmployeeCode,EmployementType,PermanentAddress,ShiftRotationMasterId,ReportTo,IsRecieveNotification,LoginName,LoginPassword,ShiftType,RecordStatus,StringCode,NumericCode) Values('',"
                          + DepartmentId + "," + CompanyId + "," + CategoryId + ",'Working','','" + EscapeSqlText(Doc) + "','','','','"
                          + EscapeSqlText(objHashtable["EmployeeCodeInDevice"].ToString()) + "','3000-01-01','" + EscapeSqlText(Doj) + "','" + EscapeSqlText(objHashtable["Gender"].ToString()) + "','','','','','" + EscapeSqlText(objHashtable["EmployeeName"].ToString()) + "','','"
                          + EscapeSqlText(objHashtable["Designation"].ToString()) + "',#1900-01-01#,'','" +

@@ -124,7 +124,7 @@ INSERT INTO Permissions (PermissionId, Permission, ParentId) VALUES (80, 'Permis
 INSERT INTO Permissions (PermissionId, Permission, ParentId) VALUES (81, 'Permission81', 0);
 INSERT INTO Permissions (PermissionId, Permission, ParentId) VALUES (82, 'Permission82', 0);
 INSERT INTO Permissions (PermissionId, Permission, ParentId) VALUES (83, 'Permission83', 0);
-INSERT INTO SystemUsers (LoginName, LoginPassword, RoleName, IsAdmin, RecordStatus) VALUES ('admin', 'admin', 'Administrator', 1, 1);
+INSERT INTO SystemUsers (LoginName, LoginPassword, RoleName, IsAdmin, RecordStatus) VALUES ('admin', 'GwRDM0IpT5Y=', 'Administrator', 1, 1);
 INSERT INTO UserCompanies (UserId, CompanyId) VALUES (1, 1);
 INSERT INTO UserPermissions (UserId, PermissionId) VALUES (1, 1);
 INSERT INTO UserPermissions (UserId, PermissionId) VALUES (1, 2);

@@ -813,10 +813,8 @@ namespace eTimeMate
                 {
                     IsDateTime = true;
                 }
-                if (DatabaseType == "MS Access" && IsDateTime)
-                    _OleDbCommand.Parameters.AddWithValue("@" + entry.Key.ToString(), "#" + entry.Value.ToString() + "#");
-                else
-                    _OleDbCommand.Parameters.AddWithValue("@" + entry.Key.ToString(), "'" + entry.Value.ToString() + "'");
+                // A parameter carries the value itself: no quotes or # around it.
+                _OleDbCommand.Parameters.AddWithValue("@" + entry.Key.ToString(), entry.Value);
 
             }
             _OleDbCommand.ExecuteNonQuery();
@@ -850,10 +848,8 @@ namespace eTimeMate
                 {
                     IsDateTime = true;
                 }
-                if (DatabaseType == "MS Access" && IsDateTime)
-                    _OleDbCommand.Parameters.AddWithValue("@" + entry.Key.ToString(), "#" + entry.Value.ToString() + "#");
-                else
-                    _OleDbCommand.Parameters.AddWithValue("@" + entry.Key.ToString(), "'" + entry.Value.ToString() + "'");
+                // A parameter carries the value itself: no quotes or # around it.
+                _OleDbCommand.Parameters.AddWithValue("@" + entry.Key.ToString(), entry.Value);
             }
             foreach (DictionaryEntry entry in objFilterHashtable)
             {
@@ -862,10 +858,8 @@ namespace eTimeMate
                 {
                     IsDateTime = true;
                 }
-                if (DatabaseType == "MS Access" && IsDateTime)
-                    _OleDbCommand.Parameters.AddWithValue("@" + entry.Key.ToString(), "#" + entry.Value.ToString() + "#");
-                else
-                    _OleDbCommand.Parameters.AddWithValue("@" + entry.Key.ToString(), "'" + entry.Value.ToString() + "'");
+                // A parameter carries the value itself: no quotes or # around it.
+                _OleDbCommand.Parameters.AddWithValue("@" + entry.Key.ToString(), entry.Value);
             }
             _OleDbCommand.ExecuteNonQuery();
         }

@@ -23,7 +23,7 @@ namespace eTimeMate_Library.Tests
             foreach (string line in File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "Schema.sql"))
                 if (line.EndsWith(";"))
                     companies.eTime_ExecuteNonQuery(line.TrimEnd(';'));
-            var user = new SystemUser { LoginName = "admin", LoginPassword = "admin" };
+            var user = new SystemUser { LoginName = "admin", LoginPassword = CommonFunction.Encrypt("admin") };
             Master = new MasterDetail();
             string error = new LoginManagement().UserLogin(ref user, ref Master);
             if (error != "") throw new InvalidOperationException(error);

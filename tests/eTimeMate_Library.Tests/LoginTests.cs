@@ -16,7 +16,7 @@ namespace eTimeMate_Library.Tests
             Assert.Equal("Pelvalio Smart Office Suite 6.8", new SettingsManagement().GetMasterSettingsDetails().Version);
 
             // A second login finds nothing left to upgrade.
-            var again = new SystemUser { LoginName = "admin", LoginPassword = "admin" };
+            var again = new SystemUser { LoginName = "admin", LoginPassword = CommonFunction.Encrypt("admin") };
             var master = new MasterDetail();
             Assert.Equal("", new LoginManagement().UserLogin(ref again, ref master));
             Assert.Equal("torraNia Smart Office Suite 6.8", master.Version);

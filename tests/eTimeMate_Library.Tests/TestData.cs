@@ -36,6 +36,23 @@ namespace eTimeMate_Library.Tests
             return category;
         }
 
+        public static Hashtable Employee(string code, string deviceCode, int[] organisation)
+        {
+            return new Hashtable { { "EmployeeId", 0 }, { "EmployeeName", "Employee " + code }, { "EmployeeCode", code }, { "StringCode", "E" }, { "NumericCode", 0 }, { "EmployeeCodeInDevice", deviceCode }, { "EmployeeRFIDNumber", "" },
+                { "CompanyId", organisation[0] }, { "DepartmentId", organisation[1] }, { "CategoryId", organisation[2] }, { "ShiftGroupId", 0 }, { "ShiftRotationMasterId", 0 }, { "ReportTo", ",0," }, { "IsRecieveNotification", 0 },
+                { "Designation", "Clerk" }, { "EmployementType", "Permanent" }, { "Status", "Working" }, { "Gender", "Male" }, { "Location", "Leeds" }, { "Grade", "A" }, { "Team", "Blue" }, { "WorkPlace", "" },
+                { "DOJ", "2024-01-01" }, { "DOC", "2024-01-01" }, { "DOR", "3000-01-01" }, { "DOB", "1990-05-06" }, { "LoginName", "" }, { "LoginPassword", "" }, { "ShiftType", "Single Shift in a Day" },
+                { "UIDNo", "" }, { "PANNo", "" }, { "VoterIdNo", "" }, { "ContactNo", "0700" }, { "Email", code + "@example.com" }, { "RecordStatus", 1 } };
+        }
+
+        /// <summary>An employee added through EmployeeManagement; returns its id.</summary>
+        public static int AddEmployee(string code, string deviceCode, int[] organisation)
+        {
+            string message = new EmployeeManagement().AddorEditEmployee(Employee(code, deviceCode, organisation), "", "");
+            if (message != "Employee Added Successfully.") throw new InvalidOperationException(message);
+            return LastId("Employees", "EmployeeId");
+        }
+
         /// <summary>A company, department and category, each added through its own class.</summary>
         public static int[] Organisation(string name)
         {
