@@ -53,6 +53,20 @@ namespace eTimeMate_Library.Tests
             return LastId("Employees", "EmployeeId");
         }
 
+        public static Hashtable Shift(string name, string code, string begin, string end)
+        {
+            return new Hashtable { { "ShiftId", 0 }, { "ShiftName", name }, { "ShiftCode", code }, { "ShiftType", "Day" }, { "BeginTime", begin }, { "EndTime", end }, { "ShiftDuration", 540 },
+                { "Break1", "0" }, { "Break1BeginTime", "00:00" }, { "Break1EndTime", "00:00" }, { "Break1Duration", 0 }, { "Break2", "0" }, { "Break2BeginTime", "00:00" }, { "Break2EndTime", "00:00" }, { "Break2Duration", 0 },
+                { "IsPartialDayApplicable", "0" }, { "PartialDay", "None" }, { "PartialDayBeginTime", "00:00" }, { "PartialDayEndTime", "00:00" }, { "PunchBeginDuration", 240 }, { "PunchEndDuration", 240 },
+                { "IsGraceTimeApplicable", "0" }, { "GraceTime", 0 }, { "IsPunchBeginDuration", "0" }, { "IsPunchEndDuration", "0" }, { "IsMarkHalfDayTime", "0" }, { "MarkHalfDayTime", "00:00" }, { "HalfDayDays", "" }, { "RecordStatus", 1 } };
+        }
+
+        public static Hashtable MultiShift(string name, string code, string begin, string end)
+        {
+            return new Hashtable { { "MultiShiftId", 0 }, { "MultiShiftName", name }, { "MultiShiftCode", code }, { "MultiShiftBeginTime", begin }, { "MultiShiftEndTime", end }, { "MultiShiftDuration", 240 }, { "RecordStatus", 1 },
+                { "PunchBeginDuration", 60 }, { "PunchEndDuration", 60 }, { "IsGraceTimeApplicable", "0" }, { "GraceTime", "0" }, { "IsPunchBeginDuration", "-1" }, { "IsPunchEndDuration", "-1" } };
+        }
+
         /// <summary>A company, department and category, each added through its own class.</summary>
         public static int[] Organisation(string name)
         {
