@@ -428,7 +428,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 }
                 // Log transfer is reached only after the 6.7 block succeeds. It is skipped when
                 // the version does not match or when the block returns an error.
-                TransferLogstoMonthWiseTable();
+                new MigrationManagement().TransferLogstoMonthWiseTable();
             }
 
             // The blocks below run on every call, whatever the stored version. They re-apply the

@@ -196,11 +196,26 @@ namespace System.Data.OleDb
                 s = s.Substring(0, end) + " LIMIT " + top.Groups[2].Value + s.Substring(end);
                 s = s.Remove(top.Index, top.Length).Insert(top.Index, "SELECT " + top.Groups[1].Value);
             }
+            // Jet names an index within its table; SQLite within the database.
+            s = Regex.Replace(s, @"^\s*create\s+(unique\s+)?index\s+\[?(\w+)\]?\s+on\s+\[?(\w+)\]?", m => "CREATE " + m.Groups[1].Value + "INDEX [" + m.Groups[3].Value + "_" + m.Groups[2].Value + "] ON [" + m.Groups[3].Value + "]", I);
+            s = Regex.Replace(s, @"^\s*drop\s+index\s+\[?(\w+)\]?\s+on\s+\[?(\w+)\]?", m => "DROP INDEX [" + m.Groups[2].Value + "_" + m.Groups[1].Value + "]", I);
+            // Jet appends SELECT's columns to the target's columns of the same names.
+            Match append = Regex.Match(s, @"^\s*insert\s+into\s+(\[?\w+\]?)\s+select\s+((?:\[?\w+\]?\s*,\s*)*\[?\w+\]?)\s+from\b", I);
+            if (append.Success)
+                s = "INSERT INTO " + append.Groups[1].Value + " (" + append.Groups[2].Value + ") SELECT " + append.Groups[2].Value + s.Substring(append.Index + append.Length - 5);
             var statements = new List<string>();
             Match ddl = Regex.Match(s, @"^\s*create\s+table\s+(\[?\w+\]?)\s*\((.*)\)\s*$", I | RegexOptions.Singleline);
             Match alter = Regex.Match(s, @"^\s*alter\s+table\s+(\[?\w+\]?)\s+(add|drop)\s+(?:column\s+)?(.*)$", I | RegexOptions.Singleline);
             if (ddl.Success)
-                statements.Add("CREATE TABLE " + ddl.Groups[1].Value + " (" + string.Join(", ", SplitTopLevel(ddl.Groups[2].Value).Select(ColumnDefinition)) + ")");
+            {
+                // An AUTOINCREMENT column is SQLite's primary key already, so a table constraint
+                // that names it again goes.
+                List<string> definitions = SplitTopLevel(ddl.Groups[2].Value);
+                Match counter = Regex.Match(ddl.Groups[2].Value, @"(?:^|,)\s*\[?(\w+)\]?\s+(?:autoincrement|counter)\b", I);
+                if (counter.Success)
+                    definitions.RemoveAll(d => Regex.IsMatch(d, @"^constraint\s+\S+\s+primary\s+key\s*\(\s*\[?" + counter.Groups[1].Value + @"\]?\s*\)$", I));
+                statements.Add("CREATE TABLE " + ddl.Groups[1].Value + " (" + string.Join(", ", definitions.Select(ColumnDefinition)) + ")");
+            }
             else if (alter.Success)
                 foreach (string part in SplitTopLevel(alter.Groups[3].Value))
                     statements.Add("ALTER TABLE " + alter.Groups[1].Value + " " + alter.Groups[2].Value.ToUpperInvariant() + " COLUMN " +
