@@ -26,7 +26,7 @@ CREATE TABLE Permissions (PermissionId Long Not Null Primary key, Permission Tex
 CREATE TABLE SystemUsers (UserId AUTOINCREMENT Not Null Primary key, LoginName Text(50), LoginPassword Text(255), RoleName Text(50), IsAdmin Long, AccessI YesNo, RecordStatus Long);
 CREATE TABLE UserCompanies (UserCompanyId AUTOINCREMENT Not Null Primary key, UserId Long, CompanyId Long);
 CREATE TABLE UserPermissions (UserPermissionId AUTOINCREMENT Not Null Primary key, UserId Long, PermissionId Long);
-INSERT INTO MasterSettings (Version, LiecenceKey, TrialDate, IsDeviceCodeSame, IsAlphaNumericEmployeeCode, IsFixedShift, IsAutoShift, ShiftBeginTime, ShiftEndTime, AttendanceYearStartOn, PunchBeginDuration, MinDiffBetweenTwoPunch) VALUES ('Pelvalio Smart Office Suite 5.0', '', '', No, No, No, No, '09:00', '18:00', 'January', 240, 2);
+INSERT INTO MasterSettings (Version, LiecenceKey, TrialDate, IsDeviceCodeSame, IsAlphaNumericEmployeeCode, IsFixedShift, IsAutoShift, ShiftBeginTime, ShiftEndTime, AttendanceYearStartOn, PunchBeginDuration, MinDiffBetweenTwoPunch) VALUES ('Pelvalio Smart Office Suite 5.0', '', '', No, No, No, No, '09:00', '18:00', '01-January', 240, 2);
 INSERT INTO DeviceSettings (IsAutoDownLoading, IsAutoClearLogs, IsDownLoadingFromBegining, DownloadInterval, CheckedDeviceIds) VALUES (No, No, No, 30, '');
 INSERT INTO MailDetails (email, SMTPHost, Port, EnableSSL, SMTPUserName, SMTPPassword) VALUES ('', '', '25', No, '', '');
 INSERT INTO Companies (CompanyFName, CompanySName, CompanyAddress, CompanyeMail, CompanyWebsite, CompanyIsVisible, RecordStatus) VALUES ('Default Company', 'Default', '', '', '', Yes, 1);

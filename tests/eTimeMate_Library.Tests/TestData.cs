@@ -25,7 +25,7 @@ namespace eTimeMate_Library.Tests
         // A category with grace times of 5 minutes and Sunday as its weekly off.
         public static Hashtable Category(string shortName)
         {
-            var category = new Hashtable { { "CategoryId", 0 }, { "CategoryName", shortName + " Category" }, { "CategorySName", shortName }, { "OTFormula", "Out Punch - Shift End Time" }, { "AbsentType", "Absent" }, { "ForSinglePunch", "Absent" }, { "WeeklyOff1Day", "Sunday" }, { "WeeklyOff2Day", "Saturday" }, { "WeeklyOff2days", "" }, { "RecordStatus", 1 } };
+            var category = new Hashtable { { "CategoryId", 0 }, { "CategoryName", shortName + " Category" }, { "CategorySName", shortName }, { "OTFormula", "Out Punch - Shift End Time" }, { "AbsentType", "Absent" }, { "ForSinglePunch", "No System Entry (S.E) +Absent" }, { "WeeklyOff1Day", "Sunday" }, { "WeeklyOff2Day", "Saturday" }, { "WeeklyOff2days", "" }, { "RecordStatus", 1 } };
             foreach (string flag in "IsMaxOT IsConsiderFirstAndLastPunch IsNeglectLastInPunch IsWeeklyOff2 IsConsiderEarlyComingPunch IsConsiderLateGoingPunch IsDeductBreakHourFromD IsCHalfForLessD IsCAbsentDisLessThan IsCHalfForLessD_P IsCAbsentDisLessThan_P IsPrefixMarkWOAndHAbsent IsSuffixMarkWOAndHAbsent IsBothMarkWOAndHAbsent IsMark IsMarkHalfDay_LateBy IsMarkHalfDay_EarlyGoing ConsiderWP_HPInOT IsCalculateHalfCompOff IsCalculateNoCompOff".Split())
                 category[flag] = "False";
             category["IsWeeklyOff1"] = "True";
