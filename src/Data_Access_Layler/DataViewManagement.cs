@@ -5,7 +5,7 @@ using eTimeMate;
 
 namespace eTimeMate_Library.Data_Access_Layler
 {
-    class DataViewManagement : DatabaseGlobal
+    public class DataViewManagement : DatabaseGlobal
     {
         public DataView GetDataView(string EntityName, string FilterExpression)
         {

@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using eTimeMate_Library.Data_Access_Layler;
+using Xunit;
+
+namespace eTimeMate_Library.Tests
+{
+    public class GridTests
+    {
+        public GridTests() { BlankDatabase.Create(); }
+
+        // The entity names that the switch of one method of the library's source knows.
+        static List<string> EntityNames(string file, string method)
+        {
+            string source = File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "../../../../../src/Data_Access_Layler/" + file);
+            source = source.Substring(source.IndexOf(method));
+            source = source.Substring(0, source.IndexOf("eTime_Fill"));
+            return Regex.Matches(source, "case \"(\\w+)\":").Cast<Match>().Select(m => m.Groups[1].Value).Distinct().ToList();
+        }
+
+        [Fact]
+        public void EveryGridAndViewRunsOnTheUpgradedDatabase()
+        {
+            var grids = new DataGridManagement();
+            var failures = new List<string>();
+            var runs = new Dictionary<string, Action<string>>
+            {
+                { "public DataTable getDataGridRecords(", entity => grids.getDataGridRecords(entity, "") },
+                { "public DataTable getDataGridRecordsWithMaxRecords(", entity => grids.getDataGridRecordsWithMaxRecords(entity, "", 10) },
+                { "public void getDataGridRecords(", entity => { DataTable table = new DataTable(); grids.getDataGridRecords(entity, "", ref table); } },
+            };
+            foreach (var run in runs)
+                foreach (string entity in EntityNames("DataGridManagement.cs", run.Key))
+                {
+                    try { run.Value(entity); }
+                    catch (Exception ex) { failures.Add(run.Key + entity + ": " + ex.Message); }
+                }
+            foreach (string entity in EntityNames("DataViewManagement.cs", "GetDataView("))
+            {
+                try { new DataViewManagement().GetDataView(entity, ""); }
+                catch (Exception ex) { failures.Add("view " + entity + ": " + ex.Message); }
+            }
+            Assert.True(failures.Count == 0, string.Join("\n", failures));
+        }
+    }
+}
