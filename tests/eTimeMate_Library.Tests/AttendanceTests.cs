@@ -24,7 +24,7 @@ namespace eTimeMate_Library.Tests
             new ShiftManagement().AddorEditShift(TestData.Shift("General", "GS", "09:00", "18:00"), "");
             int shift = TestData.LastId("Shifts", "ShiftId");
             new EmployeeShiftManagement().AssignEmployeeShift(new EmployeeShift { ShiftId = shift, EmployeeIds = new ArrayList { Employee.ToString() }, Shiftdate = "2024-03-01", ToDate = "2024-03-31", ShiftType = "Day", LastModifiedBy = "admin" }, "");
-            Devices.AddorEditDevice(new Hashtable { { "DeviceId", 0 }, { "DeviceFName", "Front door" }, { "DeviceSName", "Front" }, { "DeviceDirection", "System Direction(In\\Out Device)" }, { "SerialNumber", "SN1" }, { "ConnectionType", "USB" }, { "IpAddress", "" }, { "DeviceLocation", "" }, { "DeviceType", "Attendance" } }, "", "");
+            Devices.AddorEditDevice(DeviceTests.Device("Front", "SN1", "System Direction(In\\Out Device)"), "", "");
             Device = TestData.LastId("Devices", "DeviceId");
         }
 

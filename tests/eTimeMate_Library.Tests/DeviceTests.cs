@@ -19,7 +19,7 @@ namespace eTimeMate_Library.Tests
             Organisation = TestData.Organisation("Works");
         }
 
-        static Hashtable Device(string name, string serial, string direction = "In Device")
+        public static Hashtable Device(string name, string serial, string direction = "In Device")
         {
             return new Hashtable { { "DeviceId", 0 }, { "DeviceFName", name + " door" }, { "DeviceSName", name }, { "DeviceDirection", direction }, { "SerialNumber", serial }, { "ConnectionType", "Tcp/IP" }, { "IpAddress", "127.0.0.1" },
                 { "BaudRate", "" }, { "ComPort", "" }, { "CommKey", "0" }, { "DeviceType", "Attendance" }, { "DownLoadType", "All" }, { "Timezone", "" }, { "DeviceLocation", "Gate" }, { "TimeOut", "30" },

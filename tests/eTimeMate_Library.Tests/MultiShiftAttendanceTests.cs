@@ -29,7 +29,7 @@ namespace eTimeMate_Library.Tests
             multiShifts.AddorEditMultiShift(TestData.MultiShift("Evening", "EV", "14:00", "18:00"), "");
             int evening = TestData.LastId("MultiShifts", "MultiShiftId");
             new EmployeeMultiShiftManagement().AssignEmployeeMultiShift(new MultiShiftEmployeeShift { MultiShiftId1 = evening - 1, MultiShiftId2 = evening, MultiShiftId3 = 1, MultiShiftId4 = 1, MultiShiftId5 = 1, MultiShiftId6 = 1, MultiShiftId7 = 1, MultiShiftId8 = 1, MultiShiftId9 = 1, EmployeeIds = new ArrayList { Employee.ToString() }, Shiftdate = "2024-03-01", ToDate = "2024-03-31", LastModifiedBy = "admin" }, "");
-            Devices.AddorEditDevice(new Hashtable { { "DeviceId", 0 }, { "DeviceFName", "Front door" }, { "DeviceSName", "Front" }, { "DeviceDirection", "System Direction(In\\Out Device)" }, { "SerialNumber", "SN1" }, { "ConnectionType", "USB" }, { "IpAddress", "" }, { "DeviceLocation", "" }, { "DeviceType", "Attendance" } }, "", "");
+            Devices.AddorEditDevice(DeviceTests.Device("Front", "SN1", "System Direction(In\\Out Device)"), "", "");
             Device = TestData.LastId("Devices", "DeviceId");
         }
 
