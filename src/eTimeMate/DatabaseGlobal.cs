@@ -805,17 +805,10 @@ namespace eTimeMate
             cmdText = field + value;
 
             OleDbCommand _OleDbCommand = new OleDbCommand(cmdText, objOleDbConnection);
-            bool IsDateTime;
             foreach (DictionaryEntry entry in objHashtable)
             {
-                IsDateTime = false;
-                if (Array.IndexOf(strDateTimeFields, entry.Key.ToString()) >= 0)
-                {
-                    IsDateTime = true;
-                }
                 // A parameter carries the value itself: no quotes or # around it.
                 _OleDbCommand.Parameters.AddWithValue("@" + entry.Key.ToString(), entry.Value);
-
             }
             _OleDbCommand.ExecuteNonQuery();
         }
@@ -840,25 +833,13 @@ namespace eTimeMate
             }
             cmdText = cmdText.Remove(cmdText.LastIndexOf("and"));
             OleDbCommand _OleDbCommand = new OleDbCommand(cmdText, objOleDbConnection);
-            bool IsDateTime;
             foreach (DictionaryEntry entry in objHashtable)
             {
-                IsDateTime = false;
-                if (Array.IndexOf(strDateTimeFields, entry.Key.ToString()) >= 0)
-                {
-                    IsDateTime = true;
-                }
                 // A parameter carries the value itself: no quotes or # around it.
                 _OleDbCommand.Parameters.AddWithValue("@" + entry.Key.ToString(), entry.Value);
             }
             foreach (DictionaryEntry entry in objFilterHashtable)
             {
-                IsDateTime = false;
-                if (Array.IndexOf(strDateTimeFields, entry.Key.ToString()) >= 0)
-                {
-                    IsDateTime = true;
-                }
-                // A parameter carries the value itself: no quotes or # around it.
                 _OleDbCommand.Parameters.AddWithValue("@" + entry.Key.ToString(), entry.Value);
             }
             _OleDbCommand.ExecuteNonQuery();
