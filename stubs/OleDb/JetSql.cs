@@ -49,8 +49,9 @@ namespace System.Data.OleDb
                 {
                     using (var sqlite = new SqliteCommand(parts[p], command.Connection.Sqlite))
                     {
+                        // "@name" parameters bind by name, "?" ones in order.
                         foreach (OleDbParameter parameter in command.Parameters.Items)
-                            sqlite.Parameters.Add(parts[p].IndexOf(parameter.ParameterName ?? "?", StringComparison.OrdinalIgnoreCase) >= 0 && (parameter.ParameterName ?? "").StartsWith("@")
+                            sqlite.Parameters.Add((parameter.ParameterName ?? "").StartsWith("@")
                                 ? new SqliteParameter(parameter.ParameterName, parameter.Value) : new SqliteParameter { Value = parameter.Value });
                         if (reader != null && p == parts.Count - 1)
                             using (SqliteDataReader result = sqlite.ExecuteReader()) Load(result, reader);
