@@ -37,8 +37,9 @@ namespace Example
             Console.WriteLine("Logged in as " + user.LoginName + " (" + user.RoleName + ")" + (master.IsTrialVersion ? ", trial until " + master.ExpiredDate.ToString("yyyy-MM-dd") : ""));
             Console.WriteLine("Database version: " + new SettingsManagement().GetMasterSettingsDetails().Version);
 
-            var company = new Hashtable { { "CompanyId", 0 }, { "CompanyFName", "Example Company " + DateTime.Now.ToString("HHmmss") }, { "CompanySName", "EX" + DateTime.Now.ToString("HHmmss") }, { "CompanyAddress", "1 Main Street" }, { "CompanyeMail", "office@example.com" }, { "CompanyWebsite", "example.com" }, { "CompanyIsVisible", "True" }, { "RecordStatus", 1 } };
             var companyManagement = new CompanyManagement();
+            string number = companyManagement.eTime_ExecuteScalar("select count(*) from Companies").ToString();
+            var company = new Hashtable { { "CompanyId", 0 }, { "CompanyFName", "Example Company " + number }, { "CompanySName", "EX" + number }, { "CompanyAddress", "1 Main Street" }, { "CompanyeMail", "office@example.com" }, { "CompanyWebsite", "example.com" }, { "CompanyIsVisible", "True" }, { "RecordStatus", 1 } };
             Console.WriteLine(companyManagement.AddorEditCompany(company, ""));
             int companyId = Convert.ToInt32(companyManagement.eTime_ExecuteScalar("select max(CompanyId) from Companies"));
             Company added = companyManagement.GetCompanyDetails(companyId);
