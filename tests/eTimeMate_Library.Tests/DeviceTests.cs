@@ -139,6 +139,56 @@ namespace eTimeMate_Library.Tests
         }
 
         [Fact]
+        public void MainDeviceLogsAreReadUpdatedAndDeleted()
+        {
+            Devices.eTime_ExecuteNonQuery("insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,Direction,AttDirection,WorkCode) values(#2024-02-01 09:00#,6,'101',#2024-02-01 09:00#,'in','in','0')");
+            int id = TestData.LastId("DeviceLogs", "DeviceLogId");
+            Assert.Equal("Device Logs Updated Successfully.", Devices.UpdateDeviceLogs(new Hashtable { { "AttDirection", "out" }, { "LogDate", "2024-02-01 09:30" } }, "DeviceLogId=" + id));
+            DeviceLogs read = Devices.GetDeviceLogsDetails(id.ToString());
+            Assert.Equal("out", read.AttDirection);
+            Assert.Equal(new DateTime(2024, 2, 1, 9, 30, 0), Convert.ToDateTime(read.LogDate));
+            Devices.UpdatePushLogDirectionByChangingDeviceDirection("6", "In Device");
+            Assert.Equal("in", Devices.GetDeviceLogsDetails(id.ToString()).AttDirection);
+            Devices.DeleteDeviceLogs("DeviceLogId=" + id);
+            Assert.Equal(0, Devices.eTime_ExecuteScalar("select count(*) from DeviceLogs"));
+        }
+
+        [Fact]
+        public void FingerPrintsCardsAndPasswordsOfDeviceUsers()
+        {
+            // A device user no employee has becomes an employee.
+            Devices.AddEmployeeBio(new Hashtable { { "EmployeeCodeInDevice", "201" }, { "EmployeeName", "" }, { "Privilege", "0" }, { "BioVersion", "10" }, { "BioId", "1" }, { "Bio", "FP1" }, { "BioPassword", "" }, { "CardNumber", "" }, { "DeviceId", "6" } });
+            Assert.Equal("201", new EmployeeManagement().GetEmployeeDetails(Convert.ToInt32(new EmployeeManagement().GetEmployeeIdByEmployeeCode("201"))).EmployeeName);
+            Devices.AddEmployeeFingerPrintFromSensor("201", "10", "2", "FP2");
+            Devices.AddEmployeeFingerPrintFromSensor("201", "10", "2", "FP2b");
+            Assert.Equal("FP2b", Devices.eTime_ExecuteScalar("select Bio from EmployeesBio where EmployeeCodeInDevice='201' and BioId='2'"));
+            Devices.AddEmployeeBioPasswordandCardDetails("201", "1234", "5566", "2");
+            Devices.AddEmployeeCardDetails("202", "7788");
+            EmployeeBioDetails bio = new EmployeeManagement().GetEmployeeBioDetailsByEmployeeId("201");
+            Assert.Equal(new object[] { "1234", "5566", 2, true, true }, new object[] { bio.Password, bio.CardNumber, bio.RFIDIssuedNoOfTimes, bio.IsFP1, bio.IsFP2 });
+            Assert.Equal("7788", new EmployeeManagement().getRFID("202"));
+
+            Devices.AddPushEmployeeBioBasicInformation(new Hashtable { { "EmployeeCodeInDevice", "301" }, { "EmployeeName", "Pat" }, { "Privilege", "0" }, { "BioPassword", "" }, { "CardNumber", "9" }, { "DeviceId", "7" } });
+            Devices.AddPushEmployeeBioFingerPrintInformation(new Hashtable { { "EmployeeCodeInDevice", "301" }, { "BioVersion", "10" }, { "FID", "0" }, { "FingerPrint", "TMP" } });
+            Devices.AddPushEmployeeBioFingerPrintInformation(new Hashtable { { "EmployeeCodeInDevice", "301" }, { "BioVersion", "10" }, { "FID", "0" }, { "FingerPrint", "TMP2" } });
+            Assert.Equal("Pat", Devices.eTime_ExecuteScalar("select EmployeeName from Employees where EmployeeCodeInDevice='301'"));
+            Assert.Equal("TMP2", Devices.eTime_ExecuteScalar("select FingerPrint from UsersFP where EmployeeCodeInDevice='301'"));
+            Devices.DeleteEmployeeBioUserFpsByEmployeeCodeInDevice("301", "7");
+            Assert.Equal(0, Devices.eTime_ExecuteScalar("select count(*) from EmployeesBio where EmployeeCodeInDevice='301'"));
+            Assert.Equal(0, Devices.eTime_ExecuteScalar("select count(*) from UsersFP"));
+        }
+
+        [Fact]
+        public void PingsRecordWhenADeviceWasLastSeen()
+        {
+            Devices.AddorEditDevice(Device("Push", "PSN"), "", "");
+            Devices.UpdateDeviceLastPing("PSN");
+            Assert.True(DateTime.Now - Convert.ToDateTime(Devices.eTime_ExecuteScalar("select LastPing from Devices where SerialNumber='PSN'")) < TimeSpan.FromMinutes(1));
+            Devices.UpdateDeviceInfoAndLastPing("PSN", "fw 2.0");
+            Assert.Equal("fw 2.0", Devices.GetPushDeviceDetails("PSN").DeviceInfo);
+        }
+
+        [Fact]
         public void SmsFlagsAndNoPunchDetails()
         {
             Devices.eTime_ExecuteNonQuery("insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,Direction,AttDirection) values(#2024-02-01 09:00#,6,'101',#2024-02-01 09:00#,'in','in')");

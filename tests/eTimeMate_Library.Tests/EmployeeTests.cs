@@ -142,6 +142,35 @@ namespace eTimeMate_Library.Tests
         }
 
         [Fact]
+        public void LookupsByShiftTypeAndDocuments()
+        {
+            int single = TestData.AddEmployee("E001", "101", Organisation);
+            Hashtable multi = TestData.Employee("E002", "102", Organisation);
+            multi["ShiftType"] = "Multiple Shifts in a Day";
+            multi["ContactNo"] = "0800";
+            Employees.AddorEditEmployee(multi, "", "");
+            int multiId = TestData.LastId("Employees", "EmployeeId");
+            string ids = "", departments = "";
+            Employees.GetEmployeeIdsDepartmentIds_MultiShift("", ref ids, ref departments);
+            Assert.Equal(multiId + ",", ids);
+            ids = "";
+            Employees.GetEmployeeIdsDepartmentIds_ForAll("EmployeeCode='E001'", ref ids, ref departments);
+            Assert.Equal(single + ",", ids);
+            ids = "";
+            Employees.GetEmployeeIdsDepartmentIds_EmployeeLeaveSummary("", ref ids, ref departments);
+            Assert.Equal(single + "," + multiId + ",", ids);
+            ids = "";
+            Employees.GetEmployeeIds("ShiftType='Multiple Shifts in a Day'", ref ids);
+            Assert.Equal(multiId + ",", ids);
+            Assert.Equal("0800", Employees.GetEmployeeContactNumberByEmployeeCode("E002"));
+
+            string document = Employees.AddEditDocument(new Hashtable { { "EmployeeId", single }, { "DocumentTitle", "Contract" }, { "UploadedDate", "2024-03-04 10:00:00" }, { "LastModifiedBy", "admin" } });
+            Assert.Equal("Contract", Employees.eTime_ExecuteScalar("select DocumentTitle from EmployeeDocuments where EmployeeDocumentId=" + document));
+            Employees.DeleteDocument(document);
+            Assert.Equal(0, Employees.eTime_ExecuteScalar("select count(*) from EmployeeDocuments"));
+        }
+
+        [Fact]
         public void FamilyMembers()
         {
             int id = TestData.AddEmployee("E001", "101", Organisation);
