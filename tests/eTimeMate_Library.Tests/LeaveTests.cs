@@ -132,6 +132,24 @@ namespace eTimeMate_Library.Tests
         }
 
         [Fact]
+        public void YearlyLeaveIsCreditedOnceAYear()
+        {
+            Leaves.CreditEmployeeLeaveBalance();
+            Assert.Equal(10, Balance(3));
+            Assert.Equal(1, Leaves.eTime_ExecuteScalar("select count(*) from EmployeeLeaveCreditHistory where LeaveTypeId=3"));
+        }
+
+        [Fact]
+        public void MigratedLeavesFirstMakeTheYearsBalance()
+        {
+            // With no balance for the year the first call only makes it, at the yearly limit.
+            Assert.Equal("", Leaves.AssignEmployeeLeaveEntryForMigration(Leave(3, Employee, "2001-02-01", "2001-02-02"), ""));
+            Assert.Equal("10", Leaves.getemployeeLeaveBalanceByLeaveTypeId("E001", "3", "2001"));
+            Assert.Equal("Leave Assigned Successfully for Employee-E001" + Environment.NewLine, Leaves.AssignEmployeeLeaveEntryForMigration(Leave(3, Employee, "2001-02-01", "2001-02-02"), ""));
+            Assert.Equal("8", Leaves.getemployeeLeaveBalanceByLeaveTypeId("E001", "3", "2001"));
+        }
+
+        [Fact]
         public void CompOffRequestsCreditTheCompOffBalance()
         {
             var request = new Hashtable { { "EmployeeId", Employee }, { "LeaveTypeId", 2 }, { "WOP_HPDate", Year + "-03-03" }, { "LeaveStatus", "1" }, { "LeaveDuration", "1" }, { "IsApproved", 1 }, { "Remarks", "Worked Sunday" } };
