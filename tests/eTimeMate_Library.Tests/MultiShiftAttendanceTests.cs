@@ -63,6 +63,7 @@ namespace eTimeMate_Library.Tests
             new HolidayManagement().AddorEditHoliday(new Hashtable { { "HolidayId", 0 }, { "CompanyId", Organisation[0] }, { "HolidayName", "Founders" }, { "HolidayDate", "2024-03-07" }, { "HolidayType", "Mandatory" }, { "Description", "" }, { "RecordStatus", 1 } }, "");
             new EmployeeLeaveEntryManagement().ImportEmployeeLeaveBalance("E001", "3", 10, "2024");
             new EmployeeLeaveEntryManagement().AssignEmployeeLeaveEntry(LeaveTests.Leave(3, Employee, "2024-03-08", "2024-03-08"), "");
+            new EmployeeSpecialEntryManagement().AssignEmployeeSpecialEntry(new Hashtable { { "EmployeeId", Employee }, { "SpecialEntryDate", "2024-03-09" }, { "ToDate", "2024-03-09" }, { "BeginTime", "06:00" }, { "EndTime", "10:00" }, { "Duration", 240 }, { "Remarks", "Client visit" }, { "IsApproved", "1" }, { "ApprovedBy", "admin" }, { "LastModifiedBy", "admin" }, { "ApplicableSession", "All" }, { "ODApplicationStatus", "Approved" } }, "");
 
             DataRow[] days = Calculate();
             Assert.Equal(7, days.Length);
@@ -74,7 +75,9 @@ namespace eTimeMate_Library.Tests
             Shifts(days[2], "06:20", "10:00", 220, 20, "P", "14:00", "18:00", 240, 0, "P");
             Assert.Equal(new object[] { "1", "HO", "HO" }, new[] { days[3]["Holiday"], days[3]["MultiShift1StatusCode"], days[3]["MultiShift2StatusCode"] });
             Assert.Equal(new object[] { "1", "CL", "L(CL)", "L(CL)" }, new[] { days[4]["IsOnLeave"], days[4]["LeaveType"], days[4]["MultiShift1StatusCode"], days[4]["MultiShift2StatusCode"] });
-            Shifts(days[5], "00:00", "00:00", 0, 0, "A", "00:00", "00:00", 0, 0, "A");
+            // On duty for the morning shift: the special entry's punches on device 2 count.
+            Assert.Equal(new object[] { "1", "240", "Client visit" }, new[] { days[5]["IsonSpecialOff"], days[5]["SpecialOffDuration"], days[5]["SpecialOffRemark"] });
+            Shifts(days[5], "06:00", "10:00", 240, 0, "P", "00:00", "00:00", 0, 0, "A");
             Assert.Equal(new object[] { "1", "WO", "WO" }, new[] { days[6]["WeeklyOff"], days[6]["MultiShift1StatusCode"], days[6]["MultiShift2StatusCode"] });
             // Slots 3 to 9 hold the schedule's No Shift (1), with no punch.
             Assert.Equal(new object[] { 1.0, "00:00", "A" }, new[] { days[0]["MultiShiftId3"], days[0]["MultiShiftId3InTime"], days[0]["MultiShift3StatusCode"] });
