@@ -46,5 +46,19 @@ namespace eTimeMate_Library.Tests
             }
             Assert.True(failures.Count == 0, string.Join("\n", failures));
         }
+
+        [Fact]
+        public void GridsAndViewsReturnTheRowsAJobWrote()
+        {
+            new CompanyManagement().AddorEditCompany(TestData.Company("ACME"), "");
+            var grids = new DataGridManagement();
+            Assert.Equal(new[] { "Default", "ACME" }, grids.getDataGridRecords("Company", "").Rows.Cast<DataRow>().Select(r => r["CompanySName"]));
+            Assert.Single(grids.getDataGridRecordsWithMaxRecords("Company", "CompanySName='ACME'", 5).Rows);
+            Assert.Single(grids.getDataGridRecordsWithMaxRecords("Company", "", 1).Rows);
+            DataTable table = new DataTable();
+            grids.getDataGridRecords("Company", "CompanyId=1", ref table);
+            Assert.Equal("Default", table.Rows[0]["CompanySName"]);
+            Assert.Equal(2, new DataViewManagement().GetDataView("Company", "").Count);
+        }
     }
 }
