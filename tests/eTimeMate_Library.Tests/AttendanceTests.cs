@@ -24,8 +24,7 @@ namespace eTimeMate_Library.Tests
             new ShiftManagement().AddorEditShift(TestData.Shift("General", "GS", "09:00", "18:00"), "");
             int shift = TestData.LastId("Shifts", "ShiftId");
             new EmployeeShiftManagement().AssignEmployeeShift(new EmployeeShift { ShiftId = shift, EmployeeIds = new ArrayList { Employee.ToString() }, Shiftdate = "2024-03-01", ToDate = "2024-03-31", ShiftType = "Day", LastModifiedBy = "admin" }, "");
-            Devices.AddorEditDevice(DeviceTests.Device("Front", "SN1", "System Direction(In\\Out Device)"), "", "");
-            Device = TestData.LastId("Devices", "DeviceId");
+            Device = TestData.AddDevice();
         }
 
         void Punch(string logDate, string direction)
@@ -37,9 +36,7 @@ namespace eTimeMate_Library.Tests
         {
             var calculation = new CalculateAttendance("2024-03-04", "2024-03-10", Organisation[1].ToString(), Employee.ToString());
             calculation.CalculateEmployeeAttendance("2024-03-04", "2024-03-10", Employee.ToString());
-            DataTable logs = new DataTable();
-            Devices.eTime_FillDataTable("select * from AttendanceLogs where AttendanceDate between #2024-03-04# and #2024-03-10# order by AttendanceDate", "", logs);
-            return logs.Select();
+            return TestData.Week("AttendanceLogs");
         }
 
         static void Day(DataRow day, string inTime, string outTime, int duration, int lateBy, int earlyBy, string statusCode)
@@ -54,9 +51,7 @@ namespace eTimeMate_Library.Tests
             Punch("2024-03-04 09:10:00", "in");
             Punch("2024-03-04 18:05:00", "out");
             Punch("2024-03-05 08:50:00", "in");
-            new HolidayManagement().AddorEditHoliday(new Hashtable { { "HolidayId", 0 }, { "CompanyId", Organisation[0] }, { "HolidayName", "Founders" }, { "HolidayDate", "2024-03-07" }, { "HolidayType", "Mandatory" }, { "Description", "" }, { "RecordStatus", 1 } }, "");
-            new EmployeeLeaveEntryManagement().ImportEmployeeLeaveBalance("E001", "3", 10, "2024");
-            new EmployeeLeaveEntryManagement().AssignEmployeeLeaveEntry(LeaveTests.Leave(3, Employee, "2024-03-08", "2024-03-08"), "");
+            TestData.HolidayAndLeave(Organisation[0], Employee);
             Punch("2024-03-09 09:03:00", "in");
             Punch("2024-03-09 17:50:00", "out");
 

@@ -29,8 +29,7 @@ namespace eTimeMate_Library.Tests
             multiShifts.AddorEditMultiShift(TestData.MultiShift("Evening", "EV", "14:00", "18:00"), "");
             int evening = TestData.LastId("MultiShifts", "MultiShiftId");
             new EmployeeMultiShiftManagement().AssignEmployeeMultiShift(new MultiShiftEmployeeShift { MultiShiftId1 = evening - 1, MultiShiftId2 = evening, MultiShiftId3 = 1, MultiShiftId4 = 1, MultiShiftId5 = 1, MultiShiftId6 = 1, MultiShiftId7 = 1, MultiShiftId8 = 1, MultiShiftId9 = 1, EmployeeIds = new ArrayList { Employee.ToString() }, Shiftdate = "2024-03-01", ToDate = "2024-03-31", LastModifiedBy = "admin" }, "");
-            Devices.AddorEditDevice(DeviceTests.Device("Front", "SN1", "System Direction(In\\Out Device)"), "", "");
-            Device = TestData.LastId("Devices", "DeviceId");
+            Device = TestData.AddDevice();
         }
 
         void Punch(string logDate, string direction)
@@ -42,9 +41,7 @@ namespace eTimeMate_Library.Tests
         {
             var calculation = new CalculateAttendance_MultiShift("2024-03-04", "2024-03-10", Organisation[1].ToString(), Employee.ToString());
             calculation.CalculateEmployeeAttendance("2024-03-04", "2024-03-10", Employee.ToString());
-            DataTable logs = new DataTable();
-            Devices.eTime_FillDataTable("select * from MultiShiftAttendanceLogs where AttendanceDate between #2024-03-04# and #2024-03-10# order by AttendanceDate", "", logs);
-            return logs.Select();
+            return TestData.Week("MultiShiftAttendanceLogs");
         }
 
         [Fact]
@@ -60,9 +57,7 @@ namespace eTimeMate_Library.Tests
             Punch("2024-03-06 10:00:00", "out");
             Punch("2024-03-06 14:00:00", "in");
             Punch("2024-03-06 18:00:00", "out");
-            new HolidayManagement().AddorEditHoliday(new Hashtable { { "HolidayId", 0 }, { "CompanyId", Organisation[0] }, { "HolidayName", "Founders" }, { "HolidayDate", "2024-03-07" }, { "HolidayType", "Mandatory" }, { "Description", "" }, { "RecordStatus", 1 } }, "");
-            new EmployeeLeaveEntryManagement().ImportEmployeeLeaveBalance("E001", "3", 10, "2024");
-            new EmployeeLeaveEntryManagement().AssignEmployeeLeaveEntry(LeaveTests.Leave(3, Employee, "2024-03-08", "2024-03-08"), "");
+            TestData.HolidayAndLeave(Organisation[0], Employee);
             new EmployeeSpecialEntryManagement().AssignEmployeeSpecialEntry(new Hashtable { { "EmployeeId", Employee }, { "SpecialEntryDate", "2024-03-09" }, { "ToDate", "2024-03-09" }, { "BeginTime", "06:00" }, { "EndTime", "10:00" }, { "Duration", 240 }, { "Remarks", "Client visit" }, { "IsApproved", "1" }, { "ApprovedBy", "admin" }, { "LastModifiedBy", "admin" }, { "ApplicableSession", "All" }, { "ODApplicationStatus", "Approved" } }, "");
 
             DataRow[] days = Calculate();

@@ -67,6 +67,28 @@ namespace eTimeMate_Library.Tests
                 { "PunchBeginDuration", 60 }, { "PunchEndDuration", 60 }, { "IsGraceTimeApplicable", "0" }, { "GraceTime", "0" }, { "IsPunchBeginDuration", "-1" }, { "IsPunchEndDuration", "-1" } };
         }
 
+        // The attendance weeks, Monday 2024-03-04 to Sunday 2024-03-10: a punching device, a
+        // company holiday on Thursday and a day of casual leave (type 3) on Friday.
+        public static int AddDevice()
+        {
+            new DeviceManagement().AddorEditDevice(DeviceTests.Device("Front", "SN1", "System Direction(In\\Out Device)"), "", "");
+            return LastId("Devices", "DeviceId");
+        }
+
+        public static void HolidayAndLeave(int companyId, int employeeId)
+        {
+            new HolidayManagement().AddorEditHoliday(new Hashtable { { "HolidayId", 0 }, { "CompanyId", companyId }, { "HolidayName", "Founders" }, { "HolidayDate", "2024-03-07" }, { "HolidayType", "Mandatory" }, { "Description", "" }, { "RecordStatus", 1 } }, "");
+            new EmployeeLeaveEntryManagement().ImportEmployeeLeaveBalance("E001", "3", 10, "2024");
+            new EmployeeLeaveEntryManagement().AssignEmployeeLeaveEntry(LeaveTests.Leave(3, employeeId, "2024-03-08", "2024-03-08"), "");
+        }
+
+        public static System.Data.DataRow[] Week(string table)
+        {
+            var rows = new System.Data.DataTable();
+            new CompanyManagement().eTime_FillDataTable("select * from " + table + " where AttendanceDate between #2024-03-04# and #2024-03-10# order by AttendanceDate", "", rows);
+            return rows.Select();
+        }
+
         /// <summary>A company, department and category, each added through its own class.</summary>
         public static int[] Organisation(string name)
         {
