@@ -267,18 +267,17 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             #endregion
 
-            else if (App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+            else if (App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId6LateBy > App_Category_MarkHalfDay_LateByMins)
             {
                 // This is reached only on a plain working day with positive duration that passed
-                // both less-work checks. The late-by value read here comes from the MultiShiftId1
-                // field, not the shift 6 field. The mark is made only when lateness is strictly
+                // both less-work checks. The mark is made only when lateness is strictly
                 // greater than the category minutes.
                 objMultiShiftAttendanceLogs.MultiShift6DetailedStatus = "Mark Half Day Late By";
                 objMultiShiftAttendanceLogs.MultiShift6Status = "1/2Present";
                 objMultiShiftAttendanceLogs.MultiShift6DetailedStatusCode = ("½PL");
                 objMultiShiftAttendanceLogs.MultiShift6StatusCode = ("½P");
             }
-            else if (App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+            else if (App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId6EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
             {
                 // Late arrival is checked first, so a day that is both late and early is marked
                 // "½PL". The short code here is "½E", not "½P".

@@ -297,7 +297,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift7StatusCode = "WOP";
             }
             else if (App_Category_IsMarkHalfDay_LateBy &&
-                objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+                objMultiShiftAttendanceLogs.MultiShiftId7LateBy > App_Category_MarkHalfDay_LateByMins)
             {
                 // The late and early rules apply only after every day-category branch has failed.
                 // In practice this means an ordinary working day with a duration that cleared the
@@ -309,7 +309,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift7StatusCode = "½P";
             }
             else if (App_Category_IsMarkHalfDay_EarlyGoing &&
-                objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+                objMultiShiftAttendanceLogs.MultiShiftId7EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
             {
                 // The early-going limit is compared as a strict greater-than. A value exactly
                 // equal to the setting stays present.

@@ -217,14 +217,14 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = ("WOP");
                 objMultiShiftAttendanceLogs.MultiShift8StatusCode = ("WOP");
             }
-            else if (App_Category_IsMarkHalfDay_LateBy == true && objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+            else if (App_Category_IsMarkHalfDay_LateBy == true && objMultiShiftAttendanceLogs.MultiShiftId8LateBy > App_Category_MarkHalfDay_LateByMins)
             {
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatus = ("Mark Half Day Late By");
                 objMultiShiftAttendanceLogs.MultiShift8Status = ("1/2Present");
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = ("½PL");
                 objMultiShiftAttendanceLogs.MultiShift8StatusCode = ("½P");
             }
-            else if (App_Category_IsMarkHalfDay_EarlyGoing == true && objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+            else if (App_Category_IsMarkHalfDay_EarlyGoing == true && objMultiShiftAttendanceLogs.MultiShiftId8EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
             {
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatus = ("Mark Half Day Early By");
                 objMultiShiftAttendanceLogs.MultiShift8Status = ("1/2Present");

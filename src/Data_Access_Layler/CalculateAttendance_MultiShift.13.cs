@@ -164,7 +164,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                            objMultiShiftAttendanceLogs.MultiShiftId3 + "',MultiShift3PunchRecords='" +
                            objMultiShiftAttendanceLogs.MultiShift3PunchRecords + "',MultiShiftId3InTime='" +
                            objMultiShiftAttendanceLogs.MultiShiftId3InTime + "',MultiShiftId3InDeviceId='" +
-                           objMultiShiftAttendanceLogs.MultiShiftId3InDeviceId + "',MultiShiftId3OutDeviceId='" +
+                           objMultiShiftAttendanceLogs.MultiShiftId3InDeviceId + "',MultiShiftId3OutTime='" +
+                           objMultiShiftAttendanceLogs.MultiShiftId3OutTime + "',MultiShiftId3OutDeviceId='" +
                            objMultiShiftAttendanceLogs.MultiShiftId3OutDeviceId + "',MultiShiftId3Duration='" +
                            objMultiShiftAttendanceLogs.MultiShiftId3Duration + "',MultiShiftId3LateBy='" +
                            objMultiShiftAttendanceLogs.MultiShiftId3LateBy + "',MultiShiftId3EarlyBy='" +
@@ -195,7 +196,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                            "',MultiShiftId5='" +
                            objMultiShiftAttendanceLogs.MultiShiftId5 + "',MultiShiftId5InTime='" +
                            objMultiShiftAttendanceLogs.MultiShiftId5InTime + "',MultiShiftId5InDeviceId='" +
-                           objMultiShiftAttendanceLogs.MultiShiftId5InDeviceId + "',MultiShiftId5OutDeviceId='" +
+                           objMultiShiftAttendanceLogs.MultiShiftId5InDeviceId + "',MultiShiftId5OutTime='" +
+                           objMultiShiftAttendanceLogs.MultiShiftId5OutTime + "',MultiShiftId5OutDeviceId='" +
                            objMultiShiftAttendanceLogs.MultiShiftId5OutDeviceId + "',MultiShiftId5Duration='" +
                            objMultiShiftAttendanceLogs.MultiShiftId5Duration + "',MultiShiftId5LateBy='" +
                            objMultiShiftAttendanceLogs.MultiShiftId5LateBy + "',MultiShiftId5EarlyBy='" +
@@ -268,6 +270,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         "',MultiShift3PunchRecords='" + objMultiShiftAttendanceLogs.MultiShift3PunchRecords +
                         "',MultiShiftId3InTime='" + objMultiShiftAttendanceLogs.MultiShiftId3InTime +
                         "',MultiShiftId3InDeviceId='" + objMultiShiftAttendanceLogs.MultiShiftId3InDeviceId +
+                        "',MultiShiftId3OutTime='" + objMultiShiftAttendanceLogs.MultiShiftId3OutTime +
                         "',MultiShiftId3OutDeviceId='" + objMultiShiftAttendanceLogs.MultiShiftId3OutDeviceId +
                         "',MultiShiftId3Duration='" + objMultiShiftAttendanceLogs.MultiShiftId3Duration +
                         "',MultiShiftId3LateBy='" + objMultiShiftAttendanceLogs.MultiShiftId3LateBy +
@@ -296,6 +299,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         "',MultiShiftId5='" + objMultiShiftAttendanceLogs.MultiShiftId5 +
                         "',MultiShiftId5InTime='" + objMultiShiftAttendanceLogs.MultiShiftId5InTime +
                         "',MultiShiftId5InDeviceId='" + objMultiShiftAttendanceLogs.MultiShiftId5InDeviceId +
+                        "',MultiShiftId5OutTime='" + objMultiShiftAttendanceLogs.MultiShiftId5OutTime +
                         "',MultiShiftId5OutDeviceId='" + objMultiShiftAttendanceLogs.MultiShiftId5OutDeviceId +
                         "',MultiShiftId5Duration='" + objMultiShiftAttendanceLogs.MultiShiftId5Duration +
                         "',MultiShiftId5LateBy='" + objMultiShiftAttendanceLogs.MultiShiftId5LateBy +

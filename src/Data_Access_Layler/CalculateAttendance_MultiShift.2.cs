@@ -92,8 +92,8 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// </summary>
         public void CalculateAttendanceByEmployeeId(string EmployeeId, string AttendanceDate)
         {
-            // Every shift id is reset to 1 before each day, so values from the previous day do not
-            // carry over into GetEmployeeShiftId.
+            // Every shift id is reset to 1, and every next-day flag cleared, before each day, so
+            // values from the previous day do not carry over into GetEmployeeShiftId.
             App_Shift_MultiShiftId1 = 1;
             App_Shift_MultiShiftId2 = 1;
             App_Shift_MultiShiftId3 = 1;
@@ -103,6 +103,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             App_Shift_MultiShiftId7 = 1;
             App_Shift_MultiShiftId8 = 1;
             App_Shift_MultiShiftId9 = 1;
+            APP_MultiShift_IsEndOnNextDay1 = APP_MultiShift_IsEndOnNextDay2 = APP_MultiShift_IsEndOnNextDay3 = APP_MultiShift_IsEndOnNextDay4 = APP_MultiShift_IsEndOnNextDay5 = false;
+            APP_MultiShift_IsEndOnNextDay6 = APP_MultiShift_IsEndOnNextDay7 = APP_MultiShift_IsEndOnNextDay8 = APP_MultiShift_IsEndOnNextDay9 = false;
             MultiShiftAttendanceLogs objAttendanceLogs = new MultiShiftAttendanceLogs();
             objAttendanceLogs.AttendanceDate = AttendanceDate;
             objAttendanceLogs.EmployeeId = Convert.ToInt16(EmployeeId);

@@ -248,7 +248,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
 
                 //Mark Half Day Late By
-            else if (App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+            else if (App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId2LateBy > App_Category_MarkHalfDay_LateByMins)
             {
                 // This branch and the two after it apply only to a plain working day whose
                 // duration is above zero and not under an enabled threshold. The test is strict,
@@ -261,7 +261,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift2StatusCode = "½P";
             }
                 //Mark Half Day Early Going
-            else if (App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+            else if (App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId2EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
             {
                 // The early-going mark uses "½E" as its short code, which differs from the "½P"
                 // used for the late mark.

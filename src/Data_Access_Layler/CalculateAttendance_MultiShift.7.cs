@@ -236,7 +236,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift3DetailedStatusCode = "WOP";
                 objMultiShiftAttendanceLogs.MultiShift3StatusCode = "WOP";                
             }            
-            else if ((App_Category_IsMarkHalfDay_LateBy) && (objMultiShiftAttendanceLogs.MultiShiftId1LateBy
+            else if ((App_Category_IsMarkHalfDay_LateBy) && (objMultiShiftAttendanceLogs.MultiShiftId3LateBy
                 > App_Category_MarkHalfDay_LateByMins))
             {
                 // This is reached only on a working day whose duration cleared both enabled
@@ -247,7 +247,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift3DetailedStatusCode = "½PL";
                 objMultiShiftAttendanceLogs.MultiShift3StatusCode = "½P";                
             }
-            else if ((App_Category_IsMarkHalfDay_EarlyGoing) && (objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy
+            else if ((App_Category_IsMarkHalfDay_EarlyGoing) && (objMultiShiftAttendanceLogs.MultiShiftId3EarlyBy
                 > App_Category_MarkHalfDay_EarlyGoing))
             {
                 // The late check comes first, so a log that is both late and early gets the late

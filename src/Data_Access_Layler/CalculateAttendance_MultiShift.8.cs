@@ -294,7 +294,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             else if
                 (
                 App_Category_IsMarkHalfDay_LateBy
-                && objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins
+                && objMultiShiftAttendanceLogs.MultiShiftId4LateBy > App_Category_MarkHalfDay_LateByMins
                 )
             {
                 objMultiShiftAttendanceLogs.MultiShift4DetailedStatus = ("Mark Half Day Late By");
@@ -304,7 +304,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
             else if
                 (App_Category_IsMarkHalfDay_EarlyGoing
-                && objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing
+                && objMultiShiftAttendanceLogs.MultiShiftId4EarlyBy > App_Category_MarkHalfDay_EarlyGoing
                 )
             {
                 objMultiShiftAttendanceLogs.MultiShift4DetailedStatus = ("Mark Half Day Early By");

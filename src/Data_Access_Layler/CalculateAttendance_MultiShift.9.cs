@@ -229,18 +229,18 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift5StatusCode = "WOP";
             }
 
-            else if (App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins)
+            else if (App_Category_IsMarkHalfDay_LateBy && objMultiShiftAttendanceLogs.MultiShiftId5LateBy > App_Category_MarkHalfDay_LateByMins)
             {
                 // The late and early checks run only on plain working days whose duration cleared
                 // both enabled thresholds. Late is tested first, so a shift that is both late and
                 // early gets ½PL. The comparison is strict, so lateness equal to the limit stays
-                // Present. The value compared is the MultiShiftId1 late figure.
+                // Present.
                 objMultiShiftAttendanceLogs.MultiShift5DetailedStatus = "Mark Half Day Late By";
                 objMultiShiftAttendanceLogs.MultiShift5Status = "1/2Present";
                 objMultiShiftAttendanceLogs.MultiShift5DetailedStatusCode = "½PL";
                 objMultiShiftAttendanceLogs.MultiShift5StatusCode = "½P";
             }
-            else if (App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+            else if (App_Category_IsMarkHalfDay_EarlyGoing && objMultiShiftAttendanceLogs.MultiShiftId5EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
             {
                 // The early-going value is compared directly against
                 // App_Category_MarkHalfDay_EarlyGoing, and the comparison is strict.

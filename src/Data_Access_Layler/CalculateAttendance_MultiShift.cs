@@ -85,7 +85,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
             strEmplyeeMultiShiftSearchExpression += " MultiShiftEmployeeShiftId>0";
 
-            strEmployeeLeaveSearchExpression = " LeaveDate between #" + FromDate + "# and #" + ToDate + "# and ";
+            strEmployeeLeaveSearchExpression = DatewiseFilterExpressionwithFromDateAndTodate("", "LeaveDate", FromDate, ToDate) + " and ";
             if (EmployeesIds != "")
             {
                 strEmployeeLeaveSearchExpression += " EmployeeId in (" + EmployeesIds + ")  and IsApproved=true";
@@ -188,8 +188,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             Global_DeviceDetails = objDataGridManagement.getDataGridRecords("AttCalculation_DeviceDetails", "", "", "");
             Global_DeviceDetails.PrimaryKey = new System.Data.DataColumn[] { Global_DeviceDetails.Columns["DeviceId"] };
             Global_HolidayDetails = objDataGridManagement.getDataGridRecords("AttCalculation_HolidayDetails", strHolidaySearchExpression, "", "");
-            // Each HolidayDate must be unique across all holiday rows loaded.
-            Global_HolidayDetails.PrimaryKey = new System.Data.DataColumn[] { Global_HolidayDetails.Columns["HolidayDate"] };
+            Global_HolidayDetails.PrimaryKey = new System.Data.DataColumn[] { Global_HolidayDetails.Columns["CompanyId"], Global_HolidayDetails.Columns["HolidayDate"] };
             Global_LeaveTypeDetails = objDataGridManagement.getDataGridRecords("AttCalculation_LeaveTypeDetails", strLeaveTypeSearchExpression, "", "");
             Global_LeaveTypeDetails.PrimaryKey = new System.Data.DataColumn[] { Global_LeaveTypeDetails.Columns["LeaveTypeId"] };
             Global_MasterSettingsDetails = objDataGridManagement.getDataGridRecords("AttCalculation_MasterSettingsDetails", "", "", "");

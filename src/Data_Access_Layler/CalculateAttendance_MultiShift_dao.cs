@@ -232,7 +232,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift9StatusCode = "WOP";
             }
             else if (App_Category_IsMarkHalfDay_LateBy
-                        && (objMultiShiftAttendanceLogs.MultiShiftId1LateBy > App_Category_MarkHalfDay_LateByMins))
+                        && (objMultiShiftAttendanceLogs.MultiShiftId9LateBy > App_Category_MarkHalfDay_LateByMins))
             {
                 objMultiShiftAttendanceLogs.MultiShift9DetailedStatus = "Mark Half Day Late By";
                 objMultiShiftAttendanceLogs.MultiShift9Status = "1/2Present";
@@ -242,7 +242,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
 
             else if (App_Category_IsMarkHalfDay_EarlyGoing
-                         && objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
+                         && objMultiShiftAttendanceLogs.MultiShiftId9EarlyBy > App_Category_MarkHalfDay_EarlyGoing)
             {
                 objMultiShiftAttendanceLogs.MultiShift9DetailedStatus = "Mark Half Day Early By";
                 objMultiShiftAttendanceLogs.MultiShift9Status = "1/2Present";

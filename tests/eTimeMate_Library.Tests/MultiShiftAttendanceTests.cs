@@ -11,6 +11,7 @@ namespace eTimeMate_Library.Tests
     {
         readonly int[] Organisation;
         readonly int Employee;
+        readonly int Evening;
         readonly int Device;
         readonly DeviceManagement Devices = new DeviceManagement();
 
@@ -20,28 +21,48 @@ namespace eTimeMate_Library.Tests
         {
             BlankDatabase.Create();
             Organisation = TestData.Organisation("Works");
-            Hashtable employee = TestData.Employee("E001", "101", Organisation);
-            employee["ShiftType"] = "Multiple Shifts in a Day";
-            new EmployeeManagement().AddorEditEmployee(employee, "", "");
-            Employee = TestData.LastId("Employees", "EmployeeId");
             var multiShifts = new MultiShiftManagement();
             multiShifts.AddorEditMultiShift(TestData.MultiShift("Morning", "MO", "06:00", "10:00"), "");
             multiShifts.AddorEditMultiShift(TestData.MultiShift("Evening", "EV", "14:00", "18:00"), "");
-            int evening = TestData.LastId("MultiShifts", "MultiShiftId");
-            new EmployeeMultiShiftManagement().AssignEmployeeMultiShift(new MultiShiftEmployeeShift { MultiShiftId1 = evening - 1, MultiShiftId2 = evening, MultiShiftId3 = 1, MultiShiftId4 = 1, MultiShiftId5 = 1, MultiShiftId6 = 1, MultiShiftId7 = 1, MultiShiftId8 = 1, MultiShiftId9 = 1, EmployeeIds = new ArrayList { Employee.ToString() }, Shiftdate = "2024-03-01", ToDate = "2024-03-31", LastModifiedBy = "admin" }, "");
+            Evening = TestData.LastId("MultiShifts", "MultiShiftId");
+            Employee = AddEmployee("E001", "101", Evening - 1, Evening);
             Device = TestData.AddDevice();
         }
 
-        void Punch(string logDate, string direction)
+        // A multi-shift employee of the department, on the given shifts from 2024-03-01 to 03-31.
+        int AddEmployee(string code, string deviceCode, params int[] shifts)
         {
-            Devices.AddDeviceLogs(DeviceTests.Log(Device, "101", logDate, direction));
+            Hashtable employee = TestData.Employee(code, deviceCode, Organisation);
+            employee["ShiftType"] = "Multiple Shifts in a Day";
+            new EmployeeManagement().AddorEditEmployee(employee, "", "");
+            int id = TestData.LastId("Employees", "EmployeeId");
+            Assign(id, shifts);
+            return id;
+        }
+
+        static void Assign(int employee, params int[] shifts)
+        {
+            int[] slots = new int[9];
+            for (int slot = 0; slot < 9; slot++)
+                slots[slot] = slot < shifts.Length ? shifts[slot] : 1;
+            new EmployeeMultiShiftManagement().AssignEmployeeMultiShift(new MultiShiftEmployeeShift { MultiShiftId1 = slots[0], MultiShiftId2 = slots[1], MultiShiftId3 = slots[2], MultiShiftId4 = slots[3], MultiShiftId5 = slots[4], MultiShiftId6 = slots[5], MultiShiftId7 = slots[6], MultiShiftId8 = slots[7], MultiShiftId9 = slots[8], EmployeeIds = new ArrayList { employee.ToString() }, Shiftdate = "2024-03-01", ToDate = "2024-03-31", LastModifiedBy = "admin" }, "");
+        }
+
+        void Punch(string logDate, string direction, string deviceCode = "101")
+        {
+            Devices.AddDeviceLogs(DeviceTests.Log(Device, deviceCode, logDate, direction));
         }
 
         DataRow[] Calculate()
         {
             var calculation = new CalculateAttendance_MultiShift("2024-03-04", "2024-03-10", Organisation[1].ToString(), Employee.ToString());
             calculation.CalculateEmployeeAttendance("2024-03-04", "2024-03-10", Employee.ToString());
-            return TestData.Week("MultiShiftAttendanceLogs");
+            return Week(Employee);
+        }
+
+        static DataRow[] Week(int employee)
+        {
+            return Array.FindAll(TestData.Week("MultiShiftAttendanceLogs"), row => Convert.ToInt32(row["EmployeeId"]) == employee);
         }
 
         [Fact]
@@ -82,6 +103,69 @@ namespace eTimeMate_Library.Tests
             days = Calculate();
             Assert.Equal(7, days.Length);
             Assert.Equal(monday, days[0]["MultiShiftAttendanceLogsId"]);
+        }
+
+        [Fact]
+        public void HalfDayLateIsMarkedOnEachShiftsOwnLateness()
+        {
+            Hashtable category = TestData.Category("Works");
+            category["CategoryId"] = Organisation[2];
+            category["IsMarkHalfDay_LateBy"] = "True";
+            category["MarkHalfDay_LateByMins"] = 10;
+            new CategoryManagement().AddorEditCategory(category, "CategoryId=" + Organisation[2]);
+            Punch("2024-03-04 06:20:00", "in");
+            Punch("2024-03-04 10:00:00", "out");
+            Punch("2024-03-04 14:00:00", "in");
+            Punch("2024-03-04 18:00:00", "out");
+            Punch("2024-03-05 06:00:00", "in");
+            Punch("2024-03-05 10:00:00", "out");
+            Punch("2024-03-05 14:25:00", "in");
+            Punch("2024-03-05 18:00:00", "out");
+
+            DataRow[] days = Calculate();
+            Shifts(days[0], "06:20", "10:00", 220, 20, "½P", "14:00", "18:00", 240, 0, "P");
+            Shifts(days[1], "06:00", "10:00", 240, 0, "P", "14:25", "18:00", 215, 25, "½P");
+        }
+
+        [Fact]
+        public void ALeaveBegunBeforeTheRangeAndTwoCompaniesHolidaysOnOneDate()
+        {
+            TestData.HolidayAndLeave(Organisation[0], Employee);
+            new EmployeeLeaveEntryManagement().AssignEmployeeLeaveEntry(LeaveTests.Leave(3, Employee, "2024-03-01", "2024-03-05"), "");
+            new CompanyManagement().AddorEditCompany(TestData.Company("Other"), "");
+            new HolidayManagement().AddorEditHoliday(RecruitmentAndFacilitiesTests.Holiday("Founders", "2024-03-07", TestData.LastId("Companies", "CompanyId")), "");
+
+            DataRow[] days = Calculate();
+            Assert.Equal(new object[] { "L(CL)", "L(CL)", "A", "HO", "L(CL)" }, new[] { days[0]["MultiShift1StatusCode"], days[1]["MultiShift1StatusCode"], days[2]["MultiShift1StatusCode"], days[3]["MultiShift1StatusCode"], days[4]["MultiShift1StatusCode"] });
+        }
+
+        [Fact]
+        public void NothingCarriesOverFromANightShiftEmployeeOrAnEarlierCalculation()
+        {
+            var multiShifts = new MultiShiftManagement();
+            multiShifts.AddorEditMultiShift(TestData.MultiShift("Night", "NI", "22:00", "02:00"), "");
+            multiShifts.AddorEditMultiShift(TestData.MultiShift("Day", "DA", "07:00", "11:00"), "");
+            multiShifts.AddorEditMultiShift(TestData.MultiShift("Late", "LA", "20:00", "23:00"), "");
+            int late = TestData.LastId("MultiShifts", "MultiShiftId");
+            int night = AddEmployee("E002", "102", late - 2);
+            int day = AddEmployee("E003", "103", late - 1);
+            Punch("2024-03-04 22:00:00", "in", "102");
+            Punch("2024-03-05 02:00:00", "out", "102");
+            Punch("2024-03-04 07:00:00", "in", "103");
+            Punch("2024-03-04 11:00:00", "out", "103");
+            var calculation = new CalculateAttendance_MultiShift("2024-03-04", "2024-03-10", Organisation[1].ToString(), night + "," + day);
+            calculation.CalculateEmployeeAttendance("2024-03-04", "2024-03-10", night.ToString());
+            calculation.CalculateEmployeeAttendance("2024-03-04", "2024-03-10", day.ToString());
+            DataRow[] days = Week(day);
+            Assert.Equal(new object[] { "07:00", "11:00", 240, "P" }, new[] { days[0]["MultiShiftId1InTime"], days[0]["MultiShiftId1OutTime"], Convert.ToInt32(days[0]["MultiShiftId1Duration"]), days[0]["MultiShift1StatusCode"] });
+
+            // A recalculation stores slot 3's out punch that came after the first calculation.
+            Assign(Employee, Evening - 1, Evening, late);
+            Punch("2024-03-04 20:00:00", "in");
+            Calculate();
+            Punch("2024-03-04 23:00:00", "out");
+            DataRow monday = Calculate()[0];
+            Assert.Equal(new object[] { "20:00", "23:00", 180, 0 }, new[] { monday["MultiShiftId3InTime"], monday["MultiShiftId3OutTime"], Convert.ToInt32(monday["MultiShiftId3Duration"]), Convert.ToInt32(monday["MultiShiftId3EarlyBy"]) });
         }
 
         static void Shifts(DataRow day, params object[] expected)

@@ -141,7 +141,7 @@ namespace eTimeMate_Library.Tests
             Assert.Equal("Canteen Item Deleted Successfully.", canteen.DeleteCanteenItem(lunch));
         }
 
-        static Hashtable Holiday(string name, string date, int companyId, string type = "Mandatory")
+        public static Hashtable Holiday(string name, string date, int companyId, string type = "Mandatory")
         {
             return new Hashtable { { "HolidayId", 0 }, { "CompanyId", companyId }, { "HolidayName", name }, { "HolidayDate", date }, { "HolidayType", type }, { "Description", "" }, { "RecordStatus", 1 } };
         }

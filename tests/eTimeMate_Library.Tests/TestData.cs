@@ -77,7 +77,7 @@ namespace eTimeMate_Library.Tests
 
         public static void HolidayAndLeave(int companyId, int employeeId)
         {
-            new HolidayManagement().AddorEditHoliday(new Hashtable { { "HolidayId", 0 }, { "CompanyId", companyId }, { "HolidayName", "Founders" }, { "HolidayDate", "2024-03-07" }, { "HolidayType", "Mandatory" }, { "Description", "" }, { "RecordStatus", 1 } }, "");
+            new HolidayManagement().AddorEditHoliday(RecruitmentAndFacilitiesTests.Holiday("Founders", "2024-03-07", companyId), "");
             new EmployeeLeaveEntryManagement().ImportEmployeeLeaveBalance("E001", "3", 10, "2024");
             new EmployeeLeaveEntryManagement().AssignEmployeeLeaveEntry(LeaveTests.Leave(3, employeeId, "2024-03-08", "2024-03-08"), "");
         }
