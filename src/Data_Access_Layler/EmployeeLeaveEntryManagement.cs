@@ -82,31 +82,27 @@ namespace eTimeMate_Library.Data_Access_Layler
                     YearlyLimit = Convert.ToString(eTime_ExecuteScalar(strCmd));
                     strCmd = "Insert into   EmployeesLeavesBalance (EmployeeId,LeaveTypeId,LeaveBalance,LeaveYear)values('" + objEmployeeLeaveEntry.EmployeeId.ToString() + "','" + objEmployeeLeaveEntry.LeaveTypeId.ToString() + "','" + YearlyLimit + "'," + year + ")";
                     eTime_ExecuteNonQuery(strCmd);
+                }
+                CheckEmployeeLeaveEntry(objEmployeeLeaveEntry);
+                strCmd = "select LeaveBalance from EmployeesLeavesBalance where LeaveTypeId=" + objEmployeeLeaveEntry.LeaveTypeId + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + year;
+                double balance = Convert.ToDouble(eTime_ExecuteScalar(strCmd));
+                double totaldays = CommonFunction.GetLeaveDays(objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate, objEmployeeLeaveEntry.LeaveStatus);
+                if ((balance > 0 && balance >= totaldays) || AllowNegativeBalance)
+                {
+                    strCmd = "Insert into EmployeeLeaveEntries(LeaveTypeId,LeaveStatus,LeaveDuration,EmployeeId,LeaveDate,ToDate,IsApproved,ApprovedBy,Remarks,LastModifiedBy,Reason,ContactNumber,ApplicableSession)values('" + objEmployeeLeaveEntry.LeaveTypeId + "','" + objEmployeeLeaveEntry.LeaveStatus + "','" + objEmployeeLeaveEntry.LeaveDuration + "','" + objEmployeeLeaveEntry.EmployeeId.ToString() + "','" + objEmployeeLeaveEntry.LeaveDate + "','" + objEmployeeLeaveEntry.ToDate + "','" + objEmployeeLeaveEntry.IsApproved + "','" + EscapeSql(objEmployeeLeaveEntry.ApprovedBy) + "','" + EscapeSql(objEmployeeLeaveEntry.Remarks) + "','" + EscapeSql(objEmployeeLeaveEntry.LastModifiedBy) + "','" + EscapeSql(objEmployeeLeaveEntry.Remarks) + "','','" + objEmployeeLeaveEntry.ApplicableSession + "')";
+                    eTime_ExecuteNonQuery(strCmd);
+                    if (Convert.ToBoolean(objEmployeeLeaveEntry.IsApproved))
+                    {
+                        strCmd = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance-" + totaldays + " where LeaveTypeId=" + objEmployeeLeaveEntry.LeaveTypeId.ToString() + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + year;
+                        eTime_ExecuteNonQuery(strCmd);
+                    }
+                    Result = Result + "Leave Assigned Successfully for Employee-" + objEmployeeLeaveEntry.EmployeeCodes[k].ToString() + "" + Environment.NewLine;
                     k = k + 1;
                 }
                 else
                 {
-                    CheckEmployeeLeaveEntry(objEmployeeLeaveEntry);
-                    strCmd = "select LeaveBalance from EmployeesLeavesBalance where LeaveTypeId=" + objEmployeeLeaveEntry.LeaveTypeId + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + year;
-                    double balance = Convert.ToDouble(eTime_ExecuteScalar(strCmd));
-                    double totaldays = CommonFunction.GetLeaveDays(objEmployeeLeaveEntry.LeaveDate, objEmployeeLeaveEntry.ToDate, objEmployeeLeaveEntry.LeaveStatus);
-                    if ((balance > 0 && balance >= totaldays) || AllowNegativeBalance)
-                    {
-                        strCmd = "Insert into EmployeeLeaveEntries(LeaveTypeId,LeaveStatus,LeaveDuration,EmployeeId,LeaveDate,ToDate,IsApproved,ApprovedBy,Remarks,LastModifiedBy,Reason,ContactNumber,ApplicableSession)values('" + objEmployeeLeaveEntry.LeaveTypeId + "','" + objEmployeeLeaveEntry.LeaveStatus + "','" + objEmployeeLeaveEntry.LeaveDuration + "','" + objEmployeeLeaveEntry.EmployeeId.ToString() + "','" + objEmployeeLeaveEntry.LeaveDate + "','" + objEmployeeLeaveEntry.ToDate + "','" + objEmployeeLeaveEntry.IsApproved + "','" + EscapeSql(objEmployeeLeaveEntry.ApprovedBy) + "','" + EscapeSql(objEmployeeLeaveEntry.Remarks) + "','" + EscapeSql(objEmployeeLeaveEntry.LastModifiedBy) + "','" + EscapeSql(objEmployeeLeaveEntry.Remarks) + "','','" + objEmployeeLeaveEntry.ApplicableSession + "')";
-                        eTime_ExecuteNonQuery(strCmd);
-                        if (Convert.ToBoolean(objEmployeeLeaveEntry.IsApproved))
-                        {
-                            strCmd = "update   EmployeesLeavesBalance set LeaveBalance=LeaveBalance-" + totaldays + " where LeaveTypeId=" + objEmployeeLeaveEntry.LeaveTypeId.ToString() + " and EmployeeId=" + EmployeeId + " and LeaveYear=" + year;
-                            eTime_ExecuteNonQuery(strCmd);
-                        }
-                        Result = Result + "Leave Assigned Successfully for Employee-" + objEmployeeLeaveEntry.EmployeeCodes[k].ToString() + "" + Environment.NewLine;
-                        k = k + 1;
-                    }
-                    else
-                    {
-                        Result = Result + "No more leaves are available for this leave type for Employee-" + objEmployeeLeaveEntry.EmployeeCodes[k].ToString() + "" + Environment.NewLine;
-                        k = k + 1;
-                    }
+                    Result = Result + "No more leaves are available for this leave type for Employee-" + objEmployeeLeaveEntry.EmployeeCodes[k].ToString() + "" + Environment.NewLine;
+                    k = k + 1;
                 }
             }
             return Result;
@@ -287,7 +283,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         {
             string strCmd = "";
             double count = 0;
-            strCmd = "SELECT LeaveDate,ToDate,LeaveStatus FROM EmployeeLeaveEntries WHERE ((LeaveDate between #" + year + "-01-01# and #" + year + "-12-30#) or (ToDate between #" + year + "-01-01# and #" + year + "-12-30#) ) and EmployeeId=" + EmployeeId + " and LeaveTypeId=" + LeaveTypeId + " and IsApproved=true";
+            strCmd = "SELECT LeaveDate,ToDate,LeaveStatus FROM EmployeeLeaveEntries WHERE ((LeaveDate between #" + year + "-01-01# and #" + year + "-12-31#) or (ToDate between #" + year + "-01-01# and #" + year + "-12-31#) ) and EmployeeId=" + EmployeeId + " and LeaveTypeId=" + LeaveTypeId + " and IsApproved=true";
             OleDbDataReader dr = eTime_ExecuteReader(strCmd);
             while (dr.Read())
             {
@@ -301,7 +297,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         {
             string strCmd = "";
             double count = 0;
-            strCmd = "SELECT * FROM EmployeeLeaveEntries WHERE LeaveDate between #" + year + "-01-01# and #" + year + "-12-30# and EmployeeId=" + EmployeeId + " and LeaveTypeId=" + LeaveTypeId;
+            strCmd = "SELECT * FROM EmployeeLeaveEntries WHERE LeaveDate between #" + year + "-01-01# and #" + year + "-12-31# and EmployeeId=" + EmployeeId + " and LeaveTypeId=" + LeaveTypeId;
             OleDbDataReader dr = eTime_ExecuteReader(strCmd);
             while (dr.Read())
             {
@@ -329,7 +325,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         {
             string strCmd = "";
             double count = 0;
-            strCmd = "SELECT Credited FROM EmployeeLeaveCreditHistory WHERE CreditedDate between #" + year + "-01-01# and #" + year + "-" + DateTime.Now.Month.ToString() + "-" + DateTime.Now.Day.ToString() + "# and EmployeeId=" + EmployeeId + " and LeaveTypeId=" + LeaveTypeId;
+            strCmd = "SELECT Credited FROM EmployeeLeaveCreditHistory WHERE CreditedDate between #" + year + "-01-01# and #" + year + "-" + DateTime.Now.Month.ToString() + "-" + DateTime.Now.Day.ToString() + " 23:59:59# and EmployeeId=" + EmployeeId + " and LeaveTypeId=" + LeaveTypeId;
             OleDbDataReader dr = eTime_ExecuteReader(strCmd);
             while (dr.Read())
             {

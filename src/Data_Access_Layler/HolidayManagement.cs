@@ -118,7 +118,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         public Holiday GetHolidayDetailsByHolidayDate(string HolidayDate)
         {
             Holiday objHoliday = new Holiday();
-            string SqlCmd = "select * from Holidays where HolidayDate=#" + DateLiteral(HolidayDate) + "#";
+            string SqlCmd = "select * from Holidays where HolidayDate=#" + DateLiteral(HolidayDate) + "# and RecordStatus=1";
             OleDbDataReader dr;
             dr = eTime_ExecuteReader(SqlCmd);
             if (dr.Read())

@@ -197,7 +197,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         }
         public string GetLeaveTypeIdByLeaveTypeCode(string LeaveTypeCode)
         {
-            string SqlQuery = "select * from LeaveTypes where LeaveTypeCode='" + (LeaveTypeCode == null ? null : LeaveTypeCode.Replace("'", "''")) + "'";
+            string SqlQuery = "select * from LeaveTypes where LeaveTypeCode='" + (LeaveTypeCode == null ? null : LeaveTypeCode.Replace("'", "''")) + "' and RecordStatus=1";
             OleDbDataReader drLeaveType = eTime_ExecuteReader(SqlQuery);
             string LeaveTypeId = "";
             if (drLeaveType.Read())

@@ -65,6 +65,9 @@ namespace eTimeMate_Library.Tests
 
             Assert.Equal("Leave Type Deleted Successfully.", leaveTypes.DeleteLeaveType(study));
             Assert.Equal(5, leaveTypes.GetLeaveTypes().Count);
+            // The code of a deleted type can be used again, and then names the new type.
+            Assert.Equal("LeaveType Added Successfully.", leaveTypes.AddorEditLeaveType(LeaveType("Study Leave", "STL", "4", "False"), ""));
+            Assert.Equal(TestData.LastId("LeaveTypes", "LeaveTypeId").ToString(), leaveTypes.GetLeaveTypeIdByLeaveTypeCode("STL"));
         }
 
         [Fact]
@@ -73,8 +76,9 @@ namespace eTimeMate_Library.Tests
             // Casual leave (3) has a yearly limit of 10.
             Assert.Equal(10, Balance(3));
             Assert.Equal(10.0, Leaves.eTime_ExecuteScalar("select Credited from EmployeeLeaveCreditHistory where LeaveTypeId=3 and EmployeeId=" + Employee));
-            // Credits are counted up to the start of today, so today's is not yet among them.
-            Assert.Equal(0, Leaves.GetEmployeeLeaveCreditedByYear(Employee.ToString(), "3", Year));
+            // Credits are counted to the end of today, so today's are among them.
+            Leaves.ImportEmployeeLeaveBalance("E001", "3", 2.5, Year);
+            Assert.Equal(12.5, Leaves.GetEmployeeLeaveCreditedByYear(Employee.ToString(), "3", Year));
             Assert.Equal(1, Leaves.getemployeeLeaveBalanceByLeaveTypeIdEmployeeId(Employee.ToString(), "3", Year));
         }
 
@@ -100,6 +104,10 @@ namespace eTimeMate_Library.Tests
             Assert.Equal(Convert.ToDateTime(Year + "-01-11"), Convert.ToDateTime(read.ToDate));
             Leaves.DeleteEmployeeLeaveEntry(id);
             Assert.Equal(9.5, Balance(3));
+            // The year's last day counts.
+            Leaves.AssignEmployeeLeaveEntry(Leave(3, Employee, Year + "-12-31", Year + "-12-31"), "");
+            Assert.Equal(1.5, Leaves.GetEmployeeLeaveEntryCountByYear(Employee.ToString(), "3", Year));
+            Assert.Equal(3.5, Leaves.GetEmployeeAppliedLeaveCountByYear(Employee.ToString(), "3", Year));
         }
 
         [Fact]
@@ -140,13 +148,14 @@ namespace eTimeMate_Library.Tests
         }
 
         [Fact]
-        public void MigratedLeavesFirstMakeTheYearsBalance()
+        public void MigratedLeavesMakeTheYearsBalanceAndAreStored()
         {
-            // With no balance for the year the first call only makes it, at the yearly limit.
-            Assert.Equal("", Leaves.AssignEmployeeLeaveEntryForMigration(Leave(3, Employee, "2001-02-01", "2001-02-02"), ""));
-            Assert.Equal("10", Leaves.getemployeeLeaveBalanceByLeaveTypeId("E001", "3", "2001"));
+            // With no balance for the year the first leave makes it, at the yearly limit, and is stored.
             Assert.Equal("Leave Assigned Successfully for Employee-E001" + Environment.NewLine, Leaves.AssignEmployeeLeaveEntryForMigration(Leave(3, Employee, "2001-02-01", "2001-02-02"), ""));
             Assert.Equal("8", Leaves.getemployeeLeaveBalanceByLeaveTypeId("E001", "3", "2001"));
+            Assert.Equal("Leave Assigned Successfully for Employee-E001" + Environment.NewLine, Leaves.AssignEmployeeLeaveEntryForMigration(Leave(3, Employee, "2001-03-01", "2001-03-02"), ""));
+            Assert.Equal("6", Leaves.getemployeeLeaveBalanceByLeaveTypeId("E001", "3", "2001"));
+            Assert.Equal(2, Leaves.eTime_ExecuteScalar("select count(*) from EmployeeLeaveEntries where EmployeeId=" + Employee));
         }
 
         [Fact]

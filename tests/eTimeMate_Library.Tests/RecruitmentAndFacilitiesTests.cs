@@ -170,6 +170,7 @@ namespace eTimeMate_Library.Tests
             Assert.Equal("Employee Restricted Holiday is exists for this Restricted Holiday, You cannot delete", holidays.DeleteHoliday(harvest, "Restricted", "2024-09-17"));
             Assert.Equal("Holiday Deleted Successfully.", holidays.DeleteHoliday(harvest - 1, "Mandatory", "2024-01-01"));
             Assert.Equal("Holiday Added Successfully.", holidays.AddorEditHoliday(Holiday("New Year", "2024-01-01", 1), ""));
+            Assert.Equal(TestData.LastId("Holidays", "HolidayId"), holidays.GetHolidayDetailsByHolidayDate("2024-01-01").HolidayId);
         }
     }
 }
