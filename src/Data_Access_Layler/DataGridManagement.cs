@@ -135,6 +135,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                 case "ExportDeviceLogs":
                     SQL = vw_ExportDeviceLogs;
                     break;
+                case "WebDeviceLog":
+                    SQL = vw_WebDeviceLog;
+                    break;
                 case "CanteenItem":
                     SQL = vw_CanteenItem;
                     break;
@@ -477,6 +480,10 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                                 SQL = vw_WebDeviceLog.Replace("DeviceLogs", TableName);
                             }
+                            else if (EntityName == "ExportDeviceLogs")
+                            {
+                                SQL = vw_ExportDeviceLogs.Replace("DeviceLogs", "DeviceLogs_" + objFromDate.Month + "_" + objFromDate.Year);
+                            }
                             eTime_FillDataTable(SQL, FilterExpression, dttemp);
                             foreach (DataRow drow in dttemp.Rows)
                             {
@@ -509,6 +516,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 string TableName = "DeviceLogs_" + Month + "_" + Year;
 
                                 SQL = vw_WebDeviceLog.Replace("DeviceLogs", TableName);
+                            }
+                            else if (EntityName == "ExportDeviceLogs")
+                            {
+                                SQL = vw_ExportDeviceLogs.Replace("DeviceLogs", "DeviceLogs_" + objFromDate.Month + "_" + objFromDate.Year);
                             }
                             eTime_FillDataTable(SQL, FilterExpression, dttemp);
                             foreach (DataRow drow in dttemp.Rows)

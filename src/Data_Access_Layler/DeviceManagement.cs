@@ -92,7 +92,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     return "Please enter the DeviceSName with less than 50 character.";
                 }
-                string strQry = "SELECT Count(*) from Devices where DeviceSName='" + objHashtable["DeviceSName"].ToString() + "' and DeviceId<>" + objHashtable["DeviceId"].ToString();
+                string strQry = "SELECT Count(*) from Devices where DeviceSName='" + objHashtable["DeviceSName"].ToString().Replace("'", "''") + "' and DeviceId<>" + objHashtable["DeviceId"].ToString();
                 int cnt = Convert.ToInt16(eTime_ExecuteScalar(strQry)); if (cnt > 0) { return "Device Name is already exists"; }
 
 
@@ -504,6 +504,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             LastLogDownloadDate = llddtime.Split(' ')[0] + " " + LastLogDownloadDate.Split(' ')[1].Replace("-", ":");
 
             OleDbConnection conn = null; OleDbCommand cmd = null; string query = "";
+            // Jet binds a date as a plain parameter; Oracle converts its text with To_Date.
+            string toDate = DatabaseType == "MS Access" ? "?" : "To_Date(?, 'YYYY-MM-DD HH24:MI:SS')";
             string iHeard = objSQLStringBuilder.ToString();
             string[] ihHeard = iHeard.Split('\n');
             string[] arrayData;
@@ -553,19 +555,27 @@ namespace eTimeMate_Library.Data_Access_Layler
                         {
                             #region Check for existing log
 
-                            query = "select count(*) from " + table + " where userid=? and logdate=To_Date(?, 'YYYY-MM-DD HH24:MI:SS')"; conn = new OleDbConnection(strconnection); conn.Open(); cmd = CreateParameterizedCommand(conn, query, arrayData[2], arrayData[3]);
+                            query = "select count(*) from " + table + " where userid=? and logdate=" + toDate; conn = new OleDbConnection(strconnection); conn.Open(); cmd = CreateParameterizedCommand(conn, query, arrayData[2], arrayData[3]);
                             Int64 cnt = Convert.ToInt64(cmd.ExecuteScalar());
                             if (cnt == 0)
                             {
                                 query = "INSERT INTO " + table + " (DeviceId, DownloadDate,UserId,LogDate,Direction,AttDirection,alternateattdirection,WorkCode,StatusCode,VerificationMode,IsApproved)";
-                                query += " values( ?,To_Date(?, 'YYYY-MM-DD HH24:MI:SS'),?,To_Date(?, 'YYYY-MM-DD HH24:MI:SS'),?,?,' ',?,?,?,1 )";
+                                query += " values( ?," + toDate + ",?," + toDate + ",?,?,' ',?,?,?,1 )";
                                 cmd = CreateParameterizedCommand(conn, query, arrayData[0], arrayData[1], arrayData[2], arrayData[3], arrayData[4], arrayData[5], arrayData[6], arrayData[7], arrayData[8].Replace("\r", "")); cmd.ExecuteNonQuery();
                             }
                             #endregion
                         }
                         catch (Exception e)
                         {
-                            if (e.Message.Contains("does not exist") && DatabaseType == "Oracle")
+                            if (e.Message.Contains("cannot find the input table or query 'DeviceLogs_") && DatabaseType == "MS Access")
+                            {
+                                cmd = new OleDbCommand("CREATE TABLE " + table + " (DeviceLogId AUTOINCREMENT Not Null, DownloadDate Datetime, DeviceId Number, UserId Text(50) Not Null,LogDate Datetime Not Null,Direction Text(100),AlternateAttDirection Text(255),AttDirection Text(50),StatusCode Text(50),WorkCode Text(50),Duration Number,Remarks Text(255),SMSFlag YesNo,VerificationMode Text(50),IsApproved Number,Constraint " + table + "_PK Primary Key (DeviceLogId))", conn); cmd.ExecuteNonQuery();
+                                cmd = new OleDbCommand("CREATE UNIQUE INDEX UIX_UserIdLogDate ON " + table + " (UserId ASC, LogDate ASC)", conn); cmd.ExecuteNonQuery();
+                                query = "INSERT INTO " + table + " (DeviceId, DownloadDate,UserId,LogDate,Direction,AttDirection,alternateattdirection,WorkCode,StatusCode,VerificationMode,IsApproved)";
+                                query += " values( ?,?,?,?,?,?,' ',?,?,?,1 )";
+                                cmd = CreateParameterizedCommand(conn, query, arrayData[0], arrayData[1], arrayData[2], arrayData[3], arrayData[4], arrayData[5], arrayData[6], arrayData[7], arrayData[8].Replace("\r", "")); cmd.ExecuteNonQuery();
+                            }
+                            else if (e.Message.Contains("does not exist") && DatabaseType == "Oracle")
                             {
                                 if (conn.State == ConnectionState.Broken || conn.State == ConnectionState.Closed)
                                 {
@@ -623,7 +633,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
             else
             {
-                query = "Update Devices set LastLogDownloadDate=To_Date(?, 'YYYY-MM-DD HH24:MI:SS'),TransactionStamp=? where DeviceId=?"; cmd = CreateParameterizedCommand(conn, query, LastLogDownloadDate, TransactionStamp, DeviceId); cmd.ExecuteNonQuery();
+                query = "Update Devices set LastLogDownloadDate=" + toDate + ",TransactionStamp=? where DeviceId=?"; cmd = CreateParameterizedCommand(conn, query, LastLogDownloadDate, TransactionStamp, DeviceId); cmd.ExecuteNonQuery();
             }
             cmd.Dispose();
             conn.Close();

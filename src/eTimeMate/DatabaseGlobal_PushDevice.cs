@@ -451,19 +451,11 @@ namespace eTimeMate
       
             OleDbCommand objOleDbCommand = new OleDbCommand(FinalCommand, objOleDbConnection);
 
-            bool Flag;
             foreach (var ht in objHashtable)
             {
                 item = (DictionaryEntry)ht;
-                Flag = false;
-                if ((Array.IndexOf(strDateTimeFields, item.Key.ToString())) >= 0)
-                {
-                    Flag = true;
-                }
-                if (DatabaseType == "MS Access" && Flag == true)
-                    objOleDbCommand.Parameters.AddWithValue("@" + item.Key.ToString(), "#" + item.Value.ToString() + "#");
-                else
-                    objOleDbCommand.Parameters.AddWithValue("@" + item.Key.ToString(), "'" + item.Value.ToString() + "'");
+                // A parameter carries the value itself: no quotes or # around it.
+                objOleDbCommand.Parameters.AddWithValue("@" + item.Key.ToString(), item.Value);
             }
              objOleDbCommand.ExecuteNonQuery();
 
@@ -496,32 +488,16 @@ namespace eTimeMate
             FinalCommand = FinalCommand.Remove(FinalCommand.LastIndexOf("and"));
 
             OleDbCommand objOleDbCommand = new OleDbCommand(FinalCommand, objOleDbConnection);
-            bool Flag;
             foreach (var ht in objHashtable)
             {
                 item = (DictionaryEntry)ht;
-                Flag = false;
-                if ((Array.IndexOf(strDateTimeFields, item.Key.ToString())) >= 0)
-                {
-                    Flag = true;
-                }
-                if (DatabaseType == "MS Access" && Flag == true)
-                    objOleDbCommand.Parameters.AddWithValue("@" + item.Key.ToString(), "#" + item.Value.ToString() + "#");
-                else
-                    objOleDbCommand.Parameters.AddWithValue("@" + item.Key.ToString(), "'" + item.Value.ToString() + "'");
+                // A parameter carries the value itself: no quotes or # around it.
+                objOleDbCommand.Parameters.AddWithValue("@" + item.Key.ToString(), item.Value);
             }
             foreach (var ht in objFilterHashtable)
             {
                 item = (DictionaryEntry)ht;
-                Flag = false;
-                if ((Array.IndexOf(strDateTimeFields, item.Key.ToString())) >= 0)
-                {
-                    Flag = true;
-                }
-                if (DatabaseType == "MS Access" && Flag == true)
-                    objOleDbCommand.Parameters.AddWithValue("@" + item.Key.ToString(), "#" + item.Value.ToString() + "#");
-                else
-                    objOleDbCommand.Parameters.AddWithValue("@" + item.Key.ToString(), "'" + item.Value.ToString() + "'");
+                objOleDbCommand.Parameters.AddWithValue("@" + item.Key.ToString(), item.Value);
             }
 
             objOleDbCommand.ExecuteNonQuery();

@@ -69,6 +69,9 @@ namespace eTimeMate_Library.Tests
             var master = new MasterDetail();
             new LoginManagement().CheckLicenseKey(ref master);
             Assert.Equal(1, master.TotalDeviceCount);
+            // A name with an apostrophe is found taken too.
+            Assert.Equal("Device Added Successfully.", Devices.AddorEditDevice(Device("O'HARE DOCK", "SN5"), "", ""));
+            Assert.Equal("Device Name is already exists", Devices.validateDevice(Device("O'HARE DOCK", "SN6")));
         }
 
         [Fact]
@@ -136,6 +139,26 @@ namespace eTimeMate_Library.Tests
             // Grids read the month tables between two dates.
             DataTable grid = new DataGridManagement().getDataGridRecords("DeviceLog", "Employees.EmployeeId=" + employee, "2024-02-01", "2024-03-31");
             Assert.Equal(3, grid.Rows.Count);
+            // So do the export and the web grid, once each.
+            Assert.Equal(3, new DataGridManagement().getDataGridRecords("ExportDeviceLogs", "UserId='101'", "2024-02-01", "2024-03-31").Rows.Count);
+            Assert.Equal(3, new DataGridManagement().getDataGridRecords("WebDeviceLog", "UserId='101'", "2024-02-01", "2024-03-31").Rows.Count);
+        }
+
+        [Fact]
+        public void PushDeviceLogsGoToTheirMonthsTable()
+        {
+            Devices.AddorEditDevice(Device("Push", "PSN"), "", "");
+            int push = TestData.LastId("Devices", "DeviceId");
+            Devices.AddDeviceLogs(Log(push, "101", "2024-04-30 18:00:00", "out"));
+            var logs = new System.Text.StringBuilder();
+            foreach (string logDate in new[] { "2024-04-30 18:00:00", "2024-05-01 09:00:00", "2024-05-01 18:00:00" })
+                logs.Append(push + ",2024-05-02 08:00:00,101," + logDate + ",in,in,0,0,FP\r\n");
+            Assert.True(Devices.AddPushDeviceLogs(logs, "2024-05-02 08-00-00", push.ToString(), "999"));
+            // The punch already stored is left out; May's table is made for the others.
+            Assert.Equal(1, Devices.eTime_ExecuteScalar("select count(*) from DeviceLogs_4_2024"));
+            Assert.Equal(2, Devices.eTime_ExecuteScalar("select count(*) from DeviceLogs_5_2024 where LogDate>=#2024-05-01 09:00#"));
+            Device read = Devices.GetDeviceDetails(push);
+            Assert.Equal(new object[] { new DateTime(2024, 5, 2, 8, 0, 0), "999" }, new object[] { Convert.ToDateTime(read.LastLogDownloadDate), read.TransactionStamp });
         }
 
         [Fact]
@@ -241,21 +264,38 @@ namespace eTimeMate_Library.Tests
             Assert.Equal(2, Devices.eTime_ExecuteScalar("select count(*) from DeviceLogs_1_2024"));
         }
 
-        class PushDeviceDatabase : DatabaseGlobal_PushDevice { }
+        class PushDeviceDatabase : DatabaseGlobal_PushDevice
+        {
+            public void Insert(string table, Hashtable values) { ExecuteInsertParametrizeCommand(table, values); }
+            public void Update(string table, Hashtable values, Hashtable filter) { ExecuteUpdateParametrizeCommand(table, values, filter); }
+        }
 
         [Fact]
         public void ThePushDeviceServiceHasItsOwnConnection()
         {
             Devices.AddorEditDevice(Device("Push", "PSN"), "", "");
             var push = new PushDeviceDatabase();
-            Assert.Equal("MS Access", DatabaseGlobal_PushDevice.DatabaseType);
-            Assert.Equal(6, push.eTime_ExecuteScalar("select DeviceId from Devices where SerialNumber='PSN'"));
-            push.eTime_ExecuteNonQuery("update Devices set DeviceLocation='Yard' where SerialNumber='PSN'");
-            DataTable table = new DataTable();
-            push.eTime_FillDataTable("select * from Devices", "DeviceId>5", table);
-            Assert.Equal("Yard", table.Rows[0]["DeviceLocation"]);
-            Assert.Equal("Yard", Devices.GetDeviceDetails(6).DeviceLocation);
-            push.CloseConnection();
+            try
+            {
+                Assert.Equal("MS Access", DatabaseGlobal_PushDevice.DatabaseType);
+                Assert.Equal(6, push.eTime_ExecuteScalar("select DeviceId from Devices where SerialNumber='PSN'"));
+                push.eTime_ExecuteNonQuery("update Devices set DeviceLocation='Yard' where SerialNumber='PSN'");
+                DataTable table = new DataTable();
+                push.eTime_FillDataTable("select * from Devices", "DeviceId>5", table);
+                Assert.Equal("Yard", table.Rows[0]["DeviceLocation"]);
+                Assert.Equal("Yard", Devices.GetDeviceDetails(6).DeviceLocation);
+                // Its parametrised commands store each value as it is given.
+                push.Insert("DeviceLogs", new Hashtable { { "DownloadDate", "2024-02-01 09:00:00" }, { "DeviceId", 6 }, { "UserId", "Asha Iyer" }, { "LogDate", "2024-02-01 09:00:00" }, { "Direction", "in" }, { "AttDirection", "in" } });
+                push.Update("DeviceLogs", new Hashtable { { "AttDirection", "out" } }, new Hashtable { { "UserId", "Asha Iyer" } });
+                table = new DataTable();
+                push.eTime_FillDataTable("select UserId, AttDirection, LogDate from DeviceLogs", "", table);
+                Assert.Equal(new object[] { "Asha Iyer", "out", new DateTime(2024, 2, 1, 9, 0, 0) }, table.Rows[0].ItemArray);
+            }
+            finally
+            {
+                // A failed step must not leave the push service's connection open for the next test.
+                push.CloseConnection();
+            }
         }
     }
 }
