@@ -46,8 +46,8 @@ namespace eTimeMate_Library.Data_Access_Layler
         }
 
         /// <summary>
-        /// The key is spelled CanteemTimingId, as in the table. Unlike the item path, it stays in
-        /// the hashtable handed to both generators.
+        /// The key is spelled CanteemTimingId, as in the table. As in the item path, it is removed
+        /// first so it is not among the written columns.
         /// </summary>
         public string AddorEditCanteenTiming(Hashtable objHashtable, string FilterExpression)
         {
@@ -57,12 +57,14 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 if (Convert.ToInt16(objHashtable["CanteemTimingId"]) > 0)
                 {
+                    objHashtable.Remove("CanteemTimingId");
                     updateCmd = generateUpdateCommand("CanteenTimings", objHashtable, FilterExpression);
                     eTime_ExecuteNonQuery(updateCmd);
                     return ("Canteen Timing Updated Successfully.");
                 }
                 else
                 {
+                    objHashtable.Remove("CanteemTimingId");
                     updateCmd = generateInsertCommand("CanteenTimings", objHashtable);
                     eTime_ExecuteNonQuery(updateCmd);
                     return ("Canteen Timing  Added Successfully.");

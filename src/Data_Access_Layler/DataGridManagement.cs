@@ -702,7 +702,9 @@ namespace eTimeMate_Library.Data_Access_Layler
 
 
                 case "DeviceCommand":
-                    SQL = vw_DeviceCommands;
+                    // The view ends in its order; a filter goes before it.
+                    SQL = vw_DeviceCommands.Replace(" order by", (FilterExpression != "" ? " where " + FilterExpression : "") + " order by");
+                    FilterExpression = "";
 
                     break;
 

@@ -432,7 +432,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             DataTable dt = new DataTable();
             eTime_FillDataTable(vw_Employees, "", dt);
             StringBuilder sb = new StringBuilder();
-            string str1 = "EmployeeCode,EmployeeName,DeviceCode,Company,Department,Location,Designation,Grade,Team,Category,EmploymentType,Gender,DOJ,DOC,LoginName,LoginPassword,RFID";
+            string str1 = "EmployeeCode,EmployeeName,DeviceCode,Company,Department,Location,Designation,Grade,Team,Category,EmploymentType,Gender,DOJ,DOC,RFID";
             sb.AppendLine(str1);
             foreach (DataRow dr in dt.Rows)
             {
@@ -614,6 +614,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             objEmployeeDetail.Status = dr["Status"].ToString();
             objEmployeeDetail.Team = dr["Team"].ToString();
             objEmployeeDetail.Grade = dr["Grade"].ToString();
+            objEmployeeDetail.Location = dr["Location"].ToString();
             objEmployeeDetail.WorkPlace = dr["WorkPlace"].ToString();
             objEmployeeDetail.ShiftType = dr["ShiftType"] == DBNull.Value ? "Single Shift in a Day" : dr["ShiftType"].ToString();
             objEmployeeDetail.OfficialPhone = dr["OfficialPhone"] == DBNull.Value ? "" : dr["OfficialPhone"].ToString();

@@ -33,8 +33,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             switch (ListTableName)
             {
                 case "Company":
-                    if (strLogedInUserCompanyIds != "") FilterExpression = FilterExpression + "CompanyId in (" + strLogedInUserCompanyIds + ")";
-                    if (strLogedInUserSessionCompaniesIds != "") FilterExpression = FilterExpression + "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
+                    if (strLogedInUserCompanyIds != "") FilterExpression = FilterExpression + (FilterExpression != "" ? " and " : "") + "CompanyId in (" + strLogedInUserCompanyIds + ")";
+                    if (strLogedInUserSessionCompaniesIds != "") FilterExpression = FilterExpression + (FilterExpression != "" ? " and " : "") + "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
                     if (FilterExpression != "")
                     {
                         strSQL = "SELECT CompanyId as Id, CompanySName as Name FROM Companies where " + FilterExpression + " and RecordStatus=1  order by CompanySName";
@@ -47,13 +47,13 @@ namespace eTimeMate_Library.Data_Access_Layler
                     break;
                 case "Permission":
                     if (FilterExpression != "")
-                        strSQL = "SELECT PermissionId as Id, Permission as Name FROM Permissions order by Permission where " + FilterExpression;
+                        strSQL = "SELECT PermissionId as Id, Permission as Name FROM Permissions where " + FilterExpression + " order by Permission";
                     else
                         strSQL = LI_Permission;
                     break;
                 case "Department":
                     if (FilterExpression != "")
-                        strSQL = "Select DepartmentId as Id, DepartmentSName as Name From Departments where RecordStatus=1 order by DepartmentSName where " + FilterExpression;
+                        strSQL = "Select DepartmentId as Id, DepartmentSName as Name From Departments where RecordStatus=1 and " + FilterExpression + " order by DepartmentSName";
                     else
                         strSQL = LI_Department;
                     break;
@@ -68,7 +68,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     if (FilterExpression != "")
                     {
-                        strSQL = Query + " where " + FilterExpression;
+                        strSQL = Query.Replace("order by", "and " + FilterExpression + " order by");
                     }
                     else
                     {
@@ -78,43 +78,43 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                 case "Category":
                     if (FilterExpression != "")
-                        strSQL = "Select CategoryId as Id, CategorySName as Name From Categories where RecordStatus=1 order by CategorySName where " + FilterExpression;
+                        strSQL = "Select CategoryId as Id, CategorySName as Name From Categories where RecordStatus=1 and " + FilterExpression + " order by CategorySName";
                     else
                         strSQL = LI_Category;
                     break;
                 case "Shift":
                     if (FilterExpression != "")
-                        strSQL = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 order by ShiftCode where " + FilterExpression;
+                        strSQL = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and " + FilterExpression + " order by ShiftCode";
                     else
                         strSQL = LI_Shift;
                     break;
                 case "MultiShift":
                     if (FilterExpression != "")
-                        strSQL = "Select MultiShiftId as Id, MultiShiftCode as Name From MultiShifts where   RecordStatus=1 and MultiShiftId Not in(2,3) order by MultiShiftId where " + FilterExpression;
+                        strSQL = "Select MultiShiftId as Id, MultiShiftCode as Name From MultiShifts where   RecordStatus=1 and MultiShiftId Not in(2,3) and " + FilterExpression + " order by MultiShiftId";
                     else
                         strSQL = LI_MultiShift;
                     break;
                 case "Employee":
                     if (FilterExpression != "")
-                        strSQL = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees where RecordStatus=1 order by EmployeeName where " + FilterExpression; 
+                        strSQL = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees where RecordStatus=1 and " + FilterExpression + " order by EmployeeName"; 
                     else
                         strSQL = LI_Employee;
                     break;
                 case "ShiftWithWeeklyOff":
                     if (FilterExpression != "")
-                     strSQL = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId not in(2,3,4) and  RecordStatus=1 order by ShiftCode where " + FilterExpression;
+                     strSQL = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId not in(2,3,4) and  RecordStatus=1 and " + FilterExpression + " order by ShiftCode";
                     else
                      strSQL = LI_ShiftWithWeeklyOff;
                     break;
                 case "ShiftRoster":
                     if (FilterExpression != "")
-                        strSQL = "Select ShiftRotationMasterId as Id, ShiftRotationMasterName as Name From ShiftRoster order by ShiftRotationMasterName where " + FilterExpression;
+                        strSQL = "Select ShiftRotationMasterId as Id, ShiftRotationMasterName as Name From ShiftRoster where " + FilterExpression + " order by ShiftRotationMasterName";
                     else
                         strSQL = LI_ShiftRoster;
                     break;
                 case "ShiftGroup":
                     if (FilterExpression != "")
-                        strSQL = "Select ShiftGroupId as Id, ShiftGroupSName as Name From ShiftGroups order by ShiftGroupSName where " + FilterExpression;
+                        strSQL = "Select ShiftGroupId as Id, ShiftGroupSName as Name From ShiftGroups where " + FilterExpression + " order by ShiftGroupSName";
                     else
                         strSQL = LI_ShiftGroup;
                     break;
@@ -217,8 +217,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             switch (ListTableName)
             {
                 case "Company":
-                     if (strLogedInUserCompanyIds != "") FilterExpression = FilterExpression + "CompanyId in (" + strLogedInUserCompanyIds + ")";
-                    if (strLogedInUserSessionCompaniesIds != "") FilterExpression = FilterExpression + "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
+                     if (strLogedInUserCompanyIds != "") FilterExpression = FilterExpression + (FilterExpression != "" ? " and " : "") + "CompanyId in (" + strLogedInUserCompanyIds + ")";
+                    if (strLogedInUserSessionCompaniesIds != "") FilterExpression = FilterExpression + (FilterExpression != "" ? " and " : "") + "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
                     if (FilterExpression != "")
                     {
                         strSQL = "SELECT CompanyId as Id, CompanySName as Name FROM Companies where " + FilterExpression + " and RecordStatus=1  order by CompanySName";
@@ -231,31 +231,31 @@ namespace eTimeMate_Library.Data_Access_Layler
                     break;
                 case "Permission":
                     if (FilterExpression != "")
-                        strSQL = "SELECT PermissionId as Id, Permission as Name FROM Permissions order by Permission where " + FilterExpression;
+                        strSQL = "SELECT PermissionId as Id, Permission as Name FROM Permissions where " + FilterExpression + " order by Permission";
                     else
                         strSQL = LI_Permission;
                     break;
                 case "Department":
                     if (FilterExpression != "")
-                        strSQL = "Select DepartmentId as Id, DepartmentSName as Name From Departments where RecordStatus=1 order by DepartmentSName where " + FilterExpression;
+                        strSQL = "Select DepartmentId as Id, DepartmentSName as Name From Departments where RecordStatus=1 and " + FilterExpression + " order by DepartmentSName";
                     else
                         strSQL = LI_Department;
                     break;
                 case "Customer":
                     if (FilterExpression != "")
-                        strSQL = "Select CustomerId as Id, CustomerName as Name From Customers  order by CustomerName where " + FilterExpression;
+                        strSQL = "Select CustomerId as Id, CustomerName as Name From Customers  where " + FilterExpression + " order by CustomerName";
                     else
                         strSQL = LI_Customer;
                     break;
                 case "JobTitles":
                     if (FilterExpression != "")
-                        strSQL = "Select JobTitleId as Id, JobTitleName as Name From JobTitles  order by JobTitleName where " + FilterExpression;
+                        strSQL = "Select JobTitleId as Id, JobTitleName as Name From JobTitles  where " + FilterExpression + " order by JobTitleName";
                     else
                         strSQL = LI_JobTitle;
                     break;
                 case "Vacancy":
                     if (FilterExpression != "")
-                        strSQL = "Select VacancyId as Id, VacancyName as Name From Vacancies  order by VacancyName where " + FilterExpression;
+                        strSQL = "Select VacancyId as Id, VacancyName as Name From Vacancies  where " + FilterExpression + " order by VacancyName";
                     else
                         strSQL = LI_Vacancy;
                     break;
@@ -271,7 +271,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     if (FilterExpression != "")
                     {
-                        strSQL = Query + " where " + FilterExpression;
+                        strSQL = Query.Replace("order by", "and " + FilterExpression + " order by");
                     }
                     else
                     {
@@ -281,27 +281,27 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                 case "Category":
                     if (FilterExpression != "")
-                        strSQL = "Select CategoryId as Id, CategorySName as Name From Categories where RecordStatus=1 order by CategorySName where " + FilterExpression;
+                        strSQL = "Select CategoryId as Id, CategorySName as Name From Categories where RecordStatus=1 and " + FilterExpression + " order by CategorySName";
                     else
                         strSQL = LI_Category;
                     break;
                
                 case "Employee":
                     if (FilterExpression != "")
-                        strSQL = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees where RecordStatus=1 order by EmployeeName where " + FilterExpression;
+                        strSQL = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees where RecordStatus=1 and " + FilterExpression + " order by EmployeeName";
                     else
                         strSQL = LI_Employee;
                     break;
                 case "EmployeeDeviceCode":
                     if (FilterExpression != "")
-                        strSQL = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCodeInDevice as Name From Employees where RecordStatus=1 order by EmployeeName where " + FilterExpression;
+                        strSQL = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCodeInDevice as Name From Employees where RecordStatus=1 and " + FilterExpression + " order by EmployeeName";
                     else
                         strSQL = LI_EmployeeDeviceCode;
                     break;
 
                 case "Shift":
                     if (FilterExpression != "")
-                        strSQL = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 order by ShiftCode where " + FilterExpression;
+                        strSQL = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId>4 and  RecordStatus=1 and " + FilterExpression + " order by ShiftCode";
                     else
                         strSQL = LI_Shift;
                     break;
@@ -313,13 +313,13 @@ namespace eTimeMate_Library.Data_Access_Layler
                     break;
                 case "ShiftWithWeeklyOff":
                     if (FilterExpression != "")
-                        strSQL = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId not in(2,3,4) and  RecordStatus=1 order by ShiftCode where " + FilterExpression;
+                        strSQL = "Select ShiftId as Id, ShiftCode as Name From shifts where ShiftId not in(2,3,4) and  RecordStatus=1 and " + FilterExpression + " order by ShiftCode";
                     else
                         strSQL = LI_ShiftWithWeeklyOff;
                     break;
                 case "ShiftGroup":
                     if (FilterExpression != "")
-                        strSQL = "Select ShiftGroupId as Id, ShiftGroupSName as Name From ShiftGroups order by ShiftGroupSName where " + FilterExpression;
+                        strSQL = "Select ShiftGroupId as Id, ShiftGroupSName as Name From ShiftGroups where " + FilterExpression + " order by ShiftGroupSName";
                     else
                         strSQL = LI_ShiftGroup;
                     break;
@@ -328,7 +328,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     break;
                 case "MultiShift":
                     if (FilterExpression != "")
-                        strSQL = "Select MultiShiftId as Id, MultiShiftCode as Name From MultiShifts where   RecordStatus=1 and MultiShiftId Not in(2,3) order by MultiShiftId where " + FilterExpression;
+                        strSQL = "Select MultiShiftId as Id, MultiShiftCode as Name From MultiShifts where   RecordStatus=1 and MultiShiftId Not in(2,3) and " + FilterExpression + " order by MultiShiftId";
                     else
                         strSQL = LI_MultiShift;
                     break;
@@ -381,7 +381,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     break;
                 case "ShiftRoster":
                     if (FilterExpression != "")
-                        strSQL = "Select ShiftRotationMasterId as Id, ShiftRotationMasterName as Name From ShiftRoster order by ShiftRotationMasterName where " + FilterExpression;
+                        strSQL = "Select ShiftRotationMasterId as Id, ShiftRotationMasterName as Name From ShiftRoster where " + FilterExpression + " order by ShiftRotationMasterName";
                     else
                         strSQL = LI_ShiftRoster;
                     break;
@@ -437,8 +437,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             switch (ComboTableName)
             {
                 case "Company":
-                    if (strLogedInUserCompanyIds != "") FilterExpression = FilterExpression + "CompanyId in (" + strLogedInUserCompanyIds + ")";
-                    if (strLogedInUserSessionCompaniesIds != "") FilterExpression = FilterExpression + "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
+                    if (strLogedInUserCompanyIds != "") FilterExpression = FilterExpression + (FilterExpression != "" ? " and " : "") + "CompanyId in (" + strLogedInUserCompanyIds + ")";
+                    if (strLogedInUserSessionCompaniesIds != "") FilterExpression = FilterExpression + (FilterExpression != "" ? " and " : "") + "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
                     if (FilterExpression != "")
                     {
                         strSQL = "SELECT CompanyId as Id, CompanySName as Name FROM Companies where " + FilterExpression + " and RecordStatus=1  order by CompanySName";
@@ -517,8 +517,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             switch (ComboTableName)
             {
                 case "Company":
-                    if (strLogedInUserCompanyIds != "") FilterExpression = FilterExpression + "CompanyId in (" + strLogedInUserCompanyIds + ")";
-                    if (strLogedInUserSessionCompaniesIds != "") FilterExpression = FilterExpression + "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
+                    if (strLogedInUserCompanyIds != "") FilterExpression = FilterExpression + (FilterExpression != "" ? " and " : "") + "CompanyId in (" + strLogedInUserCompanyIds + ")";
+                    if (strLogedInUserSessionCompaniesIds != "") FilterExpression = FilterExpression + (FilterExpression != "" ? " and " : "") + "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
                     if (FilterExpression != "")
                     {
                         strSQL = "SELECT CompanyId as Id, CompanySName as Name FROM Companies where " + FilterExpression + " and RecordStatus=1  order by CompanySName";
@@ -530,8 +530,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                     break;
 
                 case "Company_SystemUser":
-                    if (strLogedInUserCompanyIds != "") FilterExpression = FilterExpression + "CompanyId in (" + strLogedInUserCompanyIds + ")";
-                    if (strLogedInUserSessionCompaniesIds != "") FilterExpression = FilterExpression + "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
+                    if (strLogedInUserCompanyIds != "") FilterExpression = FilterExpression + (FilterExpression != "" ? " and " : "") + "CompanyId in (" + strLogedInUserCompanyIds + ")";
+                    if (strLogedInUserSessionCompaniesIds != "") FilterExpression = FilterExpression + (FilterExpression != "" ? " and " : "") + "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
                     if (FilterExpression != "")
                     {
                         strSQL = "SELECT CompanyId as Id, CompanySName as Name,CompanyIsVisible FROM Companies where " + FilterExpression + " and RecordStatus=1  order by CompanySName";
@@ -608,7 +608,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             switch (ComboTableName)
             {
                 case "Company":
-                    if (strLogedInUserCompanyIds != "") FilterExpression = FilterExpression + "CompanyId in (" + strLogedInUserCompanyIds + ")";
+                    if (strLogedInUserCompanyIds != "") FilterExpression = FilterExpression + (FilterExpression != "" ? " and " : "") + "CompanyId in (" + strLogedInUserCompanyIds + ")";
                     if (FilterExpression != "")
                     {
                         strSQL = "SELECT CompanyId as Id, CompanySName as Name FROM Companies where " + FilterExpression + " and RecordStatus=1  order by CompanySName";
@@ -620,8 +620,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                     break;
 
                 case "Company_SystemUser":
-                    if (strLogedInUserCompanyIds != "") FilterExpression = FilterExpression + "CompanyId in (" + strLogedInUserCompanyIds + ")";
-                    if (strLogedInUserSessionCompaniesIds != "") FilterExpression = FilterExpression + "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
+                    if (strLogedInUserCompanyIds != "") FilterExpression = FilterExpression + (FilterExpression != "" ? " and " : "") + "CompanyId in (" + strLogedInUserCompanyIds + ")";
+                    if (strLogedInUserSessionCompaniesIds != "") FilterExpression = FilterExpression + (FilterExpression != "" ? " and " : "") + "CompanyId in (" + strLogedInUserSessionCompaniesIds + ")";
                     if (FilterExpression != "")
                     {
                         strSQL = "SELECT CompanyId as Id, CompanySName as Name,CompanyIsVisible FROM Companies where " + FilterExpression + " and RecordStatus=1  order by CompanySName";
@@ -633,7 +633,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     break;
                 case "Employee":
                     if (FilterExpression != "")
-                        strSQL = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees where RecordStatus=1 order by EmployeeName where " + FilterExpression;
+                        strSQL = "Select EmployeeId as Id, EmployeeName+'-'+EmployeeCode as Name From Employees where RecordStatus=1 and " + FilterExpression + " order by EmployeeName";
                     else
                         strSQL = LI_Employee;
                     break;
@@ -661,7 +661,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                 case "ShiftRoster":
                     if (FilterExpression != "")
-                        strSQL = "Select ShiftRotationMasterId as Id, ShiftRotationMasterName as Name From ShiftRoster order by ShiftRotationMasterName where " + FilterExpression;
+                        strSQL = "Select ShiftRotationMasterId as Id, ShiftRotationMasterName as Name From ShiftRoster where " + FilterExpression + " order by ShiftRotationMasterName";
                     else
                         strSQL = LI_ShiftRoster;
                     break;

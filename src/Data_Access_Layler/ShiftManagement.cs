@@ -119,19 +119,19 @@ namespace eTimeMate_Library.Data_Access_Layler
                     {
                         return "Break1 End Time should be greater than Break1 Begin Time ";
                     }
-                    String CommandText = "SELECT Count(*) from Shifts where ShiftName='" + objHashtable["ShiftName"].ToString().Replace("'", "''") + "' and ShiftId<>" + System.Convert.ToInt64(objHashtable["ShiftId"]).ToString();
-                    int rc;
-                    rc = System.Convert.ToInt16(eTime_ExecuteScalar(CommandText));
-                    if (rc > 0)
-                    {
-                        return "Shift Name is already exists";
-                    }
-                    CommandText = "SELECT Count(*) from Shifts where ShiftCode='" + objHashtable["ShiftCode"].ToString().Replace("'", "''") + "' and ShiftId<>" + System.Convert.ToInt64(objHashtable["ShiftId"]).ToString();
-                    rc = System.Convert.ToInt16(eTime_ExecuteScalar(CommandText));
-                    if (rc > 0)
-                    {
-                        return "Shift Code is already exists";
-                    }
+                }
+                String CommandText = "SELECT Count(*) from Shifts where ShiftName='" + objHashtable["ShiftName"].ToString().Replace("'", "''") + "' and ShiftId<>" + System.Convert.ToInt64(objHashtable["ShiftId"]).ToString();
+                int rc;
+                rc = System.Convert.ToInt16(eTime_ExecuteScalar(CommandText));
+                if (rc > 0)
+                {
+                    return "Shift Name is already exists";
+                }
+                CommandText = "SELECT Count(*) from Shifts where ShiftCode='" + objHashtable["ShiftCode"].ToString().Replace("'", "''") + "' and ShiftId<>" + System.Convert.ToInt64(objHashtable["ShiftId"]).ToString();
+                rc = System.Convert.ToInt16(eTime_ExecuteScalar(CommandText));
+                if (rc > 0)
+                {
+                    return "Shift Code is already exists";
                 }
                 return "";
             }

@@ -34,6 +34,7 @@ namespace eTimeMate_Library.Tests
             Assert.Equal("202", read.EmployeeCodeInDevice);
             Assert.Equal("2024-02-01", read.DOJ);
             Assert.Equal("3000-01-01", read.DOR);
+            Assert.Equal("Leeds", read.Location);
             Assert.Equal(Organisation[2], read.CategoryId);
             // The change was written to the employee's history.
             Assert.Equal(1, Employees.eTime_ExecuteScalar("select count(*) from EmployeeHistory where EmployeeId=" + second));
@@ -138,6 +139,9 @@ namespace eTimeMate_Library.Tests
             Assert.StartsWith("EmployeeCode,EmployeeName,DeviceCode,Company", export);
             Assert.Contains("I001,Ian Brown,301,Imported Co,Works,", export);
             Assert.EndsWith(",7788" + Environment.NewLine, export);
+            // The header names each field a row writes.
+            string[] lines = export.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal(lines[0].Split(',').Length, lines[1].Split(',').Length);
             Assert.Contains("I001,Ivor,O'Hara #1,", Employees.ExportEmployeeOtherDetails());
         }
 

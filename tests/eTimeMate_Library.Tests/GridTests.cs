@@ -59,6 +59,13 @@ namespace eTimeMate_Library.Tests
             grids.getDataGridRecords("Company", "CompanyId=1", ref table);
             Assert.Equal("Default", table.Rows[0]["CompanySName"]);
             Assert.Equal(2, new DataViewManagement().GetDataView("Company", "").Count);
+
+            // The device commands' grid, newest first, with a filter.
+            var devices = new DeviceManagement();
+            devices.AddorEditDevice(DeviceTests.Device("Push", "PSN"), "", "");
+            foreach (string title in new[] { "Reboot", "Info", "Clear" })
+                devices.InsertDeviceCommand(title, title.ToUpper(), "PSN", title == "Info" ? "Success" : "Pending", "2024-02-01", "");
+            Assert.Equal(new[] { "Clear", "Reboot" }, grids.getDataGridRecordsWithMaxRecords("DeviceCommand", "Status='Pending'", 10).Rows.Cast<DataRow>().Select(r => r["Title"]));
         }
     }
 }

@@ -129,9 +129,9 @@ namespace eTimeMate_Library.Tests
             Assert.Equal(12, canteen.GetCanteenItemDetails(lunch).EmployeeContribution);
             Assert.Equal("Category Item is already exists", canteen.AddorEditCanteenItem(new Hashtable { { "StatusId", 0 }, { "StatusCode", "L2" }, { "StatusName", "Lunch" } }, ""));
 
-            // AddorEditCanteenTiming writes every key it is given, so an add leaves the id out.
-            Assert.Equal("Canteen Timing  Added Successfully.", canteen.AddorEditCanteenTiming(new Hashtable { { "StatusId", lunch }, { "CanteenTimingName", "Lunch hour" }, { "CanteenTimingShortName", "LH" }, { "BeginTime", "12:00" }, { "EndTime", "14:00" } }, ""));
-            Assert.Equal("Canteen Timing  Added Successfully.", canteen.AddorEditCanteenTiming(new Hashtable { { "StatusId", lunch - 1 }, { "CanteenTimingName", "Morning" }, { "CanteenTimingShortName", "MO" }, { "BeginTime", "07:00" }, { "EndTime", "09:00" } }, ""));
+            // An add with key 0 writes the row under a new id.
+            Assert.Equal("Canteen Timing  Added Successfully.", canteen.AddorEditCanteenTiming(new Hashtable { { "CanteemTimingId", 0 }, { "StatusId", lunch }, { "CanteenTimingName", "Lunch hour" }, { "CanteenTimingShortName", "LH" }, { "BeginTime", "12:00" }, { "EndTime", "14:00" } }, ""));
+            Assert.Equal("Canteen Timing  Added Successfully.", canteen.AddorEditCanteenTiming(new Hashtable { { "CanteemTimingId", 0 }, { "StatusId", lunch - 1 }, { "CanteenTimingName", "Morning" }, { "CanteenTimingShortName", "MO" }, { "BeginTime", "07:00" }, { "EndTime", "09:00" } }, ""));
             int morning = TestData.LastId("CanteenTimings", "CanteemTimingId");
             Assert.Equal("Canteen Timing Updated Successfully.", canteen.AddorEditCanteenTiming(new Hashtable { { "CanteemTimingId", morning }, { "StatusId", lunch - 1 }, { "CanteenTimingName", "Early" }, { "CanteenTimingShortName", "MO" }, { "BeginTime", "06:30" }, { "EndTime", "09:00" } }, "CanteemTimingId=" + morning));
             Assert.Equal("06:30", canteen.GetCanteenTimingDetails(morning).BeginTime);

@@ -129,6 +129,11 @@ namespace eTimeMate_Library.Tests
                 Assert.Equal(3, combo.Items.Count);
                 lists.GetItems_ComboBox("Shift", combo, "", false);
                 Assert.Empty(combo.Items);
+                lists.GetItems_ComboBox("Department", combo, "DepartmentSName like 'D%'", false);
+                Assert.Equal(new[] { "Default" }, combo.Items.Cast<DataRowView>().Select(r => r["Name"].ToString()));
+                // A filter and the user's company limit together.
+                lists.GetItems_ComboBox("Company", combo, "CompanySName like 'A%'", false, false, TestData.LastId("Companies", "CompanyId").ToString());
+                Assert.Equal(new[] { "ACME" }, combo.Items.Cast<DataRowView>().Select(r => r["Name"].ToString()));
                 lists.GetItems_ListBox("Department", list, true);
                 Assert.Equal(new[] { "All", "Default" }, list.Items.Cast<DataRowView>().Select(r => r["Name"].ToString()));
 
@@ -155,6 +160,10 @@ namespace eTimeMate_Library.Tests
             var dropDown = new System.Web.UI.WebControls.DropDownList();
             lists.GetItems_ComboBox("RestrcitedHoliday", dropDown, "", true);
             Assert.Equal(new[] { "All", "Harvest(16-Sep-2024)" }, dropDown.Items.Cast<System.Web.UI.WebControls.ListItem>().Select(i => i.Text));
+            lists.GetItems_ComboBox("RestrcitedHoliday", dropDown, "CompanyId=1", false);
+            Assert.Equal("Harvest(16-Sep-2024)", dropDown.Items[0].Text);
+            lists.GetItems_ComboBox("Department", dropDown, "DepartmentId=1", false);
+            Assert.Equal("Default", dropDown.Items[0].Text);
             var listBox = new System.Web.UI.WebControls.ListBox();
             lists.GetItems_ListBox("Category", listBox, false);
             Assert.Equal("Default", listBox.Items[0].Text);

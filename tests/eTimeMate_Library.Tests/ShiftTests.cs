@@ -39,6 +39,10 @@ namespace eTimeMate_Library.Tests
             badBreak["Break1BeginTime"] = "08:00";
             badBreak["Break1EndTime"] = "13:30";
             Assert.Equal("Break1 Begin Time should be between Shift Begin Time and Shift End Time", shifts.AddorEditShift(badBreak, ""));
+            // A shift with a break is checked for a taken name too.
+            badBreak["Break1BeginTime"] = "13:00";
+            badBreak["ShiftName"] = "General";
+            Assert.Equal("Shift Name is already exists", shifts.AddorEditShift(badBreak, ""));
 
             new EmployeeShiftManagement().AssignEmployeeShift(new EmployeeShift { ShiftId = night, EmployeeIds = new ArrayList { TestData.AddEmployee("E001", "101", Organisation).ToString() }, Shiftdate = "2024-03-01", ToDate = "2024-03-31", ShiftType = "Day", LastModifiedBy = "admin" }, "");
             Assert.Equal("Employee Shift exists for this shift, You can not delete", shifts.DeleteShift(night));
