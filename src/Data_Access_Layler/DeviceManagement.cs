@@ -378,6 +378,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                     string StrInsQry = generateInsertCommand(table, objHashtable); eTime_ExecuteNonQuery(StrInsQry);
 
                 }
+                else if (e.Message.Contains("cannot find the input table or query 'DeviceLogs_") && DatabaseType == "MS Access")
+                {
+                    string strSQLCreate = "CREATE TABLE " + table + " (DeviceLogId AUTOINCREMENT Not Null, DownloadDate Datetime, DeviceId Number, UserId Text(50) Not Null,LogDate Datetime Not Null,Direction Text(100),AlternateAttDirection Text(255),AttDirection Text(50),StatusCode Text(50),WorkCode Text(50),Duration Number,Remarks Text(255),SMSFlag YesNo,VerificationMode Text(50),IsApproved Number,Constraint " + table + "_PK Primary Key (DeviceLogId))"; eTime_ExecuteNonQuery(strSQLCreate);
+                    strSQLCreate = "CREATE UNIQUE INDEX UIX_UserIdLogDate ON " + table + " (UserId ASC, LogDate ASC)"; eTime_ExecuteNonQuery(strSQLCreate);
+                    string StrInsQry = generateInsertCommand(table, objHashtable); eTime_ExecuteNonQuery(StrInsQry);
+                }
                 else if (e.Message.ToLower().Contains("does not exist") && DatabaseType == "Oracle")
                 {
                     if (objOleDbConnection.State == ConnectionState.Broken || objOleDbConnection.State == ConnectionState.Closed)

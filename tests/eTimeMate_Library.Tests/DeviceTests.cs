@@ -142,6 +142,9 @@ namespace eTimeMate_Library.Tests
             // So do the export and the web grid, once each.
             Assert.Equal(3, new DataGridManagement().getDataGridRecords("ExportDeviceLogs", "UserId='101'", "2024-02-01", "2024-03-31").Rows.Count);
             Assert.Equal(3, new DataGridManagement().getDataGridRecords("WebDeviceLog", "UserId='101'", "2024-02-01", "2024-03-31").Rows.Count);
+            // A self-service punch in a month with no table yet makes that month's table.
+            Devices.AddESSDeviceLogs(Log(front, "101", "2024-06-03 09:00:00", "in"));
+            Assert.Equal(1, new DataGridManagement().getDataGridRecords("DeviceLog", "Employees.EmployeeId=" + employee, "2024-06-01", "2024-06-30").Rows.Count);
         }
 
         [Fact]
