@@ -146,7 +146,7 @@ namespace eTimeMate_Library
                     break;
             }
 
-            return Convert.ToInt16(returnvalue_dou);
+            return Convert.ToInt32(returnvalue_dou);
         }
         public static string Encrypt(string strEncrypt)
         {
