@@ -213,7 +213,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     App_Shift_EndTime = Convert.ToDateTime(objAttendanceLogs.AttendanceDate + " " + App_MasterSettings_ShiftEndTime);
                     // The duration is in minutes. For example, 09:00 to 18:00 gives 540.
                     // Convert.ToInt16 limits it to 32767.
-                    App_Shift_ShiftDuration = Convert.ToInt16(CommonFunction.DateDiff(DateInterval.Minute, App_Shift_BeginTime, App_Shift_EndTime));
+                    App_Shift_ShiftDuration = Convert.ToInt16(CommonFunction.DateDiff(DateInterval.Minute, App_Shift_BeginTime, (App_Shift_BeginTime > App_Shift_EndTime) ? App_Shift_EndTime.AddDays(1) : App_Shift_EndTime));
             }
             else if (App_Employee_ShiftRotationMasterId > 0 && ShiftRows.Length > 0)
             {
