@@ -533,6 +533,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 DateTime inDate = Convert.ToDateTime(Convert.ToDateTime(objAttendanceLogs.AttendanceDate).ToString("yyyy-MM-dd") + " " + inTime);
                                 DateTime outDate = Convert.ToDateTime(Convert.ToDateTime(objAttendanceLogs.AttendanceDate).ToString("yyyy-MM-dd") + " " + outTime);
 
+                                if (inDate > outDate)
+                                {
+                                    outDate = outDate.AddDays(1);
+                                }
                                 // Late-going counts only pair time after shift end: a pair
                                 // spanning the end is counted from shift end, and a pair wholly
                                 // before it is skipped.
@@ -616,7 +620,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     objAttendanceLogs.CompOff = 0.5;
                 }
-                else if (App_Category_IsCalculateHalfCompOff && objAttendanceLogs.Duration >= App_Category_CalculateHalfCompOffMins)
+                else
                 {
                     objAttendanceLogs.CompOff = 1;
                 }
