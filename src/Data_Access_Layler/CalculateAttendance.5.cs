@@ -184,62 +184,62 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
 
 
-            else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnCompOff) && objAttendanceLogs.LeaveStatus == "1.00" && objAttendanceLogs.Duration == 0)
+            else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnCompOff) && System.Convert.ToBoolean(objAttendanceLogs.IsOnLeave) && objAttendanceLogs.LeaveStatus == "1.00" && objAttendanceLogs.Duration == 0)
             {
 
-                // A full-day leave or comp off with no work gives leave with both fractions at 0.
+                // A full-day leave with no work gives leave with both fractions at 0.
                 // The day is reported as leave rather than present or absent.
                 Status1 = "on leave" + strLeaveType; Status = "on leave" + strLeaveType; StatusCode = "L" + strLeaveType; StatusCode1 = "L" + strLeaveType;
 
             }
 
 
-            else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnCompOff) && objAttendanceLogs.LeaveStatus == "1.00" && App_Shift_IsPartialDay && App_Category_IsCalculateAbsentWorkdurationisLessThan_PartialDay && objAttendanceLogs.Duration < App_Category_CalculateAbsentWorkdurationisLessThanMins_PartialDay)
+            else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnCompOff) && System.Convert.ToBoolean(objAttendanceLogs.IsOnLeave) && objAttendanceLogs.LeaveStatus == "1.00" && App_Shift_IsPartialDay && App_Category_IsCalculateAbsentWorkdurationisLessThan_PartialDay && objAttendanceLogs.Duration < App_Category_CalculateAbsentWorkdurationisLessThanMins_PartialDay)
             {
                 // On a full-day leave, short work does not add an absence. The short code stays L,
                 // so the leave itself still covers the day.
                 Status1 = "Absent for Less Work Duration for partial day on leave" + strLeaveType; Status = "Absent on leave" + strLeaveType; StatusCode = "APLD" + strLeaveType; StatusCode1 = "L" + strLeaveType;
 
             }
-            else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnCompOff) && objAttendanceLogs.LeaveStatus != "1.00" && App_Shift_IsPartialDay && App_Category_IsCalculateAbsentWorkdurationisLessThan_PartialDay && objAttendanceLogs.Duration < App_Category_CalculateAbsentWorkdurationisLessThanMins_PartialDay)
+            else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnCompOff) && System.Convert.ToBoolean(objAttendanceLogs.IsOnLeave) && objAttendanceLogs.LeaveStatus != "1.00" && App_Shift_IsPartialDay && App_Category_IsCalculateAbsentWorkdurationisLessThan_PartialDay && objAttendanceLogs.Duration < App_Category_CalculateAbsentWorkdurationisLessThanMins_PartialDay)
             {
                 // On a part-day leave, the working half is judged. Below the threshold it adds
                 // half an absence, otherwise half presence. The leave half is counted in neither
                 // fraction.
                 Status1 = "1/2Absent for Less Work Duration for partial day on leave" + strLeaveType; Status = "1/2Absent on leave" + strLeaveType; StatusCode = "1/2APLD" + strLeaveType; StatusCode1 = "½A" + strLeaveType; Absent = .5;
             }
-            else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnCompOff) && objAttendanceLogs.LeaveStatus != "1.00" && App_Shift_IsPartialDay && App_Category_IsCalculateAbsentWorkdurationisLessThan_PartialDay && objAttendanceLogs.Duration >= App_Category_CalculateAbsentWorkdurationisLessThanMins_PartialDay)
+            else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnCompOff) && System.Convert.ToBoolean(objAttendanceLogs.IsOnLeave) && objAttendanceLogs.LeaveStatus != "1.00" && App_Shift_IsPartialDay && App_Category_IsCalculateAbsentWorkdurationisLessThan_PartialDay && objAttendanceLogs.Duration >= App_Category_CalculateAbsentWorkdurationisLessThanMins_PartialDay)
             {
                 Status1 = "1/2 present for partial day on leave" + strLeaveType; Status = "½P on leave" + strLeaveType; StatusCode = "½P" + strLeaveType; StatusCode1 = "½P" + strLeaveType; Present = .5;
             }
 
-            else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnCompOff) && objAttendanceLogs.LeaveStatus == "1.00" && App_Shift_IsPartialDay && App_Category_IsCalculateHalfForLessWorkDuration_PartialDay && objAttendanceLogs.Duration < App_Category_CalculateHalfForLessWorkDurationMins_PartialDay)
+            else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnCompOff) && System.Convert.ToBoolean(objAttendanceLogs.IsOnLeave) && objAttendanceLogs.LeaveStatus == "1.00" && App_Shift_IsPartialDay && App_Category_IsCalculateHalfForLessWorkDuration_PartialDay && objAttendanceLogs.Duration < App_Category_CalculateHalfForLessWorkDurationMins_PartialDay)
             {
                 Status1 = "Half Present Less Work Duration for partial day on leave" + strLeaveType; Status = "1/2Present on leave" + strLeaveType; StatusCode = "½PPLD" + strLeaveType; StatusCode1 = "½P" + strLeaveType; Present = .5; Absent = .5;
 
             }
-            else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnCompOff) && objAttendanceLogs.LeaveStatus == "1.00" && App_Category_IsCalculateAbsentWorkdurationisLessThan
+            else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnCompOff) && System.Convert.ToBoolean(objAttendanceLogs.IsOnLeave) && objAttendanceLogs.LeaveStatus == "1.00" && App_Category_IsCalculateAbsentWorkdurationisLessThan
             && objAttendanceLogs.Duration < App_Category_CalculateAbsentWorkdurationisLessThanMins
            )
             {
                 Status1 = "Absent for Less Work Duration on leave" + strLeaveType; Status = "Absent On Leave" + strLeaveType; StatusCode = "ALD" + strLeaveType; StatusCode1 = "L" + strLeaveType;
 
             }
-            else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnCompOff) && objAttendanceLogs.LeaveStatus != "1.00" && App_Category_IsCalculateAbsentWorkdurationisLessThan
+            else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnCompOff) && System.Convert.ToBoolean(objAttendanceLogs.IsOnLeave) && objAttendanceLogs.LeaveStatus != "1.00" && App_Category_IsCalculateAbsentWorkdurationisLessThan
                    && objAttendanceLogs.Duration < App_Category_CalculateAbsentWorkdurationisLessThanMins
                   )
             {
                 Status1 = "1/2Absent for Less Work Duration on leave" + strLeaveType; Status = "1/2Absent On Leave" + strLeaveType; StatusCode = "1/2ALD" + strLeaveType; StatusCode1 = "½A" + strLeaveType; Absent = .5;
 
             }
-            else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnCompOff) && objAttendanceLogs.LeaveStatus != "1.00" && App_Category_IsCalculateHalfForLessWorkDuration
+            else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnCompOff) && System.Convert.ToBoolean(objAttendanceLogs.IsOnLeave) && objAttendanceLogs.LeaveStatus != "1.00" && App_Category_IsCalculateHalfForLessWorkDuration
                    && objAttendanceLogs.Duration >= App_Category_CalculateAbsentWorkdurationisLessThanMins
                   )
             {
                 Status1 = "½Present on leave" + strLeaveType; Status = "½Present On Leave" + strLeaveType; StatusCode = "½P" + strLeaveType; StatusCode1 = "½P" + strLeaveType; Present = .5;
             }
 
-            else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnCompOff) && objAttendanceLogs.LeaveStatus == "1.00" && App_Category_IsCalculateHalfForLessWorkDuration
+            else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnCompOff) && System.Convert.ToBoolean(objAttendanceLogs.IsOnLeave) && objAttendanceLogs.LeaveStatus == "1.00" && App_Category_IsCalculateHalfForLessWorkDuration
                  && objAttendanceLogs.Duration < App_Category_CalculateHalfForLessWorkDurationMins
                 )
             {
@@ -247,7 +247,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
             }
 
-            else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnCompOff) && objAttendanceLogs.LeaveStatus == "1.00" && objAttendanceLogs.Duration > 0)
+            else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnCompOff) && System.Convert.ToBoolean(objAttendanceLogs.IsOnLeave) && objAttendanceLogs.LeaveStatus == "1.00" && objAttendanceLogs.Duration > 0)
             {
                 Status1 = "Present On leave" + strLeaveType; Status = "Present On leave" + strLeaveType; StatusCode = "P" + strLeaveType; StatusCode1 = "P" + strLeaveType; Present = 1;
             }
@@ -260,8 +260,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
             else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnLeave) && objAttendanceLogs.LeaveStatus != "1.00" && objAttendanceLogs.Duration == 0)
             {
-                // A part-day leave with no work at all is split half present and half absent.
-                Status1 = "on leave" + strLeaveType; Status = "on leave" + strLeaveType; StatusCode = "L" + strLeaveType; StatusCode1 = "L" + strLeaveType; Absent = .5; Present = .5;
+                // A part-day leave with no work at all counts the working half as absent.
+                Status1 = "on leave" + strLeaveType; Status = "on leave" + strLeaveType; StatusCode = "L" + strLeaveType; StatusCode1 = "L" + strLeaveType; Absent = .5;
             }
             else if (System.Convert.ToBoolean(objAttendanceLogs.IsOnLeave) && objAttendanceLogs.LeaveStatus == "1.00" && App_Shift_IsPartialDay && App_Category_IsCalculateAbsentWorkdurationisLessThan_PartialDay && objAttendanceLogs.Duration < App_Category_CalculateAbsentWorkdurationisLessThanMins_PartialDay)
             {
