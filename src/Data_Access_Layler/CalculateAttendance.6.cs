@@ -39,7 +39,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                intPreviousDayShift = (int)rowView[0]["ShiftId"];
                if (intPreviousDayShift == 1 || intPreviousDayShift == 3 || intPreviousDayShift == 4)
                {
-                   GetEmployeePreviousDayShift(EmployeeId, Convert.ToDateTime(AttendanceDate).AddDays(-1).ToString("yyyy-MM-dd"));
+                   intPreviousDayShift = GetEmployeePreviousDayShift(EmployeeId, Convert.ToDateTime(AttendanceDate).AddDays(-1).ToString("yyyy-MM-dd"));
                }
 
            }
@@ -245,6 +245,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                    rowView[0]["EmployeeId"] = objAttendanceLogs.EmployeeId;
                    rowView[0]["InTime"] = objAttendanceLogs.InTime;
                    rowView[0]["SpecialOffRemark"] = objAttendanceLogs.SpecialOffRemark;
+                   rowView[0]["SpecialOffDuration"] = objAttendanceLogs.SpecialOffDuration;
+                   rowView[0]["IsOnRestrictedHoliday"] = objAttendanceLogs.IsOnRestrictedHoliday;
+                   rowView[0]["IsOnCompOff"] = objAttendanceLogs.IsOnCompOff;
+                   if (objAttendanceLogs.Remarks != "")
+                       rowView[0]["AttRemarks"] = objAttendanceLogs.Remarks;
                    rowView[0]["LateBy"] = objAttendanceLogs.LateBy;
                    rowView[0]["CompOff"] = objAttendanceLogs.CompOff;
                    rowView[0]["ReportPunchRecords"] = objAttendanceLogs.ReportPunchRecords;
@@ -456,6 +461,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                        && objNewDataRow["EmployeeId"].ToString() == objAttendanceLogs.EmployeeId.ToString()
                        && objNewDataRow["InTime"].ToString() == objAttendanceLogs.InTime.ToString()
                        && objNewDataRow["SpecialOffRemark"].ToString() == objAttendanceLogs.SpecialOffRemark.ToString()
+                       && objNewDataRow["SpecialOffDuration"].ToString() == objAttendanceLogs.SpecialOffDuration.ToString()
+                       && Convert.ToBoolean(objNewDataRow["IsOnRestrictedHoliday"]) == Convert.ToBoolean(objAttendanceLogs.IsOnRestrictedHoliday)
+                       && Convert.ToBoolean(objNewDataRow["IsOnCompOff"]) == Convert.ToBoolean(objAttendanceLogs.IsOnCompOff)
+                       && (objAttendanceLogs.Remarks == "" || objNewDataRow["AttRemarks"].ToString() == Convert.ToString(objAttendanceLogs.Remarks))
                        && objNewDataRow["LateBy"].ToString() == objAttendanceLogs.LateBy.ToString()
                        && objNewDataRow["ReportPunchRecords"].ToString() == objAttendanceLogs.ReportPunchRecords.ToString()
                        && objNewDataRow["LeaveStatus"].ToString() == Convert.ToDouble(objAttendanceLogs.LeaveStatus).ToString()
