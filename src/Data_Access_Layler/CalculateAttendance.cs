@@ -210,20 +210,20 @@ namespace eTimeMate_Library.Data_Access_Layler
             Global_EmployeeLeaveEntry_Filter = DatewiseFilterExpressionwithFromDateAndTodate("", "LeaveDate", FromDate, ToDate);
             if (EmployeesIds != "")
             {
-                // IsApproved=true is only added when employee ids are given, so with an empty id
-                // list unapproved leave entries are loaded as well.
-                Global_EmployeeLeaveEntry_Filter += " and EmployeeId in (" + EmployeesIds + ")  and IsApproved=true";
+                // IsApproved=true is added below in both cases, so only approved leave entries are
+                // loaded.
+                Global_EmployeeLeaveEntry_Filter += " and EmployeeId in (" + EmployeesIds + ")";
             }
-            Global_EmployeeLeaveEntry_Filter = Global_EmployeeLeaveEntry_Filter + " and EmployeeLeaveEntryId>0";
+            Global_EmployeeLeaveEntry_Filter = Global_EmployeeLeaveEntry_Filter + " and IsApproved=true and EmployeeLeaveEntryId>0";
 
             Global_SE_Filter = DatewiseFilterExpressionwithFromDateAndTodate("", "SpecialEntryDate", FromDate, ToDate);
             if (EmployeesIds != "")
             {
-                // As with leave, the approval condition is only applied together with the employee
+                // As with leave, the approval condition is applied with or without the employee
                 // restriction.
-                Global_SE_Filter += " and Employees.EmployeeId in (" + EmployeesIds + ")  and IsApproved=true";
+                Global_SE_Filter += " and Employees.EmployeeId in (" + EmployeesIds + ")";
             }
-            Global_SE_Filter = Global_SE_Filter + " and EmployeeSpecialEntryId>0";
+            Global_SE_Filter = Global_SE_Filter + " and IsApproved=true and EmployeeSpecialEntryId>0";
 
             // The department shift filter ends with "and", so a closing condition must always
             // follow; DepartmentShiftId>0 fills that slot whether or not departments are given.
@@ -250,12 +250,11 @@ namespace eTimeMate_Library.Data_Access_Layler
             Global_EmployeeShift_Filter = DatewiseFilterExpressionwithFromDateAndTodate("", "Shiftdate", FromDate, ToDate);
             if (EmployeesIds != "")
             {
-                // This clause starts with "and" and ends with "and"; EmployeeShiftId>0 closes it.
-                // Without employee ids the date expression is joined to it with no "and" between
-                // them.
-                Global_EmployeeShift_Filter = Global_EmployeeShift_Filter + " and EmployeeId in (" + EmployeesIds + ") and ";
+                // This clause starts with "and"; EmployeeShiftId>0 is joined with "and" whether
+                // or not employee ids are given.
+                Global_EmployeeShift_Filter = Global_EmployeeShift_Filter + " and EmployeeId in (" + EmployeesIds + ")";
             }
-            Global_EmployeeShift_Filter = Global_EmployeeShift_Filter + " EmployeeShiftId>0";
+            Global_EmployeeShift_Filter = Global_EmployeeShift_Filter + " and EmployeeShiftId>0";
 
             Global_AttendanceLogsFilter = " AttendanceDate between #" + FromDate + "# and #" + ToDate + "# ";
             if (EmployeesIds != "")
