@@ -36,7 +36,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             App_Category_CalculateHalfForLessWorkDurationMins = dr["CHalfForLessDMins"] != DBNull.Value ? Convert.ToInt16(dr["CHalfForLessDMins"]) : 0;
             App_Category_IsCalculateAbsentWorkdurationisLessThan = dr["IsCAbsentDisLessThan"] != DBNull.Value && Convert.ToBoolean(dr["IsCAbsentDisLessThan"]);
             App_Category_CalculateAbsentWorkdurationisLessThanMins = dr["CAbsentDisLessThanMins"] != DBNull.Value ? Convert.ToInt16(dr["CAbsentDisLessThanMins"]) : 0;
-            App_Category_IsCalculateHalfForLessWorkDuration_PartialDay = dr["IsDeductBreakHourFromD"] != DBNull.Value && Convert.ToBoolean(dr["IsDeductBreakHourFromD"]);
+            App_Category_IsCalculateHalfForLessWorkDuration_PartialDay = dr["IsCHalfForLessD_P"] != DBNull.Value && Convert.ToBoolean(dr["IsCHalfForLessD_P"]);
             App_Category_CalculateHalfForLessWorkDurationMins_PartialDay = dr["CHalfForLessDMins_P"] != DBNull.Value ? Convert.ToInt16(dr["CHalfForLessDMins_P"]) : 0;
             App_Category_IsCalculateAbsentWorkdurationisLessThan_PartialDay = dr["IsCAbsentDisLessThan_P"] != DBNull.Value && Convert.ToBoolean(dr["IsCAbsentDisLessThan_P"]);
             App_Category_CalculateAbsentWorkdurationisLessThanMins_PartialDay = dr["CAbsentDisLessThanMins_P"] != DBNull.Value ? Convert.ToInt16(dr["CAbsentDisLessThanMins_P"]) : 0;
