@@ -207,12 +207,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                     // AttendanceDate and the time must parse together in the current culture.
                     DateTime dtIn = Convert.ToDateTime(objMultiShiftAttendanceLogs.AttendanceDate + " " + objMultiShiftAttendanceLogs.MultiShiftId1InTime);
                     DateTime dtOut1 = Convert.ToDateTime(objMultiShiftAttendanceLogs.AttendanceDate + " " + objMultiShiftAttendanceLogs.MultiShiftId1OutTime);
-                    // On a slot that ends on the next day, Out moves forward a day so a night
-                    // shift measures forward. Example: In 22:00, Out 06:00 gives 480 minutes
-                    // instead of a negative value. An Out of exactly "00:00" is not moved. In is
-                    // never moved, so an In after midnight on such a slot still sits on the
-                    // attendance date.
-                    if (APP_MultiShift_IsEndOnNextDay1 && objMultiShiftAttendanceLogs.MultiShiftId1OutTime != "00:00")
+                    // On a slot that ends on the next day, Out moves forward a day when it is
+                    // earlier than In, so a night shift measures forward. Example: In 22:00, Out
+                    // 06:00 gives 480 minutes instead of a negative value. An Out of exactly
+                    // "00:00" is not moved. In is never moved, so an In after midnight on such a
+                    // slot still sits on the attendance date.
+                    if (APP_MultiShift_IsEndOnNextDay1 && objMultiShiftAttendanceLogs.MultiShiftId1OutTime != "00:00" && dtOut1 < dtIn)
                     {
                         dtOut1 = dtOut1.AddDays(1);
                     }
@@ -396,7 +396,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     DateTime dtOut2 = Convert.ToDateTime(objMultiShiftAttendanceLogs.AttendanceDate + " " + objMultiShiftAttendanceLogs.MultiShiftId2OutTime);
                     // Only slot 2's next-day flag moves Out forward; "00:00" stays on the
                     // attendance date.
-                    if (APP_MultiShift_IsEndOnNextDay2 && objMultiShiftAttendanceLogs.MultiShiftId2OutTime != "00:00")
+                    if (APP_MultiShift_IsEndOnNextDay2 && objMultiShiftAttendanceLogs.MultiShiftId2OutTime != "00:00" && dtOut2 < dtIn)
                     {
                         dtOut2 = dtOut2.AddDays(1);
                     }
@@ -557,7 +557,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     DateTime dtOut2 = Convert.ToDateTime(objMultiShiftAttendanceLogs.AttendanceDate + " " + objMultiShiftAttendanceLogs.MultiShiftId3OutTime);
                     // Moves slot 3's Out a day ahead when its shift ends next day, unless Out is
                     // "00:00".
-                    if (APP_MultiShift_IsEndOnNextDay3 && objMultiShiftAttendanceLogs.MultiShiftId3OutTime != "00:00")
+                    if (APP_MultiShift_IsEndOnNextDay3 && objMultiShiftAttendanceLogs.MultiShiftId3OutTime != "00:00" && dtOut2 < dtIn)
                     {
                         dtOut2 = dtOut2.AddDays(1);
                     }
@@ -717,7 +717,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     DateTime dtOut2 = Convert.ToDateTime(objMultiShiftAttendanceLogs.AttendanceDate + " " + objMultiShiftAttendanceLogs.MultiShiftId4OutTime);
                     // The next-day step runs first for slot 4; the extra rollover below only fires
                     // if In is still after Out.
-                    if (APP_MultiShift_IsEndOnNextDay4 && objMultiShiftAttendanceLogs.MultiShiftId4OutTime != "00:00")
+                    if (APP_MultiShift_IsEndOnNextDay4 && objMultiShiftAttendanceLogs.MultiShiftId4OutTime != "00:00" && dtOut2 < dtIn)
                     {
                         dtOut2 = dtOut2.AddDays(1);
                     }
@@ -884,7 +884,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     DateTime dtOut2 = Convert.ToDateTime(objMultiShiftAttendanceLogs.AttendanceDate + " " + objMultiShiftAttendanceLogs.MultiShiftId5OutTime);
                     // Slot 5 has no extra rollover like slot 4. Without the next-day flag, an Out
                     // past midnight gives negative minutes, which clamp to 0.
-                    if (APP_MultiShift_IsEndOnNextDay5 && objMultiShiftAttendanceLogs.MultiShiftId5OutTime != "00:00")
+                    if (APP_MultiShift_IsEndOnNextDay5 && objMultiShiftAttendanceLogs.MultiShiftId5OutTime != "00:00" && dtOut2 < dtIn)
                     {
                         dtOut2 = dtOut2.AddDays(1);
                     }
@@ -1043,7 +1043,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     DateTime dtOut2 = Convert.ToDateTime(objMultiShiftAttendanceLogs.AttendanceDate + " " + objMultiShiftAttendanceLogs.MultiShiftId6OutTime);
                     // Slot 6's Out moves a day forward only under its own next-day flag and only
                     // when Out is not "00:00".
-                    if (APP_MultiShift_IsEndOnNextDay6 && objMultiShiftAttendanceLogs.MultiShiftId6OutTime != "00:00")
+                    if (APP_MultiShift_IsEndOnNextDay6 && objMultiShiftAttendanceLogs.MultiShiftId6OutTime != "00:00" && dtOut2 < dtIn)
                     {
                         dtOut2 = dtOut2.AddDays(1);
                     }
@@ -1201,7 +1201,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     DateTime dtOut2 = Convert.ToDateTime(objMultiShiftAttendanceLogs.AttendanceDate + " " + objMultiShiftAttendanceLogs.MultiShiftId7OutTime);
                     // Slot 7's Out moves forward under its own next-day flag; In stays on the
                     // attendance date.
-                    if (APP_MultiShift_IsEndOnNextDay7 && objMultiShiftAttendanceLogs.MultiShiftId7OutTime != "00:00")
+                    if (APP_MultiShift_IsEndOnNextDay7 && objMultiShiftAttendanceLogs.MultiShiftId7OutTime != "00:00" && dtOut2 < dtIn)
                     {
                         dtOut2 = dtOut2.AddDays(1);
                     }
@@ -1359,7 +1359,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     DateTime dtIn = Convert.ToDateTime(objMultiShiftAttendanceLogs.AttendanceDate + " " + objMultiShiftAttendanceLogs.MultiShiftId8InTime);
                     DateTime dtOut2 = Convert.ToDateTime(objMultiShiftAttendanceLogs.AttendanceDate + " " + objMultiShiftAttendanceLogs.MultiShiftId8OutTime);
                     // Slot 8's Out moves forward under its own next-day flag, except at "00:00".
-                    if (APP_MultiShift_IsEndOnNextDay8 && objMultiShiftAttendanceLogs.MultiShiftId8OutTime != "00:00")
+                    if (APP_MultiShift_IsEndOnNextDay8 && objMultiShiftAttendanceLogs.MultiShiftId8OutTime != "00:00" && dtOut2 < dtIn)
                     {
                         dtOut2 = dtOut2.AddDays(1);
                     }
@@ -1516,7 +1516,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     DateTime dtIn = Convert.ToDateTime(objMultiShiftAttendanceLogs.AttendanceDate + " " + objMultiShiftAttendanceLogs.MultiShiftId9InTime);
                     DateTime dtOut2 = Convert.ToDateTime(objMultiShiftAttendanceLogs.AttendanceDate + " " + objMultiShiftAttendanceLogs.MultiShiftId9OutTime);
                     // Slot 9's Out moves forward under its own next-day flag, except at "00:00".
-                    if (APP_MultiShift_IsEndOnNextDay9 && objMultiShiftAttendanceLogs.MultiShiftId9OutTime != "00:00")
+                    if (APP_MultiShift_IsEndOnNextDay9 && objMultiShiftAttendanceLogs.MultiShiftId9OutTime != "00:00" && dtOut2 < dtIn)
                     {
                         dtOut2 = dtOut2.AddDays(1);
                     }
