@@ -136,7 +136,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift9DetailedStatus = "Present On Restricted Holiday" + strLeaveStatus;
                 objMultiShiftAttendanceLogs.MultiShift9Status = "Present On Restricted Holiday" + strLeaveStatus;
 
-                objMultiShiftAttendanceLogs.MultiShift9DetailedStatusCode = "½PLD" + strLeaveStatus;
+                objMultiShiftAttendanceLogs.MultiShift9DetailedStatusCode = "P" + strLeaveStatus;
                 objMultiShiftAttendanceLogs.MultiShift9StatusCode = "P" + strLeaveStatus;
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnCompOff) && (objMultiShiftAttendanceLogs.MultiShiftId9Duration == 0))
@@ -164,7 +164,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift9DetailedStatusCode = "P" + strLeaveStatus;
                 objMultiShiftAttendanceLogs.MultiShift9StatusCode = "P" + strLeaveStatus;
             }
-            else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.Holiday))
+            else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.Holiday) && (objMultiShiftAttendanceLogs.MultiShiftId9Duration == 0))
             {
                 objMultiShiftAttendanceLogs.MultiShift9DetailedStatus = "On Holiday";
                 objMultiShiftAttendanceLogs.MultiShift9Status = "On Holiday";
