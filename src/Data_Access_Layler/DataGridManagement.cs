@@ -72,7 +72,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                             }
                             Companies += "0)";
 
-                            FilterExpression += " and " + Companies;
+                            if (FilterExpression.Contains("order by StringCode asc, NumericCode asc"))
+                                FilterExpression = FilterExpression.Replace("order by StringCode asc, NumericCode asc", " and " + Companies + " order by StringCode asc, NumericCode asc");
+                            else if (FilterExpression != "")
+                                FilterExpression += " and " + Companies;
+                            else
+                                FilterExpression = Companies;
                         }
                     }
 
@@ -565,7 +570,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 Companies += companyId.ToString() + ",";
                             }
                             Companies += "0)";
-                            FilterExpression += Companies;
+                            if (FilterExpression.Contains("order by StringCode asc, NumericCode asc"))
+                                FilterExpression = FilterExpression.Replace("order by StringCode asc, NumericCode asc", " and " + Companies + " order by StringCode asc, NumericCode asc");
+                            else if (FilterExpression != "")
+                                FilterExpression += " and " + Companies;
+                            else
+                                FilterExpression = Companies;
                         }
                     }
 
@@ -988,7 +998,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 Companies += companyId.ToString() + ",";
                             }
                             Companies += "0)";
-                            FilterExpression += Companies;
+                            if (FilterExpression.Contains("order by StringCode asc, NumericCode asc"))
+                                FilterExpression = FilterExpression.Replace("order by StringCode asc, NumericCode asc", " and " + Companies + " order by StringCode asc, NumericCode asc");
+                            else if (FilterExpression != "")
+                                FilterExpression += " and " + Companies;
+                            else
+                                FilterExpression = Companies;
                         }
                     }
 
