@@ -51,6 +51,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         strSQL = "Insert into EmployeeHistory(EmployeeId,EmployeeDetails,UpdatedOn) values(" + dr["EmployeeId"].ToString() + ",'" + EscapeSqlText(EmployeeDeatils.ToString()) + "',#" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "#)";
                         eTime_ExecuteNonQuery(strSQL);
                     }
+                    dr.Close(); dr.Dispose();
                     objHashtable.Remove("EmployeeId");
                     strSQL = generateUpdateCommand("Employees", objHashtable, FilterExpression);
                     eTime_ExecuteNonQuery(strSQL);
@@ -743,7 +744,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             string strSQL = string.Empty;
             string EmpId = "";
             strSQL = "select EmployeeId from Employees where RecordStatus=1 and EmployeeCode='" + EscapeSqlText(EmployeeCode) + "'";
-            EmpId = eTime_ExecuteScalar(strSQL).ToString();
+            EmpId = Convert.ToString(eTime_ExecuteScalar(strSQL));
             return EmpId;
         }
 
@@ -769,7 +770,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             string strSQL = string.Empty;
             string MobNo = "";
             strSQL = "select ContactNo from Employees where RecordStatus=1 and EmployeeCode='" + EscapeSqlText(EmployeeCode) + "'";
-            MobNo = eTime_ExecuteScalar(strSQL).ToString();
+            MobNo = Convert.ToString(eTime_ExecuteScalar(strSQL));
             return MobNo;
         }
         public List<string> GetDistinctEmployeeIds()
