@@ -111,6 +111,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             String strSQL = "SELECT MultiShiftEmployeeShiftId, MultiShiftId1, MultiShiftId2, MultiShiftId3, MultiShiftId4, MultiShiftId5, MultiShiftId6, MultiShiftId7, MultiShiftId8, MultiShiftId9, Shiftdate,ToDate, MultiShiftEmployeeShift.EmployeeId,EmployeeName, EmployeeCode FROM MultiShiftEmployeeShift INNER JOIN Employees ON MultiShiftEmployeeShift.EmployeeId = Employees.EmployeeId where MultiShiftEmployeeShiftId=" + MultiShiftEmployeeShiftId;
             OleDbDataReader dr = eTime_ExecuteReader(strSQL);
             dr.Read();
+            objShiftEmpAssign.MultiShiftEmployeeShiftId = Convert.ToInt32(dr["MultiShiftEmployeeShiftId"].ToString());
             objShiftEmpAssign.MultiShiftId1 = Convert.ToInt16(dr["MultiShiftId1"].ToString());
             objShiftEmpAssign.MultiShiftId2 = Convert.ToInt16(dr["MultiShiftId2"].ToString());
             objShiftEmpAssign.MultiShiftId3 = Convert.ToInt16(dr["MultiShiftId3"].ToString());
