@@ -27,7 +27,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     // and stops the loop partway, leaving earlier employees already assigned.
                     objEmployeeShift.EmployeeId =Convert.ToInt16(str);
                     CheckEmployeeShift(objEmployeeShift);
-                    SqlQuery = "Insert into EmployeeShift(ShiftId,EmployeeId,Shiftdate,ToDate,ShiftType,LastModifiedBy) values(" + objEmployeeShift.ShiftId + ",'" + objEmployeeShift.EmployeeId.ToString() + "','" + EscapeText(objEmployeeShift.Shiftdate) + "','" + EscapeText(objEmployeeShift.ToDate) + "','"+EscapeText(objEmployeeShift.ShiftType)+"','" + EscapeText(objEmployeeShift.LastModifiedBy) +"')";
+                    SqlQuery = "Insert into EmployeeShift(ShiftId,EmployeeId,Shiftdate,ToDate,ShiftType,LastModifiedBy) values(" + objEmployeeShift.ShiftId + ",'" + objEmployeeShift.EmployeeId.ToString() + "','" + DateLiteral(objEmployeeShift.Shiftdate) + "','" + DateLiteral(objEmployeeShift.ToDate) + "','"+EscapeText(objEmployeeShift.ShiftType)+"','" + EscapeText(objEmployeeShift.LastModifiedBy) +"')";
                     eTime_ExecuteNonQuery(SqlQuery);
 
                 }
