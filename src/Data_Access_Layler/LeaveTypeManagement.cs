@@ -4,6 +4,7 @@ using System.Text;
 using System.Data.OleDb;
 using eTimeMate_Library.ClassObj;
 using System.Collections;
+using System.Globalization;
 using eTimeMate;
 
 namespace eTimeMate_Library.Data_Access_Layler
@@ -251,9 +252,9 @@ namespace eTimeMate_Library.Data_Access_Layler
             eTime_ExecuteNonQuery(SqlQuery);
             foreach (LeaveType objLeaveType in objLeaveTypeList)
             {
-                // Numbers are joined as text using the current culture; a culture that writes
-                // decimal commas, such as 1,5, breaks the SQL.
-                SqlQuery = "Insert into LeaveAllotmentByCategoryId(CategoryId,LeaveTypeId,IsLeaveEncashment,LeaveEncashmentMinBalance,IsLossOfPay,IncreaseLeaveBy,EmploymentCompleted,YearlyLimit)values(" + objLeaveType.CategoryId + "," + LeaveTypeId + "," + objLeaveType.IsLeaveEncashment + "," + objLeaveType.LeaveEncashmentMinBalance + "," + objLeaveType.IsLossOfPay + "," + objLeaveType.IncreaseLeaveBy + "," + objLeaveType.EmploymentCompleted + "," + Convert.ToDouble(objLeaveType.YearlyLimit).ToString() + ")";
+                // Fractional numbers are written with the invariant culture so the SQL always
+                // uses a decimal point.
+                SqlQuery = "Insert into LeaveAllotmentByCategoryId(CategoryId,LeaveTypeId,IsLeaveEncashment,LeaveEncashmentMinBalance,IsLossOfPay,IncreaseLeaveBy,EmploymentCompleted,YearlyLimit)values(" + objLeaveType.CategoryId + "," + LeaveTypeId + "," + objLeaveType.IsLeaveEncashment + "," + objLeaveType.LeaveEncashmentMinBalance.ToString(CultureInfo.InvariantCulture) + "," + objLeaveType.IsLossOfPay + "," + objLeaveType.IncreaseLeaveBy.ToString(CultureInfo.InvariantCulture) + "," + objLeaveType.EmploymentCompleted + "," + Convert.ToDouble(objLeaveType.YearlyLimit).ToString(CultureInfo.InvariantCulture) + ")";
                 eTime_ExecuteNonQuery(SqlQuery);
 
             }
