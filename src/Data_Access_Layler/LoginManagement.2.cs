@@ -143,9 +143,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                         strSQLCommand = "CREATE TABLE LeaveTypes (LeaveTypeId  Int identity(1,1),LeaveTypeName varchar(255),LeaveTypeCode varchar(255),CarryForwardLimit int,Gender varchar(255),YearlyLimit int,Description varchar(255),IsAllowNegativeBalance int,RecordStatus int,CONSTRAINT LeaveTypes_PK PRIMARY KEY (LeaveTypeId))";
                         eTime_ExecuteNonQueryWithTransaction(strSQLCommand, tran);
 
-                        // Unlike the Access branch, this seed row stores -1 in
+                        // As in the Access branch, this seed row stores 0 in
                         // IsAllowNegativeBalance.
-                        strSQLCommand = "Insert into LeaveTypes(LeaveTypeName,LeaveTypeCode,CarryForwardLimit,Gender,YearlyLimit,Description,IsAllowNegativeBalance,RecordStatus)  values('Restricted Holiday','RHO',0,'All',5,'',-1,1)";
+                        strSQLCommand = "Insert into LeaveTypes(LeaveTypeName,LeaveTypeCode,CarryForwardLimit,Gender,YearlyLimit,Description,IsAllowNegativeBalance,RecordStatus)  values('Restricted Holiday','RHO',0,'All',5,'',0,1)";
                         eTime_ExecuteNonQueryWithTransaction(strSQLCommand, tran);
 
                         strSQLCommand = "Insert into LeaveTypes(LeaveTypeName,LeaveTypeCode,CarryForwardLimit,Gender,YearlyLimit,Description,IsAllowNegativeBalance,RecordStatus)  values('Comp Off','COFF',0,'All',0,'',-1,1)";
