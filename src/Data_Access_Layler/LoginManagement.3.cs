@@ -232,9 +232,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 strSQLCmd = "update Categories set IsConsiderFirstAndLastPunch=1,IsConsiderEarlyComingPunch=1,IsConsiderLateGoingPunch=1 where CategoryId=1";
                                 this.eTime_ExecuteNonQueryWithTransaction(strSQLCmd, transaction);
 
-                                // In this branch MessageText is limited to nvarchar(50), while the
-                                // Access column is plain Text.
-                                strSQLCmd = "CREATE TABLE MessageLogs (MessageLogId Int identity(1,1),DownloadDate DateTime,EmployeeCode nvarchar(50),LogDate DateTime,MessageText nvarchar(50),Status nvarchar(50))";
+                                // In this branch MessageText is nvarchar(max), matching the
+                                // unbounded Access Text column.
+                                strSQLCmd = "CREATE TABLE MessageLogs (MessageLogId Int identity(1,1),DownloadDate DateTime,EmployeeCode nvarchar(50),LogDate DateTime,MessageText nvarchar(max),Status nvarchar(50))";
                                 this.eTime_ExecuteNonQueryWithTransaction(strSQLCmd, transaction);
 
                                 // This applies to leave type 1 only, the same as the Access
