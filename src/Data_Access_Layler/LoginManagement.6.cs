@@ -21,32 +21,33 @@ namespace eTimeMate_Library.Data_Access_Layler
             if (sVersion.Equals("Pelvalio Smart Office Suite 6.6"))
             {
                 System.Data.OleDb.OleDbTransaction transaction;
+                bool committed = false;
                 
                 // All schema and data changes below share this transaction so that a failure can
                 // be undone together.
                 transaction = DatabaseGlobal.objOleDbConnection.BeginTransaction();
-                if (DatabaseGlobal.DatabaseType == "MS Access")
-                {
-                    sSql = "ALTER TABLE Employees alter column ContactNo Text(200)";
-                    this.eTime_ExecuteNonQueryWithTransaction(sSql, transaction);
-                }
-                DataTable dtEmployees = new DataTable();
-                this.eTime_FillDataTableWithTransaction("Select EmployeeId,EmployeeCode from Employees", "", dtEmployees, transaction);
-                foreach(DataRow drEmployee in dtEmployees.Rows)
-                {
-                    string sStringCode="";
-                    string sNumericCode = "0";
-                    // Splits the code using the defaults "" and "0" as the starting values passed
-                    // by reference.
-                    CommonFunction.BreakStringIntoStringandNumber(drEmployee["EmployeeCode"].ToString(), ref sStringCode, ref sNumericCode);
-                    // Single quotes are doubled so codes such as A'1 stay inside the SQL literals.
-                    // Null parts become empty strings.
-                    string sUpdateSql = "Update Employees set StringCode='" + (sStringCode ?? "").Replace("'", "''") + "',NumericCode='" + (sNumericCode ?? "").Replace("'", "''") + "' where EmployeeId=" + drEmployee["EmployeeId"].ToString();
-                    this.eTime_ExecuteNonQueryWithTransaction(sUpdateSql, transaction);
-                }
-                
                 try
                 {
+                    if (DatabaseGlobal.DatabaseType == "MS Access")
+                    {
+                        sSql = "ALTER TABLE Employees alter column ContactNo Text(200)";
+                        this.eTime_ExecuteNonQueryWithTransaction(sSql, transaction);
+                    }
+                    DataTable dtEmployees = new DataTable();
+                    this.eTime_FillDataTableWithTransaction("Select EmployeeId,EmployeeCode from Employees", "", dtEmployees, transaction);
+                    foreach(DataRow drEmployee in dtEmployees.Rows)
+                    {
+                        string sStringCode="";
+                        string sNumericCode = "0";
+                        // Splits the code using the defaults "" and "0" as the starting values passed
+                        // by reference.
+                        CommonFunction.BreakStringIntoStringandNumber(drEmployee["EmployeeCode"].ToString(), ref sStringCode, ref sNumericCode);
+                        // Single quotes are doubled so codes such as A'1 stay inside the SQL literals.
+                        // Null parts become empty strings.
+                        string sUpdateSql = "Update Employees set StringCode='" + (sStringCode ?? "").Replace("'", "''") + "',NumericCode='" + (sNumericCode ?? "").Replace("'", "''") + "' where EmployeeId=" + drEmployee["EmployeeId"].ToString();
+                        this.eTime_ExecuteNonQueryWithTransaction(sUpdateSql, transaction);
+                    }
+                
                     //Create New Column in the table
                     if (DatabaseGlobal.DatabaseType == "MS Access")
                     {
@@ -150,6 +151,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                     // Nothing below this point can be rolled back with the upgrade.
                     transaction.Commit();
+                    committed = true;
 
                     if (DatabaseGlobal.DatabaseType == "MS Access")
                     {
@@ -163,7 +165,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                 }
                 catch (Exception e)
                 {
-                    transaction.Rollback();
+                    if (!committed)
+                    {
+                        transaction.Rollback();
+                    }
                     // A non-empty return means the upgrade failed. An empty string means success
                     // or nothing to do.
                     return e.Message;
