@@ -35,6 +35,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 // them rolls back the 6.7 to 6.8 changes and leaves Version at 6.7. This only
                 // holds where the provider applies DDL transactionally.
                 OleDbTransaction objoleDbTransaction = objOleDbConnection.BeginTransaction();
+                bool isCommitted = false;
                 try
                 {
 
@@ -377,13 +378,14 @@ namespace eTimeMate_Library.Data_Access_Layler
                 // returns the error while this object already reports 6.8.
                 objMasterDetail.Version = "Pelvalio Smart Office Suite 6.8";
                 objoleDbTransaction.Commit();
+                isCommitted = true;
 
                 if (DatabaseType == "SQL Server")
                 {
                     // This runs outside the transaction, after the commit. IGNORE_DUP_KEY = ON
                     // makes later duplicate inserts into AttendanceLogs be dropped silently
-                    // instead of raising an error. If this statement fails, the catch below calls
-                    // Rollback on a transaction that has already been committed.
+                    // instead of raising an error. If this statement fails, the catch below skips
+                    // Rollback because the transaction has already been committed.
                     strQuery = "CREATE UNIQUE NONCLUSTERED INDEX IX_AttendanceDate_EmployeeId ON AttendanceLogs ( AttendanceDate ASC,EmployeeId ASC)WITH (PAD_INDEX  = OFF, STATISTICS_NORECOMPUTE  = OFF, SORT_IN_TEMPDB = OFF, IGNORE_DUP_KEY = ON, DROP_EXISTING = OFF, ONLINE = OFF, ALLOW_ROW_LOCKS  = ON, ALLOW_PAGE_LOCKS  = ON) ON [PRIMARY]";
                     eTime_ExecuteNonQuery(strQuery);
                 }
@@ -422,7 +424,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     // Rollback only undoes work done before Commit. Anything that runs after the
                     // commit, such as the index and the LeaveTypes loop, is not undone.
-                    objoleDbTransaction.Rollback();
+                    if (!isCommitted)
+                        objoleDbTransaction.Rollback();
                     return ex.Message;
 
                 }
