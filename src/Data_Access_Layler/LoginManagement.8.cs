@@ -27,7 +27,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                     // Steps one month at a time from the oldest log to the newest. Only Month and
                     // Year of the loop date are used, so the day part does not affect the table
                     // name.
-                    for (DateTime MinLogDate = Convert.ToDateTime(objDataReader["MinLogDate"]); MinLogDate <= MaxLogDate; MinLogDate = MinLogDate.AddMonths(1))
+                    DateTime OldestLogDate = Convert.ToDateTime(objDataReader["MinLogDate"]);
+                    for (DateTime MinLogDate = new DateTime(OldestLogDate.Year, OldestLogDate.Month, 1); MinLogDate <= MaxLogDate; MinLogDate = MinLogDate.AddMonths(1))
                     {
                         string TableName = "DeviceLogs_" + MinLogDate.Month + "_" + MinLogDate.Year;
                         // The range covers the whole month. For a 2024-02 date it is 2024-2-01
@@ -43,7 +44,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                         // empty months leave no trace.
                         if (RecCount > 0)
                         {
-                            if (DatabaseGlobal.DatabaseType == "SQL Server")
+                            bool MonthTableExists = TableExists(TableName);
+                            if (DatabaseGlobal.DatabaseType == "SQL Server" && !MonthTableExists)
                             {
                                 CreateTableSqlString = "CREATE TABLE " + TableName + "(DeviceLogId int IDENTITY(1,1) NOT NULL,\tDownloadDate datetime NOT NULL," +
                                                        "DeviceId int NOT NULL,UserId varchar(50) NOT NULL,LogDate datetime NOT NULL,Direction varchar(10) NOT NULL," +
@@ -64,7 +66,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                                        "(PAD_INDEX  = OFF, STATISTICS_NORECOMPUTE  = OFF, SORT_IN_TEMPDB = OFF, IGNORE_DUP_KEY = ON, DROP_EXISTING = OFF, ONLINE = OFF, ALLOW_ROW_LOCKS  = ON, ALLOW_PAGE_LOCKS  = ON)";
                                 eTime_ExecuteNonQuery(CreateTableSqlString);
                             }
-                            else if (DatabaseGlobal.DatabaseType == "MS Access")
+                            else if (DatabaseGlobal.DatabaseType == "MS Access" && !MonthTableExists)
                             {
                                 CreateTableSqlString = "CREATE TABLE " + TableName + " " +
                                                        "(DeviceLogId AUTOINCREMENT Not Null, " +
@@ -105,6 +107,19 @@ namespace eTimeMate_Library.Data_Access_Layler
                     }
                 }
                 objDataReader.Close();
+            }
+        }
+
+        private bool TableExists(string TableName)
+        {
+            try
+            {
+                eTime_ExecuteScalar("select count(*) from " + TableName);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
             }
         }
 
