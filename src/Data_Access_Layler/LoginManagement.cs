@@ -31,6 +31,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 if (!dr.HasRows)
                 {
                     objSystemUser = null;
+                    dr.Close();
                 }
                 else
                 {
@@ -131,6 +132,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             if (!dr.HasRows)
             {
                 objSystemUser = null;
+                dr.Close();
             }
             else
             {
@@ -138,6 +140,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objSystemUser.IsAdmin = Convert.ToInt16(dr["IsAdmin"]);
                 objSystemUser.RoleName = Convert.ToString(dr["RoleName"]);
                 objSystemUser.UserId = Convert.ToInt16(dr["UserId"]);
+                dr.Close();
                 objSystemUser.CompanyIds = new System.Collections.ArrayList();
                 tSQL = " Select * from UserCompanies where UserId=" + objSystemUser.UserId;
                 dr = eTime_ExecuteReader(tSQL);
@@ -145,6 +148,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 {
                     objSystemUser.CompanyIds.Add(Convert.ToInt16(dr["CompanyId"]));
                 }
+                dr.Close();
                 objSystemUser.PermissionIds = new System.Collections.ArrayList();
                 tSQL = "SELECT UserPermissions.UserId,Permissions.PermissionId, Permissions.Permission FROM UserPermissions INNER JOIN Permissions ON UserPermissions.PermissionId = Permissions.PermissionId where UserId=" + objSystemUser.UserId;
                 dr = eTime_ExecuteReader(tSQL);
@@ -199,6 +203,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             if (!dr.HasRows)
             {
                 objESSEmployee = null;
+                dr.Close();
             }
             else
             {
@@ -250,6 +255,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objESSEmployee.PersonaleMailID = Convert.ToString(dr["PersonaleMailID"]);
 
                 objESSEmployee.ReportingEmployees = new ArrayList();
+                dr.Close();
                 tSQL = " Select * from Employees where ReportTo like '%," + objESSEmployee.EmployeeId + ",%'";
                 dr = eTime_ExecuteReader(tSQL);
                 while (dr.Read())
@@ -278,6 +284,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     foreach (string ReportToId in MultipleReportTo)
                     {
                         tSQL = " Select * from Employees where EmployeeId=" + ReportToId;
+                        dr.Close();
                         dr = eTime_ExecuteReader(tSQL);
                         if (dr.Read())
                             objESSEmployee.ReportingManagers.Add(Convert.ToInt16(dr["EmployeeId"]), Convert.ToString(dr["EmployeeName"]));                        
