@@ -88,9 +88,9 @@ namespace eTimeMate_Library.Data_Access_Layler
             strEmployeeLeaveSearchExpression = DatewiseFilterExpressionwithFromDateAndTodate("", "LeaveDate", FromDate, ToDate) + " and ";
             if (EmployeesIds != "")
             {
-                strEmployeeLeaveSearchExpression += " EmployeeId in (" + EmployeesIds + ")  and IsApproved=true";
+                strEmployeeLeaveSearchExpression += " EmployeeId in (" + EmployeesIds + ")  and ";
             }
-            strEmployeeLeaveSearchExpression += " and EmployeeLeaveEntryId>0";
+            strEmployeeLeaveSearchExpression += " IsApproved=true and EmployeeLeaveEntryId>0";
 
             strAttendanceLogsSearchExpression = " AttendanceDate between #" + FromDate + "# and #" + ToDate + "# ";
             if (EmployeesIds != "")
