@@ -131,7 +131,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatus = "Present On Restricted Holiday" + LeaveStatusSymbol;
                 objMultiShiftAttendanceLogs.MultiShift8Status = "Present On Restricted Holiday" + LeaveStatusSymbol;
-                objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = "½PLD" + LeaveStatusSymbol;
+                objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = "P" + LeaveStatusSymbol;
                 objMultiShiftAttendanceLogs.MultiShift8StatusCode = "P" + LeaveStatusSymbol;
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnCompOff) && objMultiShiftAttendanceLogs.MultiShiftId8Duration == 0)

@@ -143,7 +143,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift3DetailedStatus = "Present On Restricted Holiday" + LeaveStsType;
                 objMultiShiftAttendanceLogs.MultiShift3Status = "Present On Restricted Holiday" + LeaveStsType;
-                objMultiShiftAttendanceLogs.MultiShift3DetailedStatusCode = "½PLD" + LeaveStsType;
+                objMultiShiftAttendanceLogs.MultiShift3DetailedStatusCode = "P" + LeaveStsType;
                 objMultiShiftAttendanceLogs.MultiShift3StatusCode = "P" + LeaveStsType;                
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnCompOff) && (objMultiShiftAttendanceLogs.MultiShiftId3Duration == 0))

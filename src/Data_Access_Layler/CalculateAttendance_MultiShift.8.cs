@@ -174,7 +174,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift4DetailedStatus = ("Present On Restricted Holiday" + LeaveHour);
                 objMultiShiftAttendanceLogs.MultiShift4Status = ("Present On Restricted Holiday" + LeaveHour);
-                objMultiShiftAttendanceLogs.MultiShift4DetailedStatusCode = ("½PLD" + LeaveHour);
+                objMultiShiftAttendanceLogs.MultiShift4DetailedStatusCode = ("P" + LeaveHour);
                 objMultiShiftAttendanceLogs.MultiShift4StatusCode = ("P" + LeaveHour);
             }
             else if

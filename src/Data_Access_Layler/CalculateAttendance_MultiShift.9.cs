@@ -136,7 +136,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift5DetailedStatus = "Present On Restricted Holiday" + strLeaveCode;
                 objMultiShiftAttendanceLogs.MultiShift5Status = "Present On Restricted Holiday" + strLeaveCode;
-                objMultiShiftAttendanceLogs.MultiShift5DetailedStatusCode = "½PLD" + strLeaveCode;
+                objMultiShiftAttendanceLogs.MultiShift5DetailedStatusCode = "P" + strLeaveCode;
                 objMultiShiftAttendanceLogs.MultiShift5StatusCode = "P" + strLeaveCode;
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnCompOff) && objMultiShiftAttendanceLogs.MultiShiftId5Duration == 0)
