@@ -161,7 +161,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = "P" + LeaveStatusSymbol;
                 objMultiShiftAttendanceLogs.MultiShift8StatusCode = "P" + LeaveStatusSymbol;
             }
-            else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.Holiday))
+            else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.Holiday) && objMultiShiftAttendanceLogs.MultiShiftId8Duration == 0)
             {
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatus = ("On Holiday");
                 objMultiShiftAttendanceLogs.MultiShift8Status = ("On Holiday");

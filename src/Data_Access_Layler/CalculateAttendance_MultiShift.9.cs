@@ -164,10 +164,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift5StatusCode = "P" + strLeaveCode;
             }
 
-            else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.Holiday))
+            else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.Holiday) && objMultiShiftAttendanceLogs.MultiShiftId5Duration == 0)
             {
-                // This branch tests only the holiday flag, not the duration, so every holiday
-                // reaches it regardless of time worked. A day that is both a holiday and a weekly
+                // A holiday with no work in this slot. A day that is both a holiday and a weekly
                 // off is reported as HO, because weekly off is checked later.
                 objMultiShiftAttendanceLogs.MultiShift5DetailedStatus = "On Holiday";
                 objMultiShiftAttendanceLogs.MultiShift5Status = "On Holiday";
