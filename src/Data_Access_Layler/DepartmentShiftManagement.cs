@@ -52,7 +52,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             DateTime parsed;
             if (value == null || value.IndexOf('#') >= 0 || !DateTime.TryParse(value, out parsed))
                 throw new FormatException("Invalid date value: " + value);
-            return value;
+            return parsed.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 }
