@@ -86,5 +86,16 @@ namespace eTimeMate_Library.Tests
             Assert.Equal("Checked", report.Select("AttendanceLogId=" + monday)[0]["AttRemarks"]);
             Assert.Equal("Front", report.Select("AttendanceLogId=" + monday)[0]["InDeviceName"]);
         }
+
+        [Fact]
+        public void ACalculationWithoutEmployeeIdsLeavesOutUnapprovedLeave()
+        {
+            new EmployeeLeaveEntryManagement().ImportEmployeeLeaveBalance("E001", "3", 10, "2024");
+            new EmployeeLeaveEntryManagement().AssignEmployeeLeaveEntry(LeaveTests.Leave(3, Employee, "2024-03-05", "2024-03-05", approved: 0), "");
+            new CalculateAttendance("2024-03-04", "2024-03-10", "", "").CalculateEmployeeAttendance("2024-03-04", "2024-03-10", Employee.ToString());
+            DataRow[] days = TestData.Week("AttendanceLogs");
+            Assert.Equal(7, days.Length);
+            Assert.Equal("A", days[1]["StatusCode"]);
+        }
     }
 }

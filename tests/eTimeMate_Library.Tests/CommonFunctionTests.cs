@@ -17,6 +17,7 @@ namespace eTimeMate_Library.Tests
             Assert.Equal(2, CommonFunction.DateDiff(DateInterval.Month, new DateTime(2024, 1, 1), new DateTime(2024, 2, 26)));
             Assert.Equal(2, CommonFunction.ExcatDateDiff(DateInterval.Month, new DateTime(2024, 1, 1), new DateTime(2024, 3, 1)));
             Assert.Equal(-45, CommonFunction.DateDiff_int(DateInterval.Minute, "2024-02-01 10:00", "2024-02-01 09:15"));
+            Assert.Equal(36000, CommonFunction.DateDiff_int(DateInterval.Second, "2024-02-01 00:00", "2024-02-01 10:00"));
 
             string stored = CommonFunction.Encrypt("admin@123");
             Assert.NotEqual("admin@123", stored);

@@ -265,6 +265,11 @@ namespace eTimeMate_Library.Tests
             // With nothing left in DeviceLogs a second run moves nothing.
             new MigrationManagement().TransferLogstoMonthWiseTable();
             Assert.Equal(2, Devices.eTime_ExecuteScalar("select count(*) from DeviceLogs_1_2024"));
+            // A later log for a month already moved joins that month's table.
+            Devices.eTime_ExecuteNonQuery("insert into DeviceLogs(DownloadDate,DeviceId,UserId,LogDate,Direction,AttDirection,IsApproved) values(#2024-01-20 09:00#," + front + ",'101',#2024-01-20 09:00#,'in','in',1)");
+            new MigrationManagement().TransferLogstoMonthWiseTable();
+            Assert.Equal(0, Devices.eTime_ExecuteScalar("select count(*) from DeviceLogs"));
+            Assert.Equal(3, Devices.eTime_ExecuteScalar("select count(*) from DeviceLogs_1_2024"));
         }
 
         class PushDeviceDatabase : DatabaseGlobal_PushDevice

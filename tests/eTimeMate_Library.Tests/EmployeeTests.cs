@@ -43,6 +43,7 @@ namespace eTimeMate_Library.Tests
             Assert.Equal("Works", joined.CompanySName);
             Assert.Equal("Works", joined.DepartmentSName);
             Assert.Equal(first.ToString(), Employees.GetEmployeeIdByEmployeeCode("E001"));
+            Assert.Equal("", Employees.GetEmployeeIdByEmployeeCode("NONE"));
             Assert.Equal("E001@example.com", Employees.GetEmployeeeMailByEmployeeId(first.ToString()));
             Assert.Equal(new[] { "E001", "E002" }, Employees.GetDistinctEmployeeCodes());
             Assert.Equal(2, new CompanyManagement().getEmployeeCountCompanyWise(Organisation[0].ToString()));

@@ -175,6 +175,9 @@ namespace eTimeMate_Library.Tests
             Assert.Equal(0, ShiftOn("2024-04-02", "MultiShiftEmployeeShift", employee));
             int multiWeek = TestData.LastId("MultiShiftEmployeeShift", "MultiShiftEmployeeShiftId");
             Assert.Equal(2, employeeMultiShifts.GetEmployeeMultiShiftDetails(multiWeek).MultiShiftId1);
+            // An edit checks the loaded record for overlaps, which leaves its own row alone.
+            employeeMultiShifts.CheckMultiShiftEmployeeShift(employeeMultiShifts.GetEmployeeMultiShiftDetails(multiWeek));
+            Assert.Equal(3, Database.eTime_ExecuteScalar("select count(*) from MultiShiftEmployeeShift"));
             employeeMultiShifts.DeleteEmployeeMultiShift(multiWeek);
             Assert.Equal(0, ShiftOn("2024-03-12", "MultiShiftEmployeeShift", employee));
         }
