@@ -137,6 +137,14 @@ namespace eTimeMate_Library.Tests
 
             DataRow[] days = Calculate();
             Assert.Equal(new object[] { "L(CL)", "L(CL)", "A", "HO", "L(CL)" }, new[] { days[0]["MultiShift1StatusCode"], days[1]["MultiShift1StatusCode"], days[2]["MultiShift1StatusCode"], days[3]["MultiShift1StatusCode"], days[4]["MultiShift1StatusCode"] });
+
+            // Work on the holiday in slots 5 and 9 is present on the holiday.
+            int worker = AddEmployee("E004", "104", 1, 1, 1, 1, Evening - 1, 1, 1, 1, Evening);
+            foreach (string punch in new[] { "06:00 in", "10:00 out", "14:00 in", "18:00 out" })
+                Punch("2024-03-07 " + punch.Split(' ')[0] + ":00", punch.Split(' ')[1], "104");
+            new CalculateAttendance_MultiShift("2024-03-04", "2024-03-10", Organisation[1].ToString(), worker.ToString()).CalculateEmployeeAttendance("2024-03-04", "2024-03-10", worker.ToString());
+            DataRow holiday = Week(worker)[3];
+            Assert.Equal(new object[] { "HOP", "HOP" }, new[] { holiday["MultiShift5StatusCode"], holiday["MultiShift9StatusCode"] });
         }
 
         [Fact]
