@@ -25,7 +25,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
             objMultiShiftAttendanceLogs.MultiShiftAttendanceLogsId = editid;
 
-            filterRdcords(objMultiShiftAttendanceLogs);
+            ClearOutTimesEqualToInTimes(objMultiShiftAttendanceLogs);
 
             if (objMultiShiftAttendanceLogs.MultiShiftAttendanceLogsId > 0)
             {

@@ -108,7 +108,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             MultiShiftAttendanceLogs objAttendanceLogs = new MultiShiftAttendanceLogs();
             objAttendanceLogs.AttendanceDate = AttendanceDate;
             objAttendanceLogs.EmployeeId = Convert.ToInt16(EmployeeId);
-            IntializeAttendancelogs(objAttendanceLogs);
+            InitializeAttendanceLogs(objAttendanceLogs);
             // An inactive employee (RecordStatus 0), or a date after DOR, returns here before
             // AddEditEmployeeMultiAttendanceLogs, so nothing is saved for that day.
             if (Convert.ToInt16(Global_EmployeeDetails.Select("EmployeeId=" + EmployeeId)[0]["RecordStatus"]) == 0 || Convert.ToDateTime(Global_EmployeeDetails.Select("EmployeeId=" + EmployeeId)[0]["DOR"]) < Convert.ToDateTime(AttendanceDate)) { return; }
@@ -279,7 +279,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             string PunchDevicesName = "";
             string ReportPunchRecords = "";
             // With no punches the four punch strings are never assigned and keep whatever
-            // IntializeAttendancelogs set. Status is still computed below.
+            // InitializeAttendanceLogs set. Status is still computed below.
             if (objAttCalculationPunchDataView.ToTable().Rows.Count > 0)
             {
                 foreach (object drow in objAttCalculationPunchDataView.ToTable().Rows)

@@ -11,7 +11,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         /// Shifts 3 to 9 start as shifts 1 and 2 are declared (no shift, no punch, absent), and
         /// every text left unset starts empty, so the saved row holds no nulls.
         /// </summary>
-        void IntializeAttendancelogs(MultiShiftAttendanceLogs objAttendanceLogs)
+        void InitializeAttendanceLogs(MultiShiftAttendanceLogs objAttendanceLogs)
         {
             foreach (FieldInfo objField in typeof(MultiShiftAttendanceLogs).GetFields())
             {

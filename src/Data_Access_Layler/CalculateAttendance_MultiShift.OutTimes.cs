@@ -8,7 +8,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 {
     public partial class CalculateAttendance_MultiShift : DatabaseGlobal
     {
-        void filterRdcords(MultiShiftAttendanceLogs objMultiShiftAttendanceLogs)
+        void ClearOutTimesEqualToInTimes(MultiShiftAttendanceLogs objMultiShiftAttendanceLogs)
         {
             if (objMultiShiftAttendanceLogs.MultiShiftId1InTime == objMultiShiftAttendanceLogs.MultiShiftId1OutTime)
                 objMultiShiftAttendanceLogs.MultiShiftId1OutTime = "00:00";
