@@ -680,22 +680,22 @@ namespace eTimeMate_Library.Data_Access_Layler
         }
         public void AddEmployeeBio(Hashtable objHashtable)
         {
-            string query = "Delete from EmployeesBio where EmployeeCodeInDevice='" + objHashtable["EmployeeCodeInDevice"].ToString() + "' and BioId=-1";
-            eTime_ExecuteNonQuery(query);
-            string strQry = "Select count(*) from Employees where EmployeeCodeInDevice='" + objHashtable["EmployeeCodeInDevice"] + "' and RecordStatus=1";
-            int cnt = 0; cnt = Convert.ToInt16(eTime_ExecuteScalar(strQry));
+            string query = "Delete from EmployeesBio where EmployeeCodeInDevice=? and BioId=-1";
+            ExecuteParameterizedNonQuery(query, objHashtable["EmployeeCodeInDevice"].ToString());
+            string strQry = "Select count(*) from Employees where EmployeeCodeInDevice=? and RecordStatus=1";
+            int cnt = 0; cnt = Convert.ToInt16(ExecuteParameterizedScalar(strQry, objHashtable["EmployeeCodeInDevice"].ToString()));
             if (cnt == 0)
             {
                 if (objHashtable["EmployeeName"].ToString().Trim() == "") objHashtable["EmployeeName"] = objHashtable["EmployeeCodeInDevice"];
                 string StringCode = string.Empty; string NumericCode = "0"; CommonFunction.BreakStringIntoStringandNumber(objHashtable["EmployeeCodeInDevice"].ToString(), ref StringCode, ref NumericCode);
-                strQry = "Insert into Employees(Nomenee2,DepartmentId,CompanyId,CategoryId,Status,MotherName,DOC,Nomenee1,Grade,EmployeeCodeInDevice,DOR,DOJ,Gender,ResidentialAddress,BloodGroup,FatherName,EmployeeName,Email,Designation,DOB,Team,EmployeeCode,EmployementType,PermanentAddress,ShiftRotationMasterId,ReportTo,IsRecieveNotification,LoginName,LoginPassword,ShiftType,RecordStatus,StringCode,NumericCode) Values('',1,1,1,'Working','',#1900-01-01#,'','','" + objHashtable["EmployeeCodeInDevice"].ToString() + "',#3000-01-01#,#1900-01-01#,'Male','','','','" + objHashtable["EmployeeName"].ToString() + "','','" + string.Empty + "',#1900-01-01#,'','" + objHashtable["EmployeeCodeInDevice"].ToString() + "','Permanent','',0,0,-1,'','','Single Shift in a Day','1','" + StringCode + "'," + NumericCode + ")";
-                eTime_ExecuteNonQuery(strQry);
-                strQry = "Select EmployeeId,CategoryId,Gender from Employees where EmployeeCode='" + objHashtable["EmployeeCodeInDevice"] + "'";
-               OleDbDataReader dr = eTime_ExecuteReader(strQry); dr.Read();
+                strQry = "Insert into Employees(Nomenee2,DepartmentId,CompanyId,CategoryId,Status,MotherName,DOC,Nomenee1,Grade,EmployeeCodeInDevice,DOR,DOJ,Gender,ResidentialAddress,BloodGroup,FatherName,EmployeeName,Email,Designation,DOB,Team,EmployeeCode,EmployementType,PermanentAddress,ShiftRotationMasterId,ReportTo,IsRecieveNotification,LoginName,LoginPassword,ShiftType,RecordStatus,StringCode,NumericCode) Values('',1,1,1,'Working','',#1900-01-01#,'','',?,#3000-01-01#,#1900-01-01#,'Male','','','',?,'','" + string.Empty + "',#1900-01-01#,'',?,'Permanent','',0,0,-1,'','','Single Shift in a Day','1',?,?)";
+                ExecuteParameterizedNonQuery(FilterCommand(strQry), objHashtable["EmployeeCodeInDevice"].ToString(), objHashtable["EmployeeName"].ToString(), objHashtable["EmployeeCodeInDevice"].ToString(), StringCode, NumericCode);
+                strQry = "Select EmployeeId,CategoryId,Gender from Employees where EmployeeCode=?";
+               OleDbDataReader dr = ExecuteParameterizedReader(strQry, objHashtable["EmployeeCodeInDevice"].ToString()); dr.Read();
                 AddEmployeeLeaveSummary(dr["CategoryId"].ToString(), dr["EmployeeId"].ToString(), dr["Gender"].ToString(),"1900-01-01","1900-01-01"); dr.Close(); dr.Dispose();
             }
-            query = "Delete from EmployeesBio where EmployeeCodeInDevice='" + objHashtable["EmployeeCodeInDevice"].ToString() + "' and BioVersion='" + objHashtable["BioVersion"].ToString() + "' and BioId=" + objHashtable["BioId"].ToString();
-            eTime_ExecuteNonQuery(query);
+            query = "Delete from EmployeesBio where EmployeeCodeInDevice=? and BioVersion=? and BioId=?";
+            ExecuteParameterizedNonQuery(query, objHashtable["EmployeeCodeInDevice"].ToString(), objHashtable["BioVersion"].ToString(), objHashtable["BioId"].ToString());
             strQry = generateInsertCommand("EmployeesBio", objHashtable);
             eTime_ExecuteNonQuery(strQry);
         }

@@ -185,6 +185,9 @@ namespace eTimeMate_Library.Tests
             // A device user no employee has becomes an employee.
             Devices.AddEmployeeBio(new Hashtable { { "EmployeeCodeInDevice", "201" }, { "EmployeeName", "" }, { "Privilege", "0" }, { "BioVersion", "10" }, { "BioId", "1" }, { "Bio", "FP1" }, { "BioPassword", "" }, { "CardNumber", "" }, { "DeviceId", "6" } });
             Assert.Equal("201", new EmployeeManagement().GetEmployeeDetails(Convert.ToInt32(new EmployeeManagement().GetEmployeeIdByEmployeeCode("201"))).EmployeeName);
+            // A name the device sends with a quote in it is stored as sent.
+            Devices.AddEmployeeBio(new Hashtable { { "EmployeeCodeInDevice", "203" }, { "EmployeeName", "D'Souza" }, { "Privilege", "0" }, { "BioVersion", "10" }, { "BioId", "1" }, { "Bio", "FP3" }, { "BioPassword", "" }, { "CardNumber", "" }, { "DeviceId", "6" } });
+            Assert.Equal("D'Souza", Devices.eTime_ExecuteScalar("select EmployeeName from Employees where EmployeeCodeInDevice='203'"));
             Devices.AddEmployeeFingerPrintFromSensor("201", "10", "2", "FP2");
             Devices.AddEmployeeFingerPrintFromSensor("201", "10", "2", "FP2b");
             Assert.Equal("FP2b", Devices.eTime_ExecuteScalar("select Bio from EmployeesBio where EmployeeCodeInDevice='201' and BioId='2'"));
