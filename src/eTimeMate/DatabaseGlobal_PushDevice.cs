@@ -233,7 +233,9 @@ namespace eTimeMate
             {
                 ConnctToDB();
             }
-            if (FilterExpression != "")
+            if (FilterExpression != "" && cmdText.Contains("where"))
+                cmdText = cmdText + " and " + FilterExpression;
+            else if (FilterExpression != "")
                 cmdText = cmdText + " where " + FilterExpression;
 
             cmdText = FilterCommand(cmdText);
@@ -355,7 +357,7 @@ namespace eTimeMate
                 if (DatabaseType == "MS Access" && Flag == true)
                     strValuesList = strValuesList + "#" + GetDateFieldValue(item.Value) + "#,";
                 else
-                    strValuesList = strValuesList + "'" + item.Value.ToString().Replace("'", "''") + "',";
+                    strValuesList = strValuesList + "'" + FormatTextValue(item.Value) + "',";
 
             }
             //check last character of sring for ,(comma)
@@ -364,6 +366,17 @@ namespace eTimeMate
             FinalCommand = strInsertColumnsList + strValuesList;//Actual insert query string
 
             return FinalCommand;
+        }
+
+        private static string FormatTextValue(object value)
+        {
+            // FilterCommand turns every # into a quote outside MS Access, so there a # in a value is written as its character code.
+            string text = value.ToString().Replace("'", "''");
+            if (DatabaseType == "SQL Server")
+                text = text.Replace("#", "'+CHAR(35)+'");
+            else if (DatabaseType != "MS Access")
+                text = text.Replace("#", "'||CHR(35)||'");
+            return text;
         }
 
         private static string GetDateFieldValue(object value)
@@ -410,7 +423,7 @@ namespace eTimeMate
                     FinalCommand = FinalCommand + item.Key.ToString() + "=#" + GetDateFieldValue(item.Value) +
                     "#,";
                 else
-                    FinalCommand = FinalCommand + item.Key.ToString() + "='" + item.Value.ToString().Replace("'", "''") +
+                    FinalCommand = FinalCommand + item.Key.ToString() + "='" + FormatTextValue(item.Value) +
                     "',";
             }
             FinalCommand = "Update " + TableName + " Set " + FinalCommand;
@@ -483,9 +496,10 @@ namespace eTimeMate
 
             foreach (DictionaryEntry Filteritem in objFilterHashtable)
             {
-                FinalCommand = FinalCommand + " Where " + Filteritem.Key.ToString() + "=@" + Filteritem.Key.ToString() + " and ";
+                FinalCommand = FinalCommand + (FinalCommand.Contains(" Where ") ? "" : " Where ") + Filteritem.Key.ToString() + "=@" + Filteritem.Key.ToString() + " and ";
             }
-            FinalCommand = FinalCommand.Remove(FinalCommand.LastIndexOf("and"));
+            if (objFilterHashtable.Count > 0)
+                FinalCommand = FinalCommand.Remove(FinalCommand.LastIndexOf("and"));
 
             OleDbCommand objOleDbCommand = new OleDbCommand(FinalCommand, objOleDbConnection);
             foreach (var ht in objHashtable)

@@ -279,6 +279,7 @@ namespace eTimeMate_Library.Tests
         {
             public void Insert(string table, Hashtable values) { ExecuteInsertParametrizeCommand(table, values); }
             public void Update(string table, Hashtable values, Hashtable filter) { ExecuteUpdateParametrizeCommand(table, values, filter); }
+            public string UpdateText(string table, Hashtable values, string filter) { return FilterCommand(generateUpdateCommand(table, values, filter)); }
         }
 
         [Fact]
@@ -295,9 +296,17 @@ namespace eTimeMate_Library.Tests
                 push.eTime_FillDataTable("select * from Devices", "DeviceId>5", table);
                 Assert.Equal("Yard", table.Rows[0]["DeviceLocation"]);
                 Assert.Equal("Yard", Devices.GetDeviceDetails(6).DeviceLocation);
+                // A filter joins a view that has its own where clause.
+                DataSet set = new DataSet();
+                push.eTime_FillDataset(DatabaseGlobal_PushDevice.vw_Devices, "SerialNumber='PSN'", set);
+                Assert.Equal("Yard", set.Tables[0].Rows[0]["DeviceLocation"]);
+                // On SQL Server a # in a value stays a #, not a quote.
+                DatabaseGlobal_PushDevice.DatabaseType = "SQL Server";
+                Assert.Equal("Update Devices Set DeviceLocation='Bay '+CHAR(35)+'2' Where DeviceId=6", push.UpdateText("Devices", new Hashtable { { "DeviceLocation", "Bay #2" } }, "DeviceId=6"));
+                DatabaseGlobal_PushDevice.DatabaseType = "MS Access";
                 // Its parametrised commands store each value as it is given.
                 push.Insert("DeviceLogs", new Hashtable { { "DownloadDate", "2024-02-01 09:00:00" }, { "DeviceId", 6 }, { "UserId", "Asha Iyer" }, { "LogDate", "2024-02-01 09:00:00" }, { "Direction", "in" }, { "AttDirection", "in" } });
-                push.Update("DeviceLogs", new Hashtable { { "AttDirection", "out" } }, new Hashtable { { "UserId", "Asha Iyer" } });
+                push.Update("DeviceLogs", new Hashtable { { "AttDirection", "out" } }, new Hashtable { { "UserId", "Asha Iyer" }, { "DeviceId", 6 } });
                 table = new DataTable();
                 push.eTime_FillDataTable("select UserId, AttDirection, LogDate from DeviceLogs", "", table);
                 Assert.Equal(new object[] { "Asha Iyer", "out", new DateTime(2024, 2, 1, 9, 0, 0) }, table.Rows[0].ItemArray);
