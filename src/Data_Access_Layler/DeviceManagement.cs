@@ -339,6 +339,9 @@ namespace eTimeMate_Library.Data_Access_Layler
                         objOleDbCommand = new OleDbCommand(strTable, objOleDbConnection);
                         objOleDbCommand.ExecuteNonQuery();
 
+                        string StrInsQry = generateInsertCommand(table, objHashtable); eTime_ExecuteNonQuery(StrInsQry);
+                        string updateDeviceLastLogDownloadDateStrSQL = "Update Devices set LastLogDownloadDate=#" + logDate + "# where DeviceId=?"; ExecuteParameterizedNonQuery(FilterCommand(updateDeviceLastLogDownloadDateStrSQL), objHashtable["DeviceId"].ToString());
+
                     }
                     else
                     {
@@ -407,6 +410,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     strTable = "create unique index UIDX_" + table + " ON " + table + "(USERID,LOGDATE)";
                     objOleDbCommand = new OleDbCommand(strTable, objOleDbConnection);
                     objOleDbCommand.ExecuteNonQuery(); 
+                    string StrInsQry = generateInsertCommand(table, objHashtable); eTime_ExecuteNonQuery(StrInsQry);
                 }
             }
         }
@@ -475,6 +479,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     strTable = "create unique index UIDX_" + table + " ON " + table + "(USERID,LOGDATE)";
                     objOleDbCommand = new OleDbCommand(strTable, objOleDbConnection);
                     objOleDbCommand.ExecuteNonQuery();
+                    string StrInsQry = generateInsertCommand(table, objHashtable); eTime_ExecuteNonQuery(StrInsQry);
                 }
             }
 
