@@ -289,9 +289,10 @@ namespace eTimeMate_Library.Data_Access_Layler
             Global_DeviceLogsDetails = DataGridManager.getDataGridRecords("AttCalculation_DeviceLogsDetails", Global_DeviceLogs_Filter);
 
             var FromDate1 = Convert.ToDateTime(FromDate);
-            var ToDate1 = Convert.ToDateTime(ToDate);
-            // Monthly tables are named DeviceLogs_<month>_<year>, so each month in the range is
-            // read separately. Within one year the month number alone bounds the loop.
+            var ToDate1 = Convert.ToDateTime(ToDate).AddDays(1);
+            // Monthly tables are named DeviceLogs_<month>_<year>, so each month in the range, up to
+            // the day after ToDate where the log window ends, is read separately. Within one year
+            // the month number alone bounds the loop.
             if (FromDate1.Year == ToDate1.Year)
             {
                 // A month whose table cannot be read is skipped by the empty catch, so a missing

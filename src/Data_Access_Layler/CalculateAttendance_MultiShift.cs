@@ -108,9 +108,10 @@ namespace eTimeMate_Library.Data_Access_Layler
             Global_DepartmentMultiShiftDetails.PrimaryKey = new System.Data.DataColumn[] { Global_DepartmentMultiShiftDetails.Columns["DepartmentId"], Global_DepartmentMultiShiftDetails.Columns["ShiftDate"] };
             Global_DeviceLogsDetails = objDataGridManagement.getDataGridRecords("AttCalculation_DeviceLogsDetails", strDeviceLogsSearchExpression, "", "");
             DateTime beginDate = Convert.ToDateTime(FromDate);
-            DateTime endDate = Convert.ToDateTime(ToDate);
-            // Only the months from FromDate's month to ToDate's month are queried. beginDate keeps
-            // its day of month as it steps forward one month at a time.
+            DateTime endDate = Convert.ToDateTime(ToDate).AddDays(1);
+            // Only the months from FromDate's month to the month of the day after ToDate, the end
+            // of the log window, are queried. beginDate keeps its day of month as it steps forward
+            // one month at a time.
             if (beginDate.Year == endDate.Year)
             {
                 while (beginDate.Month <= endDate.Month && beginDate.Year == endDate.Year)

@@ -88,6 +88,17 @@ namespace eTimeMate_Library.Tests
         }
 
         [Fact]
+        public void ANightShiftOnTheMonthsLastDayEndsInTheNextMonthsTable()
+        {
+            new ShiftManagement().AddorEditShift(TestData.Shift("Night", "NT", "22:00", "06:00"), "");
+            new EmployeeShiftManagement().AssignEmployeeShift(new EmployeeShift { ShiftId = TestData.LastId("Shifts", "ShiftId"), EmployeeIds = new ArrayList { Employee.ToString() }, Shiftdate = "2024-04-30", ToDate = "2024-04-30", ShiftType = "Night", LastModifiedBy = "admin" }, "");
+            Punch("2024-04-30 22:00:00", "in");
+            Punch("2024-05-01 06:00:00", "out");
+            new CalculateAttendance("2024-04-30", "2024-04-30", Organisation[1].ToString(), Employee.ToString()).CalculateEmployeeAttendance("2024-04-30", "2024-04-30", Employee.ToString());
+            Assert.Equal("06:00", Devices.eTime_ExecuteScalar("select OutTime from AttendanceLogs where AttendanceDate=#2024-04-30#"));
+        }
+
+        [Fact]
         public void ACalculationWithoutEmployeeIdsLeavesOutUnapprovedLeave()
         {
             new EmployeeLeaveEntryManagement().ImportEmployeeLeaveBalance("E001", "3", 10, "2024");

@@ -167,6 +167,12 @@ namespace eTimeMate_Library.Tests
             DataRow[] days = Week(day);
             Assert.Equal(new object[] { "07:00", "11:00", 240, "P" }, new[] { days[0]["MultiShiftId1InTime"], days[0]["MultiShiftId1OutTime"], Convert.ToInt32(days[0]["MultiShiftId1Duration"]), days[0]["MultiShift1StatusCode"] });
 
+            // A night shift on the month's last day ends with a punch in the next month's table.
+            Punch("2024-03-31 22:00:00", "in", "102");
+            Punch("2024-04-01 02:00:00", "out", "102");
+            new CalculateAttendance_MultiShift("2024-03-31", "2024-03-31", Organisation[1].ToString(), night.ToString()).CalculateEmployeeAttendance("2024-03-31", "2024-03-31", night.ToString());
+            Assert.Equal("02:00", Devices.eTime_ExecuteScalar("select MultiShiftId1OutTime from MultiShiftAttendanceLogs where AttendanceDate=#2024-03-31# and EmployeeId=" + night));
+
             // A recalculation stores slot 3's out punch that came after the first calculation.
             Assign(Employee, Evening - 1, Evening, late);
             Punch("2024-03-04 20:00:00", "in");
