@@ -25,6 +25,9 @@ namespace eTimeMate_Library.Data_Access_Layler
             // Slots do not read each other's results, so their order does not matter.
             for(int i = 1; i<= 9; i++)
             {
+                // The lateness of a lone punch under the Present policy, which its slot keeps
+                // although the slot has no worked minutes.
+                int singlePunchLateBy = 0;
                 #region FOR 1 MULTI SHIFT PUNCH
                 // Only a slot id above 3 is calculated; the same threshold gates every slot below.
                 // A skipped slot keeps whatever In, Out, device, minutes and punch list the object
@@ -189,7 +192,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 {
                                     lateBy = 0;
                                 }
-                                objMultiShiftAttendanceLogs.MultiShiftId1LateBy = Convert.ToInt16(lateBy);
+                                singlePunchLateBy = Convert.ToInt16(lateBy);
                             }
                             // The slot is marked present on the single punch alone. Out is set
                             // equal to In, so the worked minutes for the slot come out as 0.
@@ -256,13 +259,13 @@ namespace eTimeMate_Library.Data_Access_Layler
                     objMultiShiftAttendanceLogs.MultiShiftId1Duration = Convert.ToInt16(DurationBetweenInOut);
                     objMultiShiftAttendanceLogs.MultiShiftId1LateBy = Convert.ToInt16(duration);
                     objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy = Convert.ToInt16(endearlyBy);
-                    // A slot with no worked minutes reports no lateness or earliness either. So a
-                    // lone punch under the Absent or Present policy, or an Out at or before In,
-                    // never leaves late or early minutes here.
+                    // A slot with no worked minutes reports no earliness, and no lateness but a
+                    // lone punch's under the Present policy. So a lone punch under the Absent
+                    // policy, or an Out at or before In, never leaves late or early minutes here.
                     if (objMultiShiftAttendanceLogs.MultiShiftId1Duration == 0)
                     {
                         objMultiShiftAttendanceLogs.MultiShiftId1Duration = 0;
-                        objMultiShiftAttendanceLogs.MultiShiftId1LateBy = 0;
+                        objMultiShiftAttendanceLogs.MultiShiftId1LateBy = singlePunchLateBy;
                         objMultiShiftAttendanceLogs.MultiShiftId1EarlyBy = 0;
                     }
 
@@ -382,7 +385,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 {
                                     lateBy = 0;
                                 }
-                                objMultiShiftAttendanceLogs.MultiShiftId2LateBy = Convert.ToInt16(lateBy);
+                                singlePunchLateBy = Convert.ToInt16(lateBy);
                             }
                             objMultiShiftAttendanceLogs.MultiShift2Status = "Present";
                             objMultiShiftAttendanceLogs.MultiShift2DetailedStatus = "Present";
@@ -425,11 +428,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                     objMultiShiftAttendanceLogs.MultiShiftId2Duration = Convert.ToInt16(DurationBetweenInOut);
                     objMultiShiftAttendanceLogs.MultiShiftId2LateBy = Convert.ToInt16(duration);
                     objMultiShiftAttendanceLogs.MultiShiftId2EarlyBy = Convert.ToInt16(endearlyBy);
-                    // No worked minutes in slot 2 means no late or early minutes recorded either.
+                    // No worked minutes in slot 2 means no early minutes, and only a Present lone
+                    // punch's late minutes.
                     if (objMultiShiftAttendanceLogs.MultiShiftId2Duration == 0)
                     {
                         objMultiShiftAttendanceLogs.MultiShiftId2Duration = 0;
-                        objMultiShiftAttendanceLogs.MultiShiftId2LateBy = 0;
+                        objMultiShiftAttendanceLogs.MultiShiftId2LateBy = singlePunchLateBy;
                         objMultiShiftAttendanceLogs.MultiShiftId2EarlyBy = 0;
                     }
                 }
@@ -543,7 +547,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 {
                                     lateBy = 0;
                                 }
-                                objMultiShiftAttendanceLogs.MultiShiftId3LateBy = Convert.ToInt16(lateBy);
+                                singlePunchLateBy = Convert.ToInt16(lateBy);
                             }
                             objMultiShiftAttendanceLogs.MultiShift3Status = "Present";
                             objMultiShiftAttendanceLogs.MultiShift3DetailedStatus = "Present";
@@ -586,12 +590,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                     objMultiShiftAttendanceLogs.MultiShiftId3Duration = Convert.ToInt16(DurationBetweenInOut);
                     objMultiShiftAttendanceLogs.MultiShiftId3LateBy = Convert.ToInt16(duration);
                     objMultiShiftAttendanceLogs.MultiShiftId3EarlyBy = Convert.ToInt16(endearlyBy);
-                    // When slot 3's worked minutes are 0, its late and early minutes are set to 0
-                    // as well.
+                    // When slot 3's worked minutes are 0, its early minutes are set to 0 as well,
+                    // and its late minutes to a Present lone punch's.
                     if (objMultiShiftAttendanceLogs.MultiShiftId3Duration == 0)
                     {
                         objMultiShiftAttendanceLogs.MultiShiftId3Duration = 0;
-                        objMultiShiftAttendanceLogs.MultiShiftId3LateBy = 0;
+                        objMultiShiftAttendanceLogs.MultiShiftId3LateBy = singlePunchLateBy;
                         objMultiShiftAttendanceLogs.MultiShiftId3EarlyBy = 0;
                     }
                 }
@@ -703,7 +707,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 {
                                     lateBy = 0;
                                 }
-                                objMultiShiftAttendanceLogs.MultiShiftId4LateBy = Convert.ToInt16(lateBy);
+                                singlePunchLateBy = Convert.ToInt16(lateBy);
                             }
                             objMultiShiftAttendanceLogs.MultiShift4Status = "Present";
                             objMultiShiftAttendanceLogs.MultiShift4DetailedStatus = "Present";
@@ -758,7 +762,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     if (objMultiShiftAttendanceLogs.MultiShiftId4Duration == 0)
                     {
                         objMultiShiftAttendanceLogs.MultiShiftId4Duration = 0;
-                        objMultiShiftAttendanceLogs.MultiShiftId4LateBy = 0;
+                        objMultiShiftAttendanceLogs.MultiShiftId4LateBy = singlePunchLateBy;
                         objMultiShiftAttendanceLogs.MultiShiftId4EarlyBy = 0;
                     }
                 }
@@ -870,7 +874,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 {
                                     lateBy = 0;
                                 }
-                                objMultiShiftAttendanceLogs.MultiShiftId5LateBy = Convert.ToInt16(lateBy);
+                                singlePunchLateBy = Convert.ToInt16(lateBy);
                             }
                             objMultiShiftAttendanceLogs.MultiShift5Status = "Present";
                             objMultiShiftAttendanceLogs.MultiShift5DetailedStatus = "Present";
@@ -917,7 +921,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     if (objMultiShiftAttendanceLogs.MultiShiftId5Duration == 0)
                     {
                         objMultiShiftAttendanceLogs.MultiShiftId5Duration = 0;
-                        objMultiShiftAttendanceLogs.MultiShiftId5LateBy = 0;
+                        objMultiShiftAttendanceLogs.MultiShiftId5LateBy = singlePunchLateBy;
                         objMultiShiftAttendanceLogs.MultiShiftId5EarlyBy = 0;
                     }
                 }
@@ -1029,7 +1033,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 {
                                     lateBy = 0;
                                 }
-                                objMultiShiftAttendanceLogs.MultiShiftId6LateBy = Convert.ToInt16(lateBy);
+                                singlePunchLateBy = Convert.ToInt16(lateBy);
                             }
                             objMultiShiftAttendanceLogs.MultiShift6Status = "Present";
                             objMultiShiftAttendanceLogs.MultiShift6DetailedStatus = "Present";
@@ -1076,7 +1080,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     if (objMultiShiftAttendanceLogs.MultiShiftId6Duration == 0)
                     {
                         objMultiShiftAttendanceLogs.MultiShiftId6Duration = 0;
-                        objMultiShiftAttendanceLogs.MultiShiftId6LateBy = 0;
+                        objMultiShiftAttendanceLogs.MultiShiftId6LateBy = singlePunchLateBy;
                         objMultiShiftAttendanceLogs.MultiShiftId6EarlyBy = 0;
                     }
                 }
@@ -1187,7 +1191,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 {
                                     lateBy = 0;
                                 }
-                                objMultiShiftAttendanceLogs.MultiShiftId7LateBy = Convert.ToInt16(lateBy);
+                                singlePunchLateBy = Convert.ToInt16(lateBy);
                             }
                             objMultiShiftAttendanceLogs.MultiShift7Status = "Present";
                             objMultiShiftAttendanceLogs.MultiShift7DetailedStatus = "Present";
@@ -1234,7 +1238,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     if (objMultiShiftAttendanceLogs.MultiShiftId7Duration == 0)
                     {
                         objMultiShiftAttendanceLogs.MultiShiftId7Duration = 0;
-                        objMultiShiftAttendanceLogs.MultiShiftId7LateBy = 0;
+                        objMultiShiftAttendanceLogs.MultiShiftId7LateBy = singlePunchLateBy;
                         objMultiShiftAttendanceLogs.MultiShiftId7EarlyBy = 0;
                     }
                 }
@@ -1345,7 +1349,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 {
                                     lateBy = 0;
                                 }
-                                objMultiShiftAttendanceLogs.MultiShiftId8LateBy = Convert.ToInt16(lateBy);
+                                singlePunchLateBy = Convert.ToInt16(lateBy);
                             }
                             objMultiShiftAttendanceLogs.MultiShift8Status = "Present";
                             objMultiShiftAttendanceLogs.MultiShift8DetailedStatus = "Present";
@@ -1391,7 +1395,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                     if (objMultiShiftAttendanceLogs.MultiShiftId8Duration == 0)
                     {
                         objMultiShiftAttendanceLogs.MultiShiftId8Duration = 0;
-                        objMultiShiftAttendanceLogs.MultiShiftId8LateBy = 0;
+                        objMultiShiftAttendanceLogs.MultiShiftId8LateBy = singlePunchLateBy;
                         objMultiShiftAttendanceLogs.MultiShiftId8EarlyBy = 0;
                     }
                 }
@@ -1502,7 +1506,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                                 {
                                     lateBy = 0;
                                 }
-                                objMultiShiftAttendanceLogs.MultiShiftId9LateBy = Convert.ToInt16(lateBy);
+                                singlePunchLateBy = Convert.ToInt16(lateBy);
                             }
                             objMultiShiftAttendanceLogs.MultiShift9Status = "Present";
                             objMultiShiftAttendanceLogs.MultiShift9DetailedStatus = "Present";
@@ -1545,12 +1549,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                     objMultiShiftAttendanceLogs.MultiShiftId9Duration = Convert.ToInt16(DurationBetweenInOut);
                     objMultiShiftAttendanceLogs.MultiShiftId9LateBy = Convert.ToInt16(duration);
                     objMultiShiftAttendanceLogs.MultiShiftId9EarlyBy = Convert.ToInt16(endearlyBy);
-                    // When slot 9 has no worked minutes, its late and early minutes are set to 0
-                    // too.
+                    // When slot 9 has no worked minutes, its early minutes are set to 0 too, and
+                    // its late minutes to a Present lone punch's.
                     if (objMultiShiftAttendanceLogs.MultiShiftId9Duration == 0)
                     {
                         objMultiShiftAttendanceLogs.MultiShiftId9Duration = 0;
-                        objMultiShiftAttendanceLogs.MultiShiftId9LateBy = 0;
+                        objMultiShiftAttendanceLogs.MultiShiftId9LateBy = singlePunchLateBy;
                         objMultiShiftAttendanceLogs.MultiShiftId9EarlyBy = 0;
                     }
                 }

@@ -112,6 +112,7 @@ namespace eTimeMate_Library.Tests
             category["CategoryId"] = Organisation[2];
             category["IsMarkHalfDay_LateBy"] = "True";
             category["MarkHalfDay_LateByMins"] = 10;
+            category["ForSinglePunch"] = "No System Entry (S.E) +Present";
             new CategoryManagement().AddorEditCategory(category, "CategoryId=" + Organisation[2]);
             Punch("2024-03-04 06:20:00", "in");
             Punch("2024-03-04 10:00:00", "out");
@@ -121,10 +122,13 @@ namespace eTimeMate_Library.Tests
             Punch("2024-03-05 10:00:00", "out");
             Punch("2024-03-05 14:25:00", "in");
             Punch("2024-03-05 18:00:00", "out");
+            Punch("2024-03-06 14:20:00", "in");
 
             DataRow[] days = Calculate();
             Shifts(days[0], "06:20", "10:00", 220, 20, "½P", "14:00", "18:00", 240, 0, "P");
             Shifts(days[1], "06:00", "10:00", 240, 0, "P", "14:25", "18:00", 215, 25, "½P");
+            // A lone punch under the category's Present rule keeps its late minutes.
+            Shifts(days[2], "00:00", "00:00", 0, 0, "A", "14:20", "00:00", 0, 20, "P");
         }
 
         [Fact]
