@@ -812,7 +812,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 while (dr.Read())
                 {
-                    DateTime DTAllot = DateTime.MinValue;
+                    // Any other AllotFrom keeps a date before 1901, which the credit run takes as the leave type's last credit.
+                    DateTime DTAllot = Convert.ToDateTime("1900-01-01");
                     if (dr["AllotFrom"].ToString() == "JoiningDate")
                     {
                         DTAllot = Convert.ToDateTime(DOJ);

@@ -593,7 +593,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                         deductleaveCount = GetEmployeeAvailedLeaveCountByYear(dr["EmployeeId"].ToString(), LeaveTypeId.ToString(), DateTime.Now.Year.ToString());
                         if (deductleaveCount > 0) deductleave = true;
 
-                        DateTime LeaveCreditCycleDate = DateTime.MinValue;
+                        // Any other AllotFrom keeps a date before 1901, which falls back below to the leave type's last credit.
+                        DateTime LeaveCreditCycleDate = Convert.ToDateTime("1900-01-01");
                         if (drLeaveTypes["AllotFrom"].ToString() == "JoiningDate")
                         {
                             LeaveCreditCycleDate = Convert.ToDateTime(dr["DOJ"]);
@@ -854,7 +855,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                 }
                 else
                 {
-                    DateTime LeaveCreditCycleDate = DateTime.MinValue;
+                    // Any other AllotFrom keeps a date before 1901, which falls back below to the leave type's last credit.
+                    DateTime LeaveCreditCycleDate = Convert.ToDateTime("1900-01-01");
                     if (drLeaveTypes["AllotFrom"].ToString() == "JoiningDate")
                     {
                         LeaveCreditCycleDate = Convert.ToDateTime(DOJ);
@@ -1076,7 +1078,7 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                 double deductleaveCount = 0;
                 deductleaveCount = GetEmployeeAvailedLeaveCountByYear(EmployeeId, LeaveTypeId.ToString(), DateTime.Now.Year.ToString());
-                if (deductleaveCount > 0)
+                if (deductleaveCount > 0 && drEmpAutoLeaveAllotHistory == null)
                 {
                     DeductEmployeeLeaveBalance(EmployeeId, LeaveTypeId.ToString(), deductleaveCount.ToString(), DateTime.Now.Year.ToString());
                 }

@@ -142,7 +142,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 while (dr.Read())
                 {
-                    DateTime LeaveFrom = DateTime.MinValue;
+                    // Any other AllotFrom keeps a date before 1901, which the credit run takes as the leave type's last credit.
+                    DateTime LeaveFrom = Convert.ToDateTime("1900-01-01");
                     if (dr["AllotFrom"].ToString() == "JoiningDate")
                     {
                         LeaveFrom = Convert.ToDateTime(DOJ);
@@ -213,7 +214,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 while (dr.Read())
                 {
-                    DateTime LeaveFrom = DateTime.MinValue;
+                    // Any other AllotFrom keeps a date before 1901, which the credit run takes as the leave type's last credit.
+                    DateTime LeaveFrom = Convert.ToDateTime("1900-01-01");
                     if (dr["AllotFrom"].ToString() == "JoiningDate")
                     {
                         LeaveFrom = NewDOJ;

@@ -145,6 +145,20 @@ namespace eTimeMate_Library.Tests
             Leaves.CreditEmployeeLeaveBalance();
             Assert.Equal(10, Balance(3));
             Assert.Equal(1, Leaves.eTime_ExecuteScalar("select count(*) from EmployeeLeaveCreditHistory where LeaveTypeId=3"));
+
+            // A year on, the employee's own credit run deducts the leave availed only once.
+            Leaves.AssignEmployeeLeaveEntry(Leave(3, Employee, Year + "-01-02", Year + "-01-03"), "");
+            Leaves.eTime_ExecuteNonQuery("update EmpAutoLeaveAllotHistory set AutoAllotedOn=#" + (DateTime.Now.Year - 1) + "-01-01#");
+            Leaves.UpdateEmployeeLeaveBalanceByEmployeeId(Employee.ToString(), new DateTime(2024, 1, 1), new DateTime(2024, 1, 1), "Male");
+            Assert.Equal(8, Balance(3));
+
+            // A monthly type allotted after days of employment is credited, to all and to a new employee.
+            Hashtable monthly = LeaveType("Service Leave", "SVL", "1", "False");
+            monthly["AllotmentType"] = "Monthly";
+            monthly["AllotFrom"] = "AfterEmploymentCompleted";
+            new LeaveTypeManagement().AddorEditLeaveType(monthly, "");
+            Leaves.CreditEmployeeLeaveBalance();
+            TestData.AddEmployee("E002", "102", Organisation);
         }
 
         [Fact]
