@@ -87,7 +87,7 @@ namespace eTimeMate_Library.Data_Access_Layler
                         }
                     }
                 }
-                else if (objHashtable["Break2"].ToString() == "1")
+                if (objHashtable["Break2"].ToString() == "1")
                 {
                     DateTime Break2BeginTime = System.Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString());
                     DateTime Break2EndTime = System.Convert.ToDateTime(objHashtable["Break2EndTime"].ToString());

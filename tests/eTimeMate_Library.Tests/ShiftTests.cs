@@ -43,6 +43,15 @@ namespace eTimeMate_Library.Tests
             badBreak["Break1BeginTime"] = "13:00";
             badBreak["ShiftName"] = "General";
             Assert.Equal("Shift Name is already exists", shifts.AddorEditShift(badBreak, ""));
+            // With both breaks on, the second break is checked too.
+            badBreak["Break2"] = "1";
+            badBreak["Break2BeginTime"] = "19:00";
+            badBreak["Break2EndTime"] = "19:30";
+            Assert.Equal("Break2 Begin Time should be between Shift Begin Time and Shift End Time", shifts.AddorEditShift(badBreak, ""));
+            badBreak["Break2BeginTime"] = "16:00";
+            badBreak["Break2EndTime"] = "16:15";
+            badBreak["ShiftName"] = "Broken";
+            Assert.Equal("Shift Added Successfully.", shifts.AddorEditShift(badBreak, ""));
 
             new EmployeeShiftManagement().AssignEmployeeShift(new EmployeeShift { ShiftId = night, EmployeeIds = new ArrayList { TestData.AddEmployee("E001", "101", Organisation).ToString() }, Shiftdate = "2024-03-01", ToDate = "2024-03-31", ShiftType = "Day", LastModifiedBy = "admin" }, "");
             Assert.Equal("Employee Shift exists for this shift, You can not delete", shifts.DeleteShift(night));
