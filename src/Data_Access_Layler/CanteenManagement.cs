@@ -185,6 +185,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             objCT.StatusCode = objReader["StatusCode"].ToString();            
              
             objCT.StatusName = objReader["StatusName"].ToString();
+            objReader.Close();
             return objCT;
         }
 
@@ -203,6 +204,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             objCTM.EndTime = objReader["EndTime"].ToString();            
             objCTM.CanteenTimingShortName = objReader["CanteenTimingShortName"].ToString();
             objCTM.CanteenTimingName = objReader["CanteenTimingName"].ToString();
+            objReader.Close();
             return objCTM;
         }
          
