@@ -364,8 +364,11 @@ namespace eTimeMate_Library.Data_Access_Layler
                dr["LeaveStatus"] = Convert.ToDouble(objAttendanceLogs.LeaveStatus);
                dr["AttendanceDate"] = objAttendanceLogs.AttendanceDate;
                dr["CompOff"] = objAttendanceLogs.CompOff;
-               // The cached row is added without an AttendanceLogId, so a later lookup by this
-               // date finds a row and goes down the update path.
+               // The cached row takes the new row's AttendanceLogId, so a later lookup by this
+               // date goes down the update path with that key.
+               OleDbCommand objIdCommand = new OleDbCommand("Select max(AttendanceLogId) from AttendanceLogs where EmployeeId=?", objOleDbConnection);
+               objIdCommand.Parameters.AddWithValue("?", objAttendanceLogs.EmployeeId);
+               dr["AttendanceLogId"] = objIdCommand.ExecuteScalar();
                Local_AttendanceLogsDetails.Rows.Add(dr);
            }
        }

@@ -94,8 +94,12 @@ namespace eTimeMate_Library.Tests
             new EmployeeShiftManagement().AssignEmployeeShift(new EmployeeShift { ShiftId = TestData.LastId("Shifts", "ShiftId"), EmployeeIds = new ArrayList { Employee.ToString() }, Shiftdate = "2024-04-30", ToDate = "2024-04-30", ShiftType = "Night", LastModifiedBy = "admin" }, "");
             Punch("2024-04-30 22:00:00", "in");
             Punch("2024-05-01 06:00:00", "out");
-            new CalculateAttendance("2024-04-30", "2024-04-30", Organisation[1].ToString(), Employee.ToString()).CalculateEmployeeAttendance("2024-04-30", "2024-04-30", Employee.ToString());
+            var calculation = new CalculateAttendance("2024-04-30", "2024-04-30", Organisation[1].ToString(), Employee.ToString());
+            calculation.CalculateEmployeeAttendance("2024-04-30", "2024-04-30", Employee.ToString());
             Assert.Equal("06:00", Devices.eTime_ExecuteScalar("select OutTime from AttendanceLogs where AttendanceDate=#2024-04-30#"));
+            // The day just stored is calculated again in the same run: its row is kept.
+            calculation.CalculateAttendanceByEmployeeId(Employee.ToString(), "2024-04-30");
+            Assert.Equal(1, Devices.eTime_ExecuteScalar("select count(*) from AttendanceLogs where AttendanceDate=#2024-04-30#"));
         }
 
         [Fact]
