@@ -412,6 +412,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                     objOleDbCommand.ExecuteNonQuery(); 
                     string StrInsQry = generateInsertCommand(table, objHashtable); eTime_ExecuteNonQuery(StrInsQry);
                 }
+                else
+                {
+                    throw new Exception(e.Message);
+                }
             }
         }
         public void UpdateESSDeviceLogs(string UserId, string LogDate, string IsApproved)
@@ -480,6 +484,10 @@ namespace eTimeMate_Library.Data_Access_Layler
                     objOleDbCommand = new OleDbCommand(strTable, objOleDbConnection);
                     objOleDbCommand.ExecuteNonQuery();
                     string StrInsQry = generateInsertCommand(table, objHashtable); eTime_ExecuteNonQuery(StrInsQry);
+                }
+                else
+                {
+                    throw new Exception(e.Message);
                 }
             }
 

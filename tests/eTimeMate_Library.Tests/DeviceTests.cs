@@ -145,6 +145,9 @@ namespace eTimeMate_Library.Tests
             // A self-service punch in a month with no table yet makes that month's table.
             Devices.AddESSDeviceLogs(Log(front, "101", "2024-06-03 09:00:00", "in"));
             Assert.Equal(1, new DataGridManagement().getDataGridRecords("DeviceLog", "Employees.EmployeeId=" + employee, "2024-06-01", "2024-06-30").Rows.Count);
+            // Moving a punch onto a time that already has one fails, and says so.
+            Devices.AddESSDeviceLogs(Log(front, "101", "2024-06-03 18:00:00", "out"));
+            Assert.ThrowsAny<Exception>(() => Devices.UpdateDeviceLogs(Log(front, "101", "2024-06-03 09:00:00", "in"), "101", "2024-06-03 09:00:00", "2024-06-03 18:00:00"));
         }
 
         [Fact]
