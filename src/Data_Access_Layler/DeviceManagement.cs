@@ -255,7 +255,7 @@ namespace eTimeMate_Library.Data_Access_Layler
             //Push SDK
             objdev.TransTimes = dr["TransTimes"].ToString();
             objdev.TransInterval = dr["TransInterval"].ToString();
-            objdev.IsRealTime = Convert.ToInt16(dr["IsRealTime"]);
+            objdev.IsRealTime = dr["IsRealTime"] != DBNull.Value ? Convert.ToInt16(dr["IsRealTime"]) : 0;
             objdev.TransFlag = dr["TransFlag"].ToString();
 
             dr.Close(); return objdev;

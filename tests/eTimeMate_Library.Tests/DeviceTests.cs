@@ -148,6 +148,11 @@ namespace eTimeMate_Library.Tests
             // Moving a punch onto a time that already has one fails, and says so.
             Devices.AddESSDeviceLogs(Log(front, "101", "2024-06-03 18:00:00", "out"));
             Assert.ThrowsAny<Exception>(() => Devices.UpdateDeviceLogs(Log(front, "101", "2024-06-03 09:00:00", "in"), "101", "2024-06-03 09:00:00", "2024-06-03 18:00:00"));
+            // A device stored without a real-time flag reads as not real-time.
+            Hashtable plain = Device("Plain", "SN5");
+            plain.Remove("IsRealTime");
+            Devices.AddorEditDevice(plain, "", "");
+            Assert.Equal(0, Devices.GetDeviceDetailsbySerialNumber("SN5").IsRealTime);
         }
 
         [Fact]
