@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Linq;
 using eTimeMate;
 using eTimeMate_Library.ClassObj;
 using eTimeMate_Library.Data_Access_Layler;
@@ -308,6 +309,15 @@ namespace eTimeMate_Library.Tests
                 DataSet set = new DataSet();
                 push.eTime_FillDataset(DatabaseGlobal_PushDevice.vw_Devices, "SerialNumber='PSN'", set);
                 Assert.Equal("Yard", set.Tables[0].Rows[0]["DeviceLocation"]);
+                // Each device user's bio row carries that user's own fingerprints.
+                foreach (string code in new[] { "301", "302" })
+                {
+                    Devices.AddPushEmployeeBioBasicInformation(new Hashtable { { "EmployeeCodeInDevice", code }, { "EmployeeName", "User " + code }, { "Privilege", "0" }, { "BioPassword", "" }, { "CardNumber", "" }, { "DeviceId", "6" } });
+                    Devices.AddPushEmployeeBioFingerPrintInformation(new Hashtable { { "EmployeeCodeInDevice", code }, { "BioVersion", "10" }, { "FID", "0" }, { "FingerPrint", "FP" + code } });
+                }
+                table = new DataTable();
+                push.eTime_FillDataTable(DatabaseGlobal_PushDevice.vw_EmployeesPushDeviceBios, "", table);
+                Assert.Equal(new[] { "301 FP301", "302 FP302" }, table.Select("", "EmployeeCodeInDevice").Select(row => row["EmployeeCodeInDevice"] + " " + row["FingerPrint"]).ToArray());
                 // On SQL Server a # in a value stays a #, not a quote.
                 DatabaseGlobal_PushDevice.DatabaseType = "SQL Server";
                 Assert.Equal("Update Devices Set DeviceLocation='Bay '+CHAR(35)+'2' Where DeviceId=6", push.UpdateText("Devices", new Hashtable { { "DeviceLocation", "Bay #2" } }, "DeviceId=6"));
