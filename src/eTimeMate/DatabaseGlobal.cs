@@ -546,7 +546,7 @@ namespace eTimeMate
                 strSQL = strSQL.Replace("=#", "=To_Date('");
                 strSQL = strSQL.Replace("= #", "=To_Date('");
                 strSQL = strSQL.Replace("#", "', 'YYYY-MM-DD HH24:MI:SS')");
-                strSQL = strSQL.Replace("''", "' '");
+                strSQL = System.Text.RegularExpressions.Regex.Replace(strSQL, "'(?:[^']|'')*'", literal => literal.Value == "''" ? "' '" : literal.Value);
                 strSQL = strSQL.Replace("=true", "=1");
                 strSQL = strSQL.Replace("=false", "=0");
                 strSQL = strSQL.Replace("=True", "=1");
@@ -606,45 +606,45 @@ namespace eTimeMate
 
                     string InEmployeeIds = string.Empty;
 
-                    if (strSQL.Contains("AttendanceLogs.EmployeeId in"))
+                    if (strSQL.Contains("MultiShiftAttendanceLogs.EmployeeId in"))
+                        EmployeeId1 = "MultiShiftAttendanceLogs.EmployeeId in(" + EmployeeId1 + "0)";
+                    else if (strSQL.Contains("AttendanceLogs.EmployeeId in"))
                         EmployeeId1 = "AttendanceLogs.EmployeeId in(" + EmployeeId1 + "0)";
                     else if (strSQL.Contains("Employees.EmployeeId in"))
                         EmployeeId1 = "Employees.EmployeeId in(" + EmployeeId1 + "0)";
-                    else if (strSQL.Contains("MultiShiftAttendanceLogs.EmployeeId in"))
-                        EmployeeId1 = "MultiShiftAttendanceLogs.EmployeeId in(" + EmployeeId1 + "0)";
                     else if (strSQL.Contains("MultiShiftEmployeeShift.EmployeeId in"))
                         EmployeeId1 = "MultiShiftEmployeeShift.EmployeeId in(" + EmployeeId1 + "0)";
                     else if (strSQL.Contains("EmployeeId in"))
                         EmployeeId1 = "EmployeeId in(" + EmployeeId1 + "0)";
 
-                    if (strSQL.Contains("AttendanceLogs.EmployeeId in"))
+                    if (strSQL.Contains("MultiShiftAttendanceLogs.EmployeeId in"))
+                        EmployeeId2 = "MultiShiftAttendanceLogs.EmployeeId in(" + EmployeeId2 + "0)";
+                    else if (strSQL.Contains("AttendanceLogs.EmployeeId in"))
                         EmployeeId2 = "AttendanceLogs.EmployeeId in(" + EmployeeId2 + "0)";
                     else if (strSQL.Contains("Employees.EmployeeId in"))
                         EmployeeId2 = "Employees.EmployeeId in(" + EmployeeId2 + "0)";
-                    else if (strSQL.Contains("MultiShiftAttendanceLogs.EmployeeId in"))
-                        EmployeeId2 = "MultiShiftAttendanceLogs.EmployeeId in(" + EmployeeId2 + "0)";
                     else if (strSQL.Contains("MultiShiftEmployeeShift.EmployeeId in"))
                         EmployeeId2 = "MultiShiftEmployeeShift.EmployeeId in(" + EmployeeId2 + "0)";
                     else if (strSQL.Contains("EmployeeId in"))
                         EmployeeId2 = "EmployeeId in(" + EmployeeId2 + "0)";
 
-                    if (strSQL.Contains("AttendanceLogs.EmployeeId in"))
+                    if (strSQL.Contains("MultiShiftAttendanceLogs.EmployeeId in"))
+                        EmployeeId3 = "MultiShiftAttendanceLogs.EmployeeId in(" + EmployeeId3 + "0)";
+                    else if (strSQL.Contains("AttendanceLogs.EmployeeId in"))
                         EmployeeId3 = "AttendanceLogs.EmployeeId in(" + EmployeeId3 + "0)";
                     else if (strSQL.Contains("Employees.EmployeeId in"))
                         EmployeeId3 = "Employees.EmployeeId in(" + EmployeeId3 + "0)";
-                    else if (strSQL.Contains("MultiShiftAttendanceLogs.EmployeeId in"))
-                        EmployeeId3 = "MultiShiftAttendanceLogs.EmployeeId in(" + EmployeeId3 + "0)";
                     else if (strSQL.Contains("MultiShiftEmployeeShift.EmployeeId in"))
                         EmployeeId3 = "MultiShiftEmployeeShift.EmployeeId in(" + EmployeeId3 + "0)";
                     else if (strSQL.Contains("EmployeeId in"))
                         EmployeeId3 = "EmployeeId in(" + EmployeeId3 + "0)";
 
-                    if (strSQL.Contains("AttendanceLogs.EmployeeId in"))
+                    if (strSQL.Contains("MultiShiftAttendanceLogs.EmployeeId in"))
+                        EmployeeId4 = "MultiShiftAttendanceLogs.EmployeeId in(" + EmployeeId4 + "0)";
+                    else if (strSQL.Contains("AttendanceLogs.EmployeeId in"))
                         EmployeeId4 = "AttendanceLogs.EmployeeId in(" + EmployeeId4 + "0)";
                     else if (strSQL.Contains("Employees.EmployeeId in"))
                         EmployeeId4 = "Employees.EmployeeId in(" + EmployeeId4 + "0)";
-                    else if (strSQL.Contains("MultiShiftAttendanceLogs.EmployeeId in"))
-                        EmployeeId4 = "MultiShiftAttendanceLogs.EmployeeId in(" + EmployeeId4 + "0)";
                     else if (strSQL.Contains("MultiShiftEmployeeShift.EmployeeId in"))
                         EmployeeId4 = "MultiShiftEmployeeShift.EmployeeId in(" + EmployeeId4 + "0)";
                     else if (strSQL.Contains("EmployeeId in"))
@@ -652,9 +652,9 @@ namespace eTimeMate
 
                     InEmployeeIds = "(" + EmployeeId1 + " or " + EmployeeId2 + " or " + EmployeeId3 + " or " + EmployeeId4 + ")";
                     if (strSQL.IndexOf("EmployeeId in(") > 0)
-                        strSQL = strSQL.Replace("AttendanceLogs.EmployeeId in(" + EmpIds + ")", InEmployeeIds).Replace("Employees.EmployeeId in(" + EmpIds + ")", InEmployeeIds).Replace("MultiShiftAttendanceLogs.EmployeeId in(" + EmpIds + ")", InEmployeeIds).Replace("MultiShiftEmployeeShift.EmployeeId in(" + EmpIds + ")", InEmployeeIds).Replace("EmployeeId in(" + EmpIds + ")", InEmployeeIds);
+                        strSQL = strSQL.Replace("MultiShiftAttendanceLogs.EmployeeId in(" + EmpIds + ")", InEmployeeIds).Replace("AttendanceLogs.EmployeeId in(" + EmpIds + ")", InEmployeeIds).Replace("Employees.EmployeeId in(" + EmpIds + ")", InEmployeeIds).Replace("MultiShiftEmployeeShift.EmployeeId in(" + EmpIds + ")", InEmployeeIds).Replace("EmployeeId in(" + EmpIds + ")", InEmployeeIds);
                     else if (strSQL.IndexOf("EmployeeId in (") > 0)
-                        strSQL = strSQL.Replace("AttendanceLogs.EmployeeId in (" + EmpIds + ")", InEmployeeIds).Replace("Employees.EmployeeId in (" + EmpIds + ")", InEmployeeIds).Replace("MultiShiftAttendanceLogs.EmployeeId in (" + EmpIds + ")", InEmployeeIds).Replace("MultiShiftEmployeeShift.EmployeeId in (" + EmpIds + ")", InEmployeeIds).Replace("EmployeeId in (" + EmpIds + ")", InEmployeeIds);
+                        strSQL = strSQL.Replace("MultiShiftAttendanceLogs.EmployeeId in (" + EmpIds + ")", InEmployeeIds).Replace("AttendanceLogs.EmployeeId in (" + EmpIds + ")", InEmployeeIds).Replace("Employees.EmployeeId in (" + EmpIds + ")", InEmployeeIds).Replace("MultiShiftEmployeeShift.EmployeeId in (" + EmpIds + ")", InEmployeeIds).Replace("EmployeeId in (" + EmpIds + ")", InEmployeeIds);
                 }
                 if (strSQL.Contains("DepartmentId in"))
                 {
@@ -829,7 +829,7 @@ namespace eTimeMate
             cmdText = cmdText.Remove(cmdText.LastIndexOf(","));
             foreach (DictionaryEntry entry in objFilterHashtable)
             {
-                cmdText = cmdText + " Where " + entry.Key.ToString() + "=@" + entry.Key.ToString() + " and ";
+                cmdText = cmdText + (cmdText.Contains(" Where ") ? "" : " Where ") + entry.Key.ToString() + "=@" + entry.Key.ToString() + " and ";
             }
             cmdText = cmdText.Remove(cmdText.LastIndexOf("and"));
             OleDbCommand _OleDbCommand = new OleDbCommand(cmdText, objOleDbConnection);

@@ -1,9 +1,11 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using eTimeMate;
 using eTimeMate_Library.Data_Access_Layler;
 using Xunit;
 
@@ -66,6 +68,35 @@ namespace eTimeMate_Library.Tests
             foreach (string title in new[] { "Reboot", "Info", "Clear" })
                 devices.InsertDeviceCommand(title, title.ToUpper(), "PSN", title == "Info" ? "Success" : "Pending", "2024-02-01", "");
             Assert.Equal(new[] { "Clear", "Reboot" }, grids.getDataGridRecordsWithMaxRecords("DeviceCommand", "Status='Pending'", 10).Rows.Cast<DataRow>().Select(r => r["Title"]));
+        }
+
+        class Database : DatabaseGlobal
+        {
+            public void Update(string table, Hashtable values, Hashtable filter) { ExecuteUpdateParametrizeCommand(table, values, filter); }
+        }
+
+        [Fact]
+        public void CommandsAreWrittenForTheDatabaseInUse()
+        {
+            var database = new Database();
+            // A parametrised update with two filters.
+            database.Update("Companies", new Hashtable { { "CompanyFName", "Default Works" } }, new Hashtable { { "CompanyId", 1 }, { "RecordStatus", 1 } });
+            Assert.Equal("Default Works", database.eTime_ExecuteScalar("select CompanyFName from Companies where CompanyId=1"));
+
+            string databaseType = DatabaseGlobal.DatabaseType;
+            DatabaseGlobal.DatabaseType = "Oracle";
+            try
+            {
+                // A quote inside a text stays doubled; only an empty text becomes a space.
+                Assert.Equal("update Employees set MotherName='O''Hara', FatherName=' ' where EmployeeId=1", database.FilterCommand("update Employees set MotherName='O''Hara', FatherName='' where EmployeeId=1"));
+                // A list of employees on the multi-shift table keeps that table's name.
+                Assert.Equal("select * from MultiShiftAttendanceLogs where (MultiShiftAttendanceLogs.EmployeeId in(1,2,0) or MultiShiftAttendanceLogs.EmployeeId in(0) or MultiShiftAttendanceLogs.EmployeeId in(0) or MultiShiftAttendanceLogs.EmployeeId in(0))",
+                    database.FilterCommand("select * from MultiShiftAttendanceLogs where MultiShiftAttendanceLogs.EmployeeId in(1,2)"));
+            }
+            finally
+            {
+                DatabaseGlobal.DatabaseType = databaseType;
+            }
         }
     }
 }
