@@ -122,8 +122,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift1DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + strLeaveType2; ;
                 objMultiShiftAttendanceLogs.MultiShift1Status = "Absent On Restricted Holiday" + strLeaveType2; ;
-                objMultiShiftAttendanceLogs.MultiShift1DetailedStatusCode = strLeaveType2; ;
-                objMultiShiftAttendanceLogs.MultiShift1StatusCode = "ALD" + strLeaveType2; ;
+                objMultiShiftAttendanceLogs.MultiShift1DetailedStatusCode = "ALD" + strLeaveType2; ;
+                objMultiShiftAttendanceLogs.MultiShift1StatusCode = strLeaveType2; ;
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && App_Category_IsCalculateHalfForLessWorkDuration && objMultiShiftAttendanceLogs.MultiShiftId1Duration < App_Category_CalculateHalfForLessWorkDurationMins)
             {

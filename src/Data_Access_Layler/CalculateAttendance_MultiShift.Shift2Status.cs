@@ -134,8 +134,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift2DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + LeaveStatus_Remarks;
                 objMultiShiftAttendanceLogs.MultiShift2Status = "Absent On Restricted Holiday" + LeaveStatus_Remarks;
-                objMultiShiftAttendanceLogs.MultiShift2DetailedStatusCode = LeaveStatus_Remarks;
-                objMultiShiftAttendanceLogs.MultiShift2StatusCode = "ALD" + LeaveStatus_Remarks;
+                objMultiShiftAttendanceLogs.MultiShift2DetailedStatusCode = "ALD" + LeaveStatus_Remarks;
+                objMultiShiftAttendanceLogs.MultiShift2StatusCode = LeaveStatus_Remarks;
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && App_Category_IsCalculateHalfForLessWorkDuration && objMultiShiftAttendanceLogs.MultiShiftId2Duration < App_Category_CalculateHalfForLessWorkDurationMins)
             {

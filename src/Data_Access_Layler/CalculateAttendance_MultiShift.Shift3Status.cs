@@ -128,8 +128,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift3DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + LeaveStsType;
                 objMultiShiftAttendanceLogs.MultiShift3Status = "Absent On Restricted Holiday" + LeaveStsType;
-                objMultiShiftAttendanceLogs.MultiShift3DetailedStatusCode = LeaveStsType;
-                objMultiShiftAttendanceLogs.MultiShift3StatusCode = "ALD" + LeaveStsType;                
+                objMultiShiftAttendanceLogs.MultiShift3DetailedStatusCode = "ALD" + LeaveStsType;
+                objMultiShiftAttendanceLogs.MultiShift3StatusCode = LeaveStsType;                
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && (App_Category_IsCalculateHalfForLessWorkDuration
                 && objMultiShiftAttendanceLogs.MultiShiftId3Duration < App_Category_CalculateHalfForLessWorkDurationMins))

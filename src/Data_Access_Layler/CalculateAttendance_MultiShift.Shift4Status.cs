@@ -153,8 +153,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift4DetailedStatus = ("Absent for Less Work Duration on Restricted Holiday" + LeaveHour);
                 objMultiShiftAttendanceLogs.MultiShift4Status = ("Absent On Restricted Holiday" + LeaveHour);
-                objMultiShiftAttendanceLogs.MultiShift4DetailedStatusCode = (LeaveHour);
-                objMultiShiftAttendanceLogs.MultiShift4StatusCode = ("ALD" + LeaveHour);
+                objMultiShiftAttendanceLogs.MultiShift4DetailedStatusCode = ("ALD" + LeaveHour);
+                objMultiShiftAttendanceLogs.MultiShift4StatusCode = (LeaveHour);
             }
             else if
                 (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday)

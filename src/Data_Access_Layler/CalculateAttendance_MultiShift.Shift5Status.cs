@@ -122,8 +122,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             {
                 objMultiShiftAttendanceLogs.MultiShift5DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + strLeaveCode;
                 objMultiShiftAttendanceLogs.MultiShift5Status = "Absent On Restricted Holiday" + strLeaveCode;
-                objMultiShiftAttendanceLogs.MultiShift5DetailedStatusCode = strLeaveCode;
-                objMultiShiftAttendanceLogs.MultiShift5StatusCode = "ALD" + strLeaveCode;
+                objMultiShiftAttendanceLogs.MultiShift5DetailedStatusCode = "ALD" + strLeaveCode;
+                objMultiShiftAttendanceLogs.MultiShift5StatusCode = strLeaveCode;
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && App_Category_IsCalculateHalfForLessWorkDuration && objMultiShiftAttendanceLogs.MultiShiftId5Duration < App_Category_CalculateHalfForLessWorkDurationMins)
             {

@@ -138,12 +138,12 @@ namespace eTimeMate_Library.Data_Access_Layler
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && App_Category_IsCalculateAbsentWorkdurationisLessThan && objMultiShiftAttendanceLogs.MultiShiftId6Duration < (App_Category_CalculateAbsentWorkdurationisLessThanMins))
             {
-                // Here the "ALD" prefix goes on the short code and the detailed code holds only
-                // the suffix. This is the reverse of the leave group.
+                // Here the "ALD" prefix goes on the detailed code, and the short code holds only
+                // the suffix.
                 objMultiShiftAttendanceLogs.MultiShift6DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + LeaveStatus_ShortCode;
                 objMultiShiftAttendanceLogs.MultiShift6Status = "Absent On Restricted Holiday" + LeaveStatus_ShortCode;
-                objMultiShiftAttendanceLogs.MultiShift6DetailedStatusCode = (LeaveStatus_ShortCode);
-                objMultiShiftAttendanceLogs.MultiShift6StatusCode = ("ALD" + LeaveStatus_ShortCode);
+                objMultiShiftAttendanceLogs.MultiShift6DetailedStatusCode = ("ALD" + LeaveStatus_ShortCode);
+                objMultiShiftAttendanceLogs.MultiShift6StatusCode = (LeaveStatus_ShortCode);
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && App_Category_IsCalculateHalfForLessWorkDuration && objMultiShiftAttendanceLogs.MultiShiftId6Duration < (App_Category_CalculateHalfForLessWorkDurationMins))
             {

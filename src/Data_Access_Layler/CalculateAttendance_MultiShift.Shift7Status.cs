@@ -148,12 +148,12 @@ namespace eTimeMate_Library.Data_Access_Layler
                 App_Category_IsCalculateAbsentWorkdurationisLessThan == true &&
                 objMultiShiftAttendanceLogs.MultiShiftId7Duration < App_Category_CalculateAbsentWorkdurationisLessThanMins)
             {
-                // Here the "ALD" prefix goes on the short code, and the detailed code holds only
+                // Here the "ALD" prefix goes on the detailed code, and the short code holds only
                 // the suffix.
                 objMultiShiftAttendanceLogs.MultiShift7DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + onLeaveStatus;
                 objMultiShiftAttendanceLogs.MultiShift7Status = "Absent On Restricted Holiday" + onLeaveStatus;
-                objMultiShiftAttendanceLogs.MultiShift7DetailedStatusCode = onLeaveStatus;
-                objMultiShiftAttendanceLogs.MultiShift7StatusCode = "ALD" + onLeaveStatus;
+                objMultiShiftAttendanceLogs.MultiShift7DetailedStatusCode = "ALD" + onLeaveStatus;
+                objMultiShiftAttendanceLogs.MultiShift7StatusCode = onLeaveStatus;
             }
 
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) == true &&

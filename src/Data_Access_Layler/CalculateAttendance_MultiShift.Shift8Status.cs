@@ -113,8 +113,8 @@ namespace eTimeMate_Library.Data_Access_Layler
 
                 objMultiShiftAttendanceLogs.MultiShift8DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + LeaveStatusSymbol;
                 objMultiShiftAttendanceLogs.MultiShift8Status = "Absent On Restricted Holiday" + LeaveStatusSymbol;
-                objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = LeaveStatusSymbol;
-                objMultiShiftAttendanceLogs.MultiShift8StatusCode = "ALD" + LeaveStatusSymbol;
+                objMultiShiftAttendanceLogs.MultiShift8DetailedStatusCode = "ALD" + LeaveStatusSymbol;
+                objMultiShiftAttendanceLogs.MultiShift8StatusCode = LeaveStatusSymbol;
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && App_Category_IsCalculateHalfForLessWorkDuration == true && objMultiShiftAttendanceLogs.MultiShiftId8Duration < App_Category_CalculateHalfForLessWorkDurationMins)
             {

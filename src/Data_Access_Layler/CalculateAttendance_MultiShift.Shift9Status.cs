@@ -118,8 +118,8 @@ namespace eTimeMate_Library.Data_Access_Layler
                 objMultiShiftAttendanceLogs.MultiShift9DetailedStatus = "Absent for Less Work Duration on Restricted Holiday" + strLeaveStatus;
                 objMultiShiftAttendanceLogs.MultiShift9Status = "Absent On Restricted Holiday" + strLeaveStatus;
 
-                objMultiShiftAttendanceLogs.MultiShift9DetailedStatusCode = strLeaveStatus;
-                objMultiShiftAttendanceLogs.MultiShift9StatusCode = "ALD" + strLeaveStatus;
+                objMultiShiftAttendanceLogs.MultiShift9DetailedStatusCode = "ALD" + strLeaveStatus;
+                objMultiShiftAttendanceLogs.MultiShift9StatusCode = strLeaveStatus;
             }
             else if (Convert.ToBoolean(objMultiShiftAttendanceLogs.IsOnRestrictedHoliday) && App_Category_IsCalculateHalfForLessWorkDuration &&
                     (objMultiShiftAttendanceLogs.MultiShiftId9Duration < (App_Category_CalculateHalfForLessWorkDurationMins)))

@@ -149,6 +149,21 @@ namespace eTimeMate_Library.Tests
             new CalculateAttendance_MultiShift("2024-03-04", "2024-03-10", Organisation[1].ToString(), worker.ToString()).CalculateEmployeeAttendance("2024-03-04", "2024-03-10", worker.ToString());
             DataRow holiday = Week(worker)[3];
             Assert.Equal(new object[] { "HOP", "HOP" }, new[] { holiday["MultiShift5StatusCode"], holiday["MultiShift9StatusCode"] });
+
+            // Too little work on a restricted holiday: ALD goes on the detailed code, as for leave.
+            Hashtable category = TestData.Category("Works");
+            category["CategoryId"] = Organisation[2];
+            category["IsCAbsentDisLessThan"] = "True";
+            category["CAbsentDisLessThanMins"] = 120;
+            new CategoryManagement().AddorEditCategory(category, "CategoryId=" + Organisation[2]);
+            int restricted = AddEmployee("E005", "105", Evening - 1, 1, 1, Evening);
+            new EmployeeLeaveEntryManagement().ImportEmployeeLeaveBalance("E005", "1", 5, "2024");
+            new EmployeeLeaveEntryManagement().AssignEmployeeLeaveEntry(LeaveTests.Leave(1, restricted, "2024-03-06", "2024-03-06"), "");
+            foreach (string punch in new[] { "06:00 in", "06:30 out", "14:00 in", "14:30 out" })
+                Punch("2024-03-06 " + punch.Split(' ')[0] + ":00", punch.Split(' ')[1], "105");
+            new CalculateAttendance_MultiShift("2024-03-04", "2024-03-10", Organisation[1].ToString(), restricted.ToString()).CalculateEmployeeAttendance("2024-03-04", "2024-03-10", restricted.ToString());
+            DataRow day = Week(restricted)[2];
+            Assert.Equal(new object[] { "ALD(RHO)", "(RHO)", "ALD(RHO)", "(RHO)" }, new[] { day["MultiShift1DetailedStatusCode"], day["MultiShift1StatusCode"], day["MultiShift4DetailedStatusCode"], day["MultiShift4StatusCode"] });
         }
 
         [Fact]
