@@ -111,13 +111,13 @@ namespace eTimeMate_Library.Data_Access_Layler
                 }
                 else
                 {
-                    if (System.Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) <= System.Convert.ToDateTime(objHashtable["BeginTime"].ToString()) && System.Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) < System.Convert.ToDateTime(objHashtable["EndTime"].ToString()) && objHashtable["Break2"].ToString() == "-1")
+                    if (System.Convert.ToDateTime(objHashtable["BeginTime"].ToString()) < System.Convert.ToDateTime(objHashtable["EndTime"].ToString()) && (System.Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) <= System.Convert.ToDateTime(objHashtable["BeginTime"].ToString()) || System.Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) >= System.Convert.ToDateTime(objHashtable["EndTime"].ToString())) && objHashtable["Break2"].ToString() == "-1")
                     {
                         return "Break2 Begin Time should be between Shift Begin Time and Shift End Time";
                     }
-                    if (System.Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) <= System.Convert.ToDateTime(objHashtable["Break2EndTime"].ToString()) && objHashtable["Break2"].ToString() == "-1")
+                    if (System.Convert.ToDateTime(objHashtable["BeginTime"].ToString()) < System.Convert.ToDateTime(objHashtable["EndTime"].ToString()) && System.Convert.ToDateTime(objHashtable["Break2BeginTime"].ToString()) > System.Convert.ToDateTime(objHashtable["Break2EndTime"].ToString()) && objHashtable["Break2"].ToString() == "-1")
                     {
-                        return "Break1 End Time should be greater than Break1 Begin Time ";
+                        return "Break2 End Time should be greater than Break2 Begin Time ";
                     }
                 }
                 String CommandText = "SELECT Count(*) from Shifts where ShiftName='" + objHashtable["ShiftName"].ToString().Replace("'", "''") + "' and ShiftId<>" + System.Convert.ToInt64(objHashtable["ShiftId"]).ToString();

@@ -51,6 +51,11 @@ namespace eTimeMate_Library.Tests
             badBreak["Break2BeginTime"] = "16:00";
             badBreak["Break2EndTime"] = "16:15";
             badBreak["ShiftName"] = "Broken";
+            // A second break flagged -1 is checked the same way: inside the shift, in order.
+            badBreak["Break2"] = "-1";
+            badBreak["Break2BeginTime"] = "19:00";
+            Assert.Equal("Break2 Begin Time should be between Shift Begin Time and Shift End Time", shifts.AddorEditShift(badBreak, ""));
+            badBreak["Break2BeginTime"] = "16:00";
             Assert.Equal("Shift Added Successfully.", shifts.AddorEditShift(badBreak, ""));
 
             new EmployeeShiftManagement().AssignEmployeeShift(new EmployeeShift { ShiftId = night, EmployeeIds = new ArrayList { TestData.AddEmployee("E001", "101", Organisation).ToString() }, Shiftdate = "2024-03-01", ToDate = "2024-03-31", ShiftType = "Day", LastModifiedBy = "admin" }, "");
