@@ -170,8 +170,7 @@ namespace eTimeMate_Library.Data_Access_Layler
         
 
         /// <summary>
-        /// Only the first row is read. A NULL contribution reads as "", and Convert.ToInt16 then
-        /// throws FormatException.
+        /// Only the first row is read. A NULL contribution reads as 0.
         /// </summary>
         public CanteenItem GetCanteenItemDetails(int StatusId)
         {
@@ -180,8 +179,8 @@ namespace eTimeMate_Library.Data_Access_Layler
             OleDbDataReader objReader = eTime_ExecuteReader(selectCmd);
             objReader.Read();
             objCT.Description = objReader["Description"].ToString();
-            objCT.EmployeeContribution = Convert.ToInt16(objReader["EmployeeContribution"].ToString());
-            objCT.EmployeerContribution = Convert.ToInt16(objReader["EmployeerContribution"].ToString());
+            objCT.EmployeeContribution = objReader["EmployeeContribution"] != DBNull.Value ? Convert.ToInt16(objReader["EmployeeContribution"].ToString()) : 0;
+            objCT.EmployeerContribution = objReader["EmployeerContribution"] != DBNull.Value ? Convert.ToInt16(objReader["EmployeerContribution"].ToString()) : 0;
             objCT.StatusCode = objReader["StatusCode"].ToString();            
              
             objCT.StatusName = objReader["StatusName"].ToString();

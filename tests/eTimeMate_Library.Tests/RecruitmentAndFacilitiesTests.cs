@@ -139,6 +139,9 @@ namespace eTimeMate_Library.Tests
             Assert.Equal("Canteen Timing exists in this Canteen Item, You can not delete.", canteen.DeleteCanteenItem(lunch));
             Assert.Equal("Canteen Timing Deleted Successfully.", canteen.DeleteCanteenTiming(morning - 1));
             Assert.Equal("Canteen Item Deleted Successfully.", canteen.DeleteCanteenItem(lunch));
+            // An item saved without contributions reads them as 0.
+            canteen.AddorEditCanteenItem(new Hashtable { { "StatusId", 0 }, { "StatusCode", "SN" }, { "StatusName", "Snack" } }, "");
+            Assert.Equal(0, canteen.GetCanteenItemDetails(TestData.LastId("Canteen_Item", "StatusId")).EmployeeContribution);
         }
 
         public static Hashtable Holiday(string name, string date, int companyId, string type = "Mandatory")
