@@ -51,7 +51,10 @@ namespace eTimeMate_Library.Tests
             badBreak["Break2BeginTime"] = "16:00";
             badBreak["Break2EndTime"] = "16:15";
             badBreak["ShiftName"] = "Broken";
+            Assert.Equal("Shift Added Successfully.", shifts.AddorEditShift(badBreak, ""));
             // A second break flagged -1 is checked the same way: inside the shift, in order.
+            badBreak["ShiftName"] = "Broken 2";
+            badBreak["ShiftCode"] = "B2";
             badBreak["Break2"] = "-1";
             badBreak["Break2BeginTime"] = "19:00";
             Assert.Equal("Break2 Begin Time should be between Shift Begin Time and Shift End Time", shifts.AddorEditShift(badBreak, ""));
